@@ -347,7 +347,7 @@ namespace WelsaRia
                 }
                 else if (maxPointIndex >= 1)
                 {
-                    if (waveType == EWaveType.SwaveType)
+                    if (waveType == EWaveType.Shear)
                     {
                         totalSwAdjTime = _points[maxPointIndex].SwAdjTime - _points[maxPointIndex - 1].SwAdjTime;
                     }
@@ -360,7 +360,7 @@ namespace WelsaRia
                 }
                 else
                 {
-                    if (waveType == EWaveType.SwaveType)
+                    if (waveType == EWaveType.Shear)
                     {
                         totalSwAdjTime = _points[maxPointIndex].SwAdjTime;
                     }
@@ -375,7 +375,7 @@ namespace WelsaRia
                 float curSwAdjTime = 0.0f;
                 if (maxPointIndex >= 0)
                 {
-                    if (waveType == EWaveType.SwaveType)
+                    if (waveType == EWaveType.Shear)
                     {
                         // Extends the time at the nearest point to the layer bottom at that
                         // point's speed. Speeds are in m/s and times in ms, hence the factor 1000,
@@ -408,7 +408,7 @@ namespace WelsaRia
                     // shared boundary belongs to both layers.
                     if (_points[j].Depth >= _soils.Data[i].Param.StartDepth && _points[j].Depth <= _soils.Data[i].Param.EndDepth)
                     {
-                        listTime.Add(waveType == EWaveType.SwaveType ? _points[j].SwAdjTime : _points[j].PwAdjTime);
+                        listTime.Add(waveType == EWaveType.Shear ? _points[j].SwAdjTime : _points[j].PwAdjTime);
                         listIndex.Add(j);
                     }
                 }
@@ -436,7 +436,7 @@ namespace WelsaRia
                             // sit one per metre; the index is not checked against the point count.
                             if (_soils.Data[i].Param.StartDepth - tmp > -0.01 && _soils.Data[i].Param.EndDepth - tmp > -0.01)
                             {
-                                velocity = waveType == EWaveType.SwaveType ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
+                                velocity = waveType == EWaveType.Shear ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
                                 Console.WriteLine("3333");
                             }
 
@@ -452,17 +452,17 @@ namespace WelsaRia
                             Console.WriteLine("2222listTime[listIndex.Count - 1] is {0}", listTime[listIndex.Count - 1]);
                             if (i == 0)
                             {
-                                velocity = waveType == EWaveType.SwaveType ? _points[0].SwSpeed : _points[0].PwSpeed;
+                                velocity = waveType == EWaveType.Shear ? _points[0].SwSpeed : _points[0].PwSpeed;
                             }
                             else
                             {
                                 int tmp = 0;
                                 tmp = (int)_soils.Data[i].Param.EndDepth;
-                                velocity = waveType == EWaveType.SwaveType ? _soils.Data[i - 1].Param.SwSpeed : _soils.Data[i - 1].Param.PwSpeed;
+                                velocity = waveType == EWaveType.Shear ? _soils.Data[i - 1].Param.SwSpeed : _soils.Data[i - 1].Param.PwSpeed;
 
                                 if (_soils.Data[i].Param.EndDepth - tmp > -0.01 && tmp - (_soils.Data[i].Param.EndDepth - _soils.Data[i].Param.Thick) > -0.01)
                                 {
-                                    if (waveType == EWaveType.SwaveType)
+                                    if (waveType == EWaveType.Shear)
                                     {
                                         velocity = _soils.Data[i].Param.Thick / (listTotalAdjTime[i] - listTotalAdjTime[i - 1]) * 1000.0f;
                                     }
@@ -475,7 +475,7 @@ namespace WelsaRia
                                 tmp = (int)_soils.Data[i].Param.EndDepth;
                                 if (_soils.Data[i].Param.StartDepth - tmp > -0.01 && _soils.Data[i].Param.EndDepth - tmp > -0.01)
                                 {
-                                    velocity = waveType == EWaveType.SwaveType ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
+                                    velocity = waveType == EWaveType.Shear ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
                                     Console.WriteLine("6666");
                                 }
 
@@ -495,7 +495,7 @@ namespace WelsaRia
                             Console.WriteLine("EndDepth is {0}", _soils.Data[i].Param.EndDepth);
                             if (_soils.Data[i].Param.StartDepth - tmp > -0.01 && _soils.Data[i].Param.EndDepth - tmp > -0.01)
                             {
-                                velocity = waveType == EWaveType.SwaveType ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
+                                velocity = waveType == EWaveType.Shear ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
                                 Console.WriteLine("3333");
                             }
                         }
@@ -505,17 +505,17 @@ namespace WelsaRia
                 {
                     if (i == 0)
                     {
-                        velocity = waveType == EWaveType.SwaveType ? _points[0].SwSpeed : _points[0].PwSpeed;
+                        velocity = waveType == EWaveType.Shear ? _points[0].SwSpeed : _points[0].PwSpeed;
                     }
                     else
                     {
-                        velocity = waveType == EWaveType.SwaveType ? _soils.Data[i - 1].Param.SwSpeed : _soils.Data[i - 1].Param.PwSpeed;
+                        velocity = waveType == EWaveType.Shear ? _soils.Data[i - 1].Param.SwSpeed : _soils.Data[i - 1].Param.PwSpeed;
                         int tmp = 0;
                         tmp = (int)_soils.Data[i].Param.EndDepth;
 
                         if (_soils.Data[i].Param.StartDepth - tmp > -0.01 && _soils.Data[i].Param.EndDepth - tmp > -0.01)
                         {
-                            velocity = waveType == EWaveType.SwaveType ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
+                            velocity = waveType == EWaveType.Shear ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
                         }
                     }
 
@@ -528,7 +528,7 @@ namespace WelsaRia
                     velocity = 4000;
                 }
 
-                if (waveType == EWaveType.SwaveType)
+                if (waveType == EWaveType.Shear)
                 {
                     _soils.Data[i].Param.SwSpeed = velocity;
                 }
@@ -628,7 +628,7 @@ namespace WelsaRia
             {
                 float deltaDepth = _points[pointIndex].Depth - _points[pointIndex - 1].Depth;
                 float curDeltaTime = 0.0f;
-                if (waveType == EWaveType.SwaveType)
+                if (waveType == EWaveType.Shear)
                 {
                     curDeltaTime = adjTime - _points[pointIndex - 1].SwAdjTime;
                 }
@@ -1121,10 +1121,10 @@ namespace WelsaRia
 
             // Both extremes start from the first point; with no points the ref values are left as
             // they were.
-            maxDelay = minDelay = waveType == EWaveType.SwaveType ? _points[0].SwDelayTime : _points[0].PwDelayTime;
+            maxDelay = minDelay = waveType == EWaveType.Shear ? _points[0].SwDelayTime : _points[0].PwDelayTime;
             foreach (CSWTPointData point in _points)
             {
-                tmpVal = waveType == EWaveType.SwaveType ? point.SwDelayTime : point.PwDelayTime;
+                tmpVal = waveType == EWaveType.Shear ? point.SwDelayTime : point.PwDelayTime;
                 if (tmpVal < minDelay)
                 {
                     minDelay = tmpVal;
@@ -1153,7 +1153,7 @@ namespace WelsaRia
                 }
             }
 
-            return waveType == EWaveType.SwaveType ? swValMax : pwValMax;
+            return waveType == EWaveType.Shear ? swValMax : pwValMax;
         }
 
         public float GetMaxTime(EWaveType waveType)
@@ -1173,7 +1173,7 @@ namespace WelsaRia
                 }
             }
 
-            return waveType == EWaveType.SwaveType ? swValMax : pwValMax;
+            return waveType == EWaveType.Shear ? swValMax : pwValMax;
         }
 
         public bool InsertPoint(int pointIndex, int type = 0)
@@ -1277,7 +1277,7 @@ namespace WelsaRia
 
         public void Psd(EWaveType type, int pointIdx, int direction, int freqRefine, CSWTPointData point)
         {
-            if (type == EWaveType.SwaveType)
+            if (type == EWaveType.Shear)
             {
                 _alogrithm.Psd(_points[pointIdx].Data[direction + 0], point.Data[direction + 0], _fileInf.SampleLen, freqRefine);
                 _alogrithm.Psd(_points[pointIdx].Data[direction + 3], point.Data[direction + 3], _fileInf.SampleLen, freqRefine);

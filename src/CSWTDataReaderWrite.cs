@@ -19,7 +19,7 @@ namespace WelsaRia
                 readSWTXFile(ref fileInfo, ref config, ref soils, ref points, fileName, fileType);
             } else if (fileType == EFileType.SWMX) {
                 readSWMXFile(ref fileInfo, ref config, ref soils, ref points, fileName, fileType);
-            } else if (fileType == EFileType.None || fileType == EFileType.SWM) {
+            } else if (fileType == EFileType.SWT || fileType == EFileType.SWM) {
                 res = ReadSWTFile(ref fileInfo, ref config, ref soils, ref points, fileName, fileType);
             }
 
@@ -96,7 +96,7 @@ namespace WelsaRia
                 config.JobInfo.TestTime = changeUTF2String(buf, condata, 11);
                 condata += 11;
             }
-            else if (fileType == EFileType.None)
+            else if (fileType == EFileType.SWT)
             {
                 config.JobInfo.PrjName = change2String(buf, condata, 16);
                 condata += 32;

@@ -46,7 +46,7 @@ namespace WelsaRia
                 (LayoutArgs.DataVHistogram.ShowPointVelocity || LayoutArgs.DataVHistogram.ShowSoilVelocity))
             {
                 rectF.Height = headHeight / 3f;
-                if (EWaveType.SPeakPoint == type)
+                if (EWaveType.Shear == type)
                 {
                     sTitle = Properties.Resources.String102;
                 }
@@ -70,7 +70,7 @@ namespace WelsaRia
                 }
                 else
                 {
-                    if (EWaveType.SPeakPoint == type)
+                    if (EWaveType.Shear == type)
                     {
                         sTitle = Properties.Resources.String105;
                     }
@@ -95,7 +95,7 @@ namespace WelsaRia
             if (LayoutArgs.DataVHistogram.ShowPointTime)
             {
                 grap.DrawLine(pen, pointerX, pointerY, pointerX + width, pointerY);
-                if (EWaveType.SPeakPoint == type)
+                if (EWaveType.Shear == type)
                 {
                     if (LayoutArgs.DataWaveList.ShowSWaveX)
                     {
@@ -459,7 +459,7 @@ namespace WelsaRia
             {
                 // The step line starts at the top of the plot with the first point's speed, even
                 // when startIndex is above 0.
-                float speed = type == EWaveType.SPeakPoint ?
+                float speed = type == EWaveType.Shear ?
                     swtData.Points[0].SwSpeed :
                     _controller.SwtData.Points[0].PwSpeed;
                 List<PointF> pointFList = new List<PointF>();
@@ -472,7 +472,7 @@ namespace WelsaRia
                 float coordy = 0;
                 for (int i = startIndex; i < rowEnd; i++)
                 {
-                    speed = type == EWaveType.SPeakPoint ?
+                    speed = type == EWaveType.Shear ?
                         swtData.Points[i].SwSpeed :
                         _controller.SwtData.Points[i].PwSpeed;
                     pointerX = x0pos + titleWidth + speed * velocityUnit;
@@ -518,7 +518,7 @@ namespace WelsaRia
                         break;
                     }
 
-                    float time = type == EWaveType.SPeakPoint ?
+                    float time = type == EWaveType.Shear ?
                         _controller.SwtData.Points[i].SwTime :
                         _controller.SwtData.Points[i].PwTime;
                     // Time is placed relative to the time axis minimum. timeUnit stays 0 when the
@@ -564,7 +564,7 @@ namespace WelsaRia
 
                 for (int i = 0; i < _controller.SoilCount; i++)
                 {
-                    float speed = type == EWaveType.SPeakPoint ?
+                    float speed = type == EWaveType.Shear ?
                         swtData.Soils.Data[i].Param.SwSpeed :
                         swtData.Soils.Data[i].Param.PwSpeed;
                     // A NaN speed prints as "非数字" under Chinese culture and is drawn as 0.
@@ -693,7 +693,7 @@ namespace WelsaRia
             }
 
             #region 绘制图谱
-            if (printType == EWaveType.SPeakPoint)
+            if (printType == EWaveType.Shear)
             {
                 if (LayoutArgs.DataWaveList.ShowSWaveX)
                 {
@@ -787,7 +787,7 @@ namespace WelsaRia
                     // A dotted baseline marks each row's zero level.
                     grap.DrawLine(pen, x0pos, pointerY, maxX, pointerY);
                     pen.DashStyle = dashStyle;
-                    if (printType == EWaveType.SPeakPoint)
+                    if (printType == EWaveType.Shear)
                     {
                         pen.DashStyle = DashStyle.Solid;
 
@@ -915,7 +915,7 @@ namespace WelsaRia
 
             // The legend pairs a solid line with the first direction and a dashed line with the
             // second, using the same colours as the traces.
-            if (printType == EWaveType.SPeakPoint)
+            if (printType == EWaveType.Shear)
             {
                 pen.DashStyle = DashStyle.Solid;
 

@@ -47,7 +47,7 @@ namespace WelsaRia
             if (LayoutArgs.DataVHistogram.ShowPointTime && (LayoutArgs.DataVHistogram.ShowPointVelocity || LayoutArgs.DataVHistogram.ShowSoilVelocity))
             {
                 rect.Height = headHeight / 3;
-                if (type == EWaveType.swTypeShear)
+                if (type == EWaveType.Shear)
                     strTitle = " S 波 (ms)";
                 else
                     strTitle = "P波速(m/s)";
@@ -61,7 +61,7 @@ namespace WelsaRia
                 }
                 else
                 {
-                    if (type == EWaveType.swTypeShear)
+                    if (type == EWaveType.Shear)
                         strTitle = " S波速(m/s)";
                     else
                         strTitle = "P波速(m/s)";
@@ -374,7 +374,7 @@ namespace WelsaRia
             {
                 // The first step uses the speed of point 0 across the top edge, whatever the start
                 // depth. So the point list must not be empty.
-                rkSpeed = (type == EWaveType.swTypeShear) ? swtdata.Points[0].SwSpeed : _controller.SwtData.Points[0].PwSpeed;
+                rkSpeed = (type == EWaveType.Shear) ? swtdata.Points[0].SwSpeed : _controller.SwtData.Points[0].PwSpeed;
                 List<PointF> histoPolyPt = new List<PointF>();
                 histoPolyPt.Add(new PointF(x0pos + histoHeadWidth, y0pos + headHeight));
                 x1 = x0pos + histoHeadWidth + rkSpeed * velScale;
@@ -385,7 +385,7 @@ namespace WelsaRia
                 y = 0;
                 for (int i = iFrom; i < endPt; i++)
                 {
-                    rkSpeed = (type == EWaveType.swTypeShear) ? swtdata.Points[i].SwSpeed : _controller.SwtData.Points[i].PwSpeed;
+                    rkSpeed = (type == EWaveType.Shear) ? swtdata.Points[i].SwSpeed : _controller.SwtData.Points[i].PwSpeed;
 
                     float x2 = x0pos + histoHeadWidth + rkSpeed * velScale;
                     if (i == 0)
@@ -427,7 +427,7 @@ namespace WelsaRia
                 {
                     if (swtdata.Points[i].Depth > toDepth)
                         break;
-                    float curSpeed = (type == EWaveType.swTypeShear) ? _controller.SwtData.Points[i].SwTime : _controller.SwtData.Points[i].PwTime;
+                    float curSpeed = (type == EWaveType.Shear) ? _controller.SwtData.Points[i].SwTime : _controller.SwtData.Points[i].PwTime;
 
                     // Arrival time is placed on the same axis as the time scale above: offset from
                     // timeScale, times pixels per ms.
@@ -462,7 +462,7 @@ namespace WelsaRia
                 y1 = y = y0pos + headHeight;
                 for (int iSoil = 0; iSoil < _controller.SoilCount; iSoil++)
                 {
-                    rkSpeed = (type == EWaveType.swTypeShear) ? swtdata.Soils.Data[iSoil].Param.SwSpeed : swtdata.Soils.Data[iSoil].Param.PwSpeed;
+                    rkSpeed = (type == EWaveType.Shear) ? swtdata.Soils.Data[iSoil].Param.SwSpeed : swtdata.Soils.Data[iSoil].Param.PwSpeed;
                     // A NaN speed prints as this text under a Chinese culture. It is set to zero
                     // so the layer is drawn at the axis instead of breaking the line.
                     if (rkSpeed.ToString().Equals("非数字"))

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Threading;
 using System.Globalization;
-using RennoLorExcel;
 using WelsaRia.Properties;
 using WelsaRia.swtWave;
-using ExportWord;
 
 namespace WelsaRia
 {

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using WelsaRia.Calculate;
 using WelsaRia.Properties;
 
 namespace WelsaRia
@@ -561,7 +560,7 @@ namespace WelsaRia
             pDown.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
             float n;
             //draw wave
-            if ((int)_controller.WaveType == (int)E_SWTWaveType.SW_WAVE)
+            if ((int)_controller.WaveType == (int)EWaveType.Shear)
             {
                 delayTime = curPointData.SwDelayTime;
                 pDown.Color = _xWaveColor;
@@ -867,7 +866,7 @@ namespace WelsaRia
             // type decides which pair is written.
             float adjustTime = _controller.Alogrithm.GetAmendTime(curTime, depth, _controller.SwtData.Config);
 
-            if ((int)_controller.WaveType == (int)E_SWTWaveType.SW_WAVE)
+            if ((int)_controller.WaveType == (int)EWaveType.Shear)
             {
                 _controller.SwtData.Points[curPointIndex].SwTime = curTime;
                 _controller.SwtData.Points[curPointIndex].SwAdjTime = adjustTime;
@@ -1109,7 +1108,7 @@ namespace WelsaRia
             if(type == 3 || type == 2)
             {
                 float depth = _controller.SwtData.Points[_controller.CurPointIndex].Depth;
-                if ((int)_controller.WaveType == (int)E_SWTWaveType.SW_WAVE)
+                if ((int)_controller.WaveType == (int)EWaveType.Shear)
                 {
                     float time = _controller.SwtData.Points[_controller.CurPointIndex].SwTime;
                     if (type == 3)

@@ -209,7 +209,7 @@ namespace WelsaRia
             float amendedTime = _controller.Alogrithm.GetAmendTime(curTime, curPointDepth, _controller.SwtData.Config);
             // The raw and the amended pick go into the S or the P fields, chosen by WaveType.
             // CalSoilsVelocity then runs on the stored values.
-            if (_controller.WaveType == CSWTPointData.WAVE_TYPE.SWAVE)
+            if (_controller.WaveType == EWaveType.Shear)
             {
                 _controller.SwtData.Points[_controller.CurPointIndex].SwTime = curTime;
                 _controller.SwtData.Points[_controller.CurPointIndex].SwAdjTime = amendedTime;
@@ -358,7 +358,7 @@ namespace WelsaRia
                                 {
                                     return;
                                 }
-                                CSWTSoilsSjSkillConfig config = this._controller.SwtData.Config;
+                                CSWTSettingParam config = this._controller.SwtData.Config;
                                 // The bottom strip also spans the left panel, so the axis starts
                                 // at its width to line up with the graph's left edge.
                                 float fromX = this.pictureBoxLeft.Width;
@@ -535,7 +535,7 @@ namespace WelsaRia
             float delayTime = _controller.CurPointDelay;
 
             float correctValue;
-            if (_controller.WaveType == CSWTPointData.WAVE_TYPE.SWAVE)
+            if (_controller.WaveType == EWaveType.Shear)
             {
                 // Data and MoveLRCounter rows are indexed as CurDirection + 0 and + 3 for the two
                 // S traces and + 6 for P. The shift in ms is added to the delay, and the sum is
@@ -674,7 +674,7 @@ namespace WelsaRia
             float samplingRate = (float)_controller.SampleInteval;
             float delayTime = _controller.CurPointDelay;
 
-            if (_controller.WaveType == CSWTPointData.WAVE_TYPE.SWAVE)
+            if (_controller.WaveType == EWaveType.Shear)
             {
                 fromX = tempX = 0;
                 fromY = tempY = (n_height - freqData.Data[_controller.CurDirection + 0][0] * multY);
@@ -954,7 +954,7 @@ namespace WelsaRia
             float curTime = this._startTime + (int)valid * this._msPerPixel;
             float amendedTime = _controller.Alogrithm.GetAmendTime(curTime, curPointDepth, _controller.SwtData.Config);
             // Only S-wave mode writes the snapped times back.
-            if (_controller.WaveType == CSWTPointData.WAVE_TYPE.SWAVE)   // s波更新立即，p波不必
+            if (_controller.WaveType == EWaveType.Shear)   // s波更新立即，p波不必
             {
                 _controller.SwtData.Points[pointIndex].SwTime = curTime;
                 _controller.SwtData.Points[pointIndex].SwAdjTime = amendedTime;

@@ -1,0 +1,30 @@
+// TEMPORARY compile skeletons; each class is replaced by its real file as the helpers deliver them.
+using System.Windows.Forms;
+namespace WelsaRia
+{
+    public class CSWTFrmCleanWave : Form { public int m_Index; public CSWTFrmCleanWave(string a, string b, CSWTController c, float t) { } }
+    public class SWTFrmSysConfig : Form { public SWTFrmSysConfig(ref object c) { } public void setIATime(float f) { } }
+    public class SWTFrmFilter : Form { public int m_filterType, m_lowPassFreq, m_highPassFreq; }
+    public class SWTFrmPointEdit : Form { public float m_sampleInterval, m_sampleDelay; public SWTFrmPointEdit(float a, float b, float c) { } }
+    public class CSWTFrmPointSpeedEdit : Form { public CSWTFrmPointSpeedEdit(ref object a, ref object b) { } }
+    public class CSWTFrmEditHoleInfo : Form { public CSWTFrmEditHoleInfo(CSWTController c) { } }
+    public class CSWTFrmEditPrjInfo : Form { public CSWTFrmEditPrjInfo(ref object c) { } }
+    public class CSWTFrmSampleInfo : Form { public CSWTFrmSampleInfo(CSWTController c) { } }
+    public class SWTFrmSeSpeed : Form { public float m_SeDepth, m_SeSpeed; public string m_LandType; public SWTFrmSeSpeed(ref object c, ref SWTPointWave p) { } }
+    public class CSWTFrmHelp : Form { }
+    public class SoftVersion { public string Version; }
+    public class ServiceAPI { public static SoftVersion GetNewestVersion() { return null; } }
+    public class SollaRioVersion : Form { public SollaRioVersion(SoftVersion v) { } }
+    public class QUADANORFrmCloud : Form { public string DevNo; }
+    public class CSwtArgs { public string CloudDevNo; }
+    public class CSwtConfig { public CSwtConfig(string p) { } public void SaveSysArgs(CSwtArgs a) { } }
+    public class CSwtGlobal { public static string ConfigPath; }
+    public class CSWTFrmPrint : Form
+    {
+        public CSWTFrmPrint(CSWTController c) { }
+        public void PrintFunc(bool p) { }
+        public void exportBmp(string f) { } public void exportEmf(string f) { } public void exportCAD(string f) { }
+        public void exportExcel(string f) { } public void exportWord(string f) { } public void exportWord1(string f) { }
+        public void exportWord2(string f) { } public void exportWord4(string f) { }
+    }
+}

@@ -4,13 +4,8 @@ using System.Drawing;
 
 namespace WelsaRia
 {
-    public class CSWTReport
+    public partial class CSWTReport
     {
-        public CReportLayoutArgs LayoutArgs;
-        private CSWTController _controller;
-
-        private double height;
-        private int _zoomRatio;
         #region 绘图
         /// <summary>
         /// 绘制波速直方图

@@ -1,4 +1,3 @@
-using BSE.Windows.Forms;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

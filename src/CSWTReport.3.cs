@@ -5,9 +5,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 
 using System.Xml.Serialization;
 using System.Drawing.Drawing2D;

@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 
-using BSE.Windows.Forms;
 using Xceed.Words.NET;
 using Xceed.Document.NET;
 

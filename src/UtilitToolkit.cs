@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using WelsaRia.swtWave;
-using BSE.Windows.Forms;
 using System.Resources;
 using Xceed.Words.NET;
 using Xceed.Document.NET;

@@ -19,12 +19,4 @@ namespace WelsaRia
     public class CSwtArgs { public string CloudDevNo; }
     public class CSwtConfig { public CSwtConfig(string p) { } public void SaveSysArgs(CSwtArgs a) { } }
     public class CSwtGlobal { public static string ConfigPath; }
-    public class CSWTFrmPrint : Form
-    {
-        public CSWTFrmPrint(CSWTController c) { }
-        public void PrintFunc(bool p) { }
-        public void exportBmp(string f) { } public void exportEmf(string f) { } public void exportCAD(string f) { }
-        public void exportExcel(string f) { } public void exportWord(string f) { } public void exportWord1(string f) { }
-        public void exportWord2(string f) { } public void exportWord4(string f) { }
-    }
 }

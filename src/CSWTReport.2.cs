@@ -688,6 +688,7 @@ namespace WelsaRia
             // so that the EMF is complete on disk.
             g_metafile.Dispose();
             metafile.Dispose();
+            g_bitmap.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
             bitmap.Dispose();
 
         }

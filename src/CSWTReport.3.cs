@@ -260,6 +260,7 @@ namespace WelsaRia
             grPicture.Dispose();
 
             meta.Dispose();
+            gr.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
             bitmap.Dispose();
         }
 
@@ -615,6 +616,7 @@ namespace WelsaRia
             grPicture.Dispose();
 
             meta.Dispose();
+            gr.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
             bitmap.Dispose();
         }
 

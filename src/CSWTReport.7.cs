@@ -870,7 +870,7 @@ namespace WelsaRia
                         // The pattern bitmap is loaded from the soilgraph folder next to the
                         // executable, named after the soil's sketch file. It is disposed after
                         // each layer.
-                        string pathFilename = AppDomain.CurrentDomain.BaseDirectory + "soilgraph\\" + soil.SketchFilename + ".bmp";
+                        string pathFilename = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "soilgraph", soil.SketchFilename + ".bmp");  //libgdiplus 打开文件时不转换 "\\"
                         Bitmap image = new Bitmap(pathFilename);
                         float tileHeight = (rect.Height - 2f) / (float) tileCount;
                         for (int h2 = 0; h2 < tileCount; h2++)

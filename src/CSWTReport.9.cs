@@ -819,7 +819,7 @@ namespace WelsaRia
                         {
                             soilSymbolRows++;
                         }
-                        str = AppDomain.CurrentDomain.BaseDirectory + ("soilgraph" + @"\" + tmpSoil.SketchFilename + ".bmp");
+                        str = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "soilgraph", tmpSoil.SketchFilename + ".bmp");  //libgdiplus 打开文件时不转换 "\\"
                         Bitmap symbol = new Bitmap(str);
                         float soilSymbolHeight = (rect.Height - 2) / soilSymbolRows;
                         for (int j = 0; j < soilSymbolRows; j++)

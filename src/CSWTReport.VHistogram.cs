@@ -180,6 +180,7 @@ namespace WelsaRia
             // Disposing the metafile closes the file on disk. It must happen before the caller
             // adds the image to the document.
             mf.Dispose();
+            g0.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
             bmp.Dispose();
         }
         
@@ -320,6 +321,7 @@ namespace WelsaRia
             g.Dispose();
             // Closing the metafile here finalizes the file for the caller.
             mf.Dispose();
+            g0.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
             bmp.Dispose();
         }
         
@@ -456,6 +458,7 @@ namespace WelsaRia
             g.Dispose();
             // Disposing the metafile finalizes the file before it is read.
             mf.Dispose();
+            g0.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
             bmp.Dispose();
         }
     }

@@ -49,10 +49,12 @@ namespace WelsaRia
             _pageSetting = new PageSettings();
             // PaperSize takes its width and height in hundredths of an inch, so the layout values
             // are read in those units here.
-            _printDoc.DefaultPageSettings.PaperSize = new PaperSize("PaperA4", LayoutArgs.PaperWidth, LayoutArgs.PaperHeight);
+            PaperSize paperSize = new PaperSize("PaperA4", LayoutArgs.PaperWidth, LayoutArgs.PaperHeight);
             // The custom size above is also tagged as A4, so printers that match paper by kind
             // still pick A4.
-            _printDoc.DefaultPageSettings.PaperSize.RawKind = (int)PaperKind.A4;
+            // 先设 RawKind 再赋给页面设置：Mono 在没有打印机时读取 PageSettings.PaperSize 会抛出异常
+            paperSize.RawKind = (int)PaperKind.A4;
+            _printDoc.DefaultPageSettings.PaperSize = paperSize;
             _printDoc.PrintPage += new PrintPageEventHandler(PrintDocument_PrintPage);
             _printPrevDlg.Document = _printDoc;
             //添加鼠标滚轮的缩放事件
@@ -727,7 +729,7 @@ namespace WelsaRia
         private string createEmfPath(string format = "emf")
         {
             // The path is built in the folder named by the TEMP environment variable.
-            DirectoryInfo di = new DirectoryInfo(Environment.GetEnvironmentVariable("TEMP"));
+            DirectoryInfo di = new DirectoryInfo(Environment.GetEnvironmentVariable("TEMP") ?? Path.GetTempPath());  //Linux 下通常没有 TEMP
             string strFolder = di.FullName;
 
             Random rd = new Random();
@@ -737,11 +739,12 @@ namespace WelsaRia
             // candidate already exists. The file is not created here, so the name is not reserved
             // until a caller writes it.
             iRand = 0;
-            while (File.Exists(String.Format("{0}\\{1}.{2}", strFolder, iRand, format)))
+            while (File.Exists(Path.Combine(strFolder, String.Format("{0}.{1}", iRand, format))))
             {
                 iRand = rd.Next(0, 999999);
             }
-            return String.Format("{0}\\{1}.{2}", strFolder, iRand, format);
+            // 路径由 libgdiplus 直接打开（Metafile），故用本系统的分隔符
+            return Path.Combine(strFolder, String.Format("{0}.{1}", iRand, format));
         }
     }
 }

@@ -109,7 +109,7 @@ namespace WelsaRia.Tests
 
             List<string> texts = dxfTexts(file);
             Assert.Contains(texts, t => t.Contains("黏土"));
-            Assert.Contains(texts, t => t.Contains("砂土"));
+            Assert.Contains(texts, t => t.Contains("中砂"));
             Assert.Contains(texts, t => t.Contains("3.00"));
             Assert.Contains(texts, t => t.Contains("6.00"));
         }
@@ -214,7 +214,7 @@ namespace WelsaRia.Tests
         }
 
         /// <summary>
-        /// 手写的 .SWMX：6 个测点（1~6 m），两层土（0~3 m 黏土 150/400 m/s，3~6 m 砂土 250/800 m/s）
+        /// 手写的 .SWMX：6 个测点（1~6 m），两层土（0~3 m 黏土 150/400 m/s，3~6 m 中砂 250/800 m/s；草图须在 soilgraph 中）
         /// </summary>
         private CSWTController openSample()
         {
@@ -231,16 +231,19 @@ namespace WelsaRia.Tests
             x.Append("<maxVelocity>1000</maxVelocity><soilType>1</soilType></jobCfg>");
             x.Append("<soils>");
             x.Append(soil("黏土", 0, 3, 150, 400));
-            x.Append(soil("砂土", 3, 6, 250, 800));
+            x.Append(soil("中砂", 3, 6, 250, 800));
             x.Append("</soils><points>");
             for (int i = 0; i < 6; i++)
             {
                 float depth = i + 1;
                 float vs = depth <= 3 ? 150 : 250, vp = depth <= 3 ? 400 : 800;
+                //自孔口起的累计时间（ms）
+                float ts = depth <= 3 ? depth * 1000 / 150 : 20 + (depth - 3) * 1000 / 250;
+                float tp = depth <= 3 ? depth * 1000 / 400 : 7.5f + (depth - 3) * 1000 / 800;
                 x.Append("<point><devCfg><X/><Y/><Z/></devCfg>");
                 x.AppendFormat("<index>{0}</index><soilLayer>{1}</soilLayer><depth>{2}</depth>", i, depth <= 3 ? 0 : 1, depth);
-                x.AppendFormat("<sTime>{0}</sTime><sAdjTime>{0}</sAdjTime><sSpeed>{1}</sSpeed>", depth * 1000 / vs, vs);
-                x.AppendFormat("<pTime>{0}</pTime><pAdjTime>{0}</pAdjTime><pSpeed>{1}</pSpeed>", depth * 1000 / vp, vp);
+                x.AppendFormat("<sTime>{0}</sTime><sAdjTime>{0}</sAdjTime><sSpeed>{1}</sSpeed>", ts, vs);
+                x.AppendFormat("<pTime>{0}</pTime><pAdjTime>{0}</pAdjTime><pSpeed>{1}</pSpeed>", tp, vp);
                 string data = wave(sampleLen, i);
                 for (int c = 0; c < 9; c++) x.Append("<data>" + data + "</data>");
                 x.Append("</point>");

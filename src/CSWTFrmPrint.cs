@@ -24,7 +24,7 @@ namespace WelsaRia
             InitializeComponent();
             _controller = controller;
             //版面文件在程序目录下
-            _layoutPath = AppDomain.CurrentDomain.BaseDirectory + "ReportLayout.json";
+            _layoutPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportLayout.json");
 
             if (!CSWTReport.ReadReportLayout(out _layoutArgs, _layoutPath))
             {

@@ -20,7 +20,7 @@ namespace WelsaRia.Tests
     public class ReportTests : IDisposable
     {
         private readonly string _dir;
-        private readonly string _layoutPath = AppDomain.CurrentDomain.BaseDirectory + "ReportLayout.json";
+        private readonly string _layoutPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportLayout.json");
 
         public ReportTests()
         {
@@ -108,10 +108,12 @@ namespace WelsaRia.Tests
             frm.exportCAD(file);
 
             List<string> texts = dxfTexts(file);
-            Assert.Contains(texts, t => t.Contains("黏土"));
-            Assert.Contains(texts, t => t.Contains("中砂"));
-            Assert.Contains(texts, t => t.Contains("3.00"));
-            Assert.Contains(texts, t => t.Contains("6.00"));
+            Assert.Contains("测试工程", texts);
+            Assert.Contains("黏土", texts);
+            Assert.Contains("中砂", texts);
+            Assert.Contains("3.0", texts);   //层底深度
+            Assert.Contains("6.0", texts);
+            Assert.Contains("Vs=250", texts);
         }
 
         [Fact]

@@ -270,7 +270,8 @@ namespace WelsaRia
         private int readMargin(TextBox tb, int pixels, float ppmm)
         {
             float mm;
-            if (float.TryParse(tb.Text, out mm))
+            //未改动的页边距保持原像素值（毫米取整显示）
+            if (float.TryParse(tb.Text, out mm) && mm != (float)Math.Round(pixels / ppmm))
                 return Convert.ToInt32(mm * ppmm);
             return pixels;
         }

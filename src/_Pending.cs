@@ -2,11 +2,6 @@
 using System.Windows.Forms;
 namespace WelsaRia
 {
-    public class CSWTFrmCleanWave : Form { public int m_Index; public CSWTFrmCleanWave(string a, string b, CSWTController c, float t) { } }
-    public class SWTFrmSysConfig : Form { public SWTFrmSysConfig(ref object c) { } public void setIATime(float f) { } }
-    public class SWTFrmFilter : Form { public int m_filterType, m_lowPassFreq, m_highPassFreq; }
-    public class SWTFrmPointEdit : Form { public float m_sampleInterval, m_sampleDelay; public SWTFrmPointEdit(float a, float b, float c) { } }
-    public class CSWTFrmPointSpeedEdit : Form { public CSWTFrmPointSpeedEdit(ref object a, ref object b) { } }
     public class CSWTFrmEditHoleInfo : Form { public CSWTFrmEditHoleInfo(CSWTController c) { } }
     public class CSWTFrmEditPrjInfo : Form { public CSWTFrmEditPrjInfo(ref object c) { } }
     public class CSWTFrmSampleInfo : Form { public CSWTFrmSampleInfo(CSWTController c) { } }

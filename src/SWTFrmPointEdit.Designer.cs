@@ -1,0 +1,116 @@
+namespace WelsaRia
+{
+    partial class SWTFrmPointEdit
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SWTFrmPointEdit));
+            this.lblDepth = new System.Windows.Forms.Label();
+            this.txtDepth = new System.Windows.Forms.TextBox();
+            this.lblSampleInterval = new System.Windows.Forms.Label();
+            this.txtSampleInterval = new System.Windows.Forms.TextBox();
+            this.lblDelay = new System.Windows.Forms.Label();
+            this.txtDelay = new System.Windows.Forms.TextBox();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lblDepth
+            // 
+            resources.ApplyResources(this.lblDepth, "lblDepth");
+            this.lblDepth.Name = "lblDepth";
+            // 
+            // txtDepth
+            // 
+            resources.ApplyResources(this.txtDepth, "txtDepth");
+            this.txtDepth.Name = "txtDepth";
+            this.txtDepth.ReadOnly = true;
+            this.txtDepth.TabStop = false;
+            // 
+            // lblSampleInterval
+            // 
+            resources.ApplyResources(this.lblSampleInterval, "lblSampleInterval");
+            this.lblSampleInterval.Name = "lblSampleInterval";
+            // 
+            // txtSampleInterval
+            // 
+            resources.ApplyResources(this.txtSampleInterval, "txtSampleInterval");
+            this.txtSampleInterval.Name = "txtSampleInterval";
+            this.txtSampleInterval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            // 
+            // lblDelay
+            // 
+            resources.ApplyResources(this.lblDelay, "lblDelay");
+            this.lblDelay.Name = "lblDelay";
+            // 
+            // txtDelay
+            // 
+            resources.ApplyResources(this.txtDelay, "txtDelay");
+            this.txtDelay.Name = "txtDelay";
+            this.txtDelay.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            // 
+            // btnOK
+            // 
+            resources.ApplyResources(this.btnOK, "btnOK");
+            this.btnOK.Name = "btnOK";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            resources.ApplyResources(this.btnCancel, "btnCancel");
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            // 
+            // SWTFrmPointEdit
+            // 
+            this.AcceptButton = this.btnOK;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnCancel;
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.txtDelay);
+            this.Controls.Add(this.lblDelay);
+            this.Controls.Add(this.txtSampleInterval);
+            this.Controls.Add(this.lblSampleInterval);
+            this.Controls.Add(this.txtDepth);
+            this.Controls.Add(this.lblDepth);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "SWTFrmPointEdit";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lblDepth;
+        private System.Windows.Forms.TextBox txtDepth;
+        private System.Windows.Forms.Label lblSampleInterval;
+        private System.Windows.Forms.TextBox txtSampleInterval;
+        private System.Windows.Forms.Label lblDelay;
+        private System.Windows.Forms.TextBox txtDelay;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
+    }
+}

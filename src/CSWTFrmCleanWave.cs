@@ -27,11 +27,12 @@ namespace WelsaRia
         /// <summary>
         /// 第 i 个采样点显示在 延时 + MoveLRCounter + i·采样间隔 处，CSWTData.ClearPointsFront/Behind
         /// 自己扣除 MoveLRCounter，所以这里只扣当前点的延时，再除以当前波型的采样间隔。
-        /// 例：延时 2ms，间隔 0.05ms，30ms 得 560。向下取整，早于延时的时间得负数。
+        /// 例：延时 2ms，间隔 0.05ms，30ms 得 560。向下取整，早于延时的时间得负数；先舍入到千分之一，
+        /// 免得落在采样点上的时间因浮点误差（如 559.99999）少算一个点。
         /// </summary>
         private int timeToIndex(float time)
         {
-            return (int)Math.Floor((time - _controller.CurPointDelay) / _controller.SampleInteval);
+            return (int)Math.Floor(Math.Round((time - _controller.CurPointDelay) / (double)_controller.SampleInteval, 3));
         }
 
         private void btnOK_Click(object sender, EventArgs e)

@@ -13,6 +13,7 @@ namespace WelsaRia
         private CSWTSysConfig _sysConfig;
         // 激振延迟步长以“像素”显示，1 像素 = _msPerPixel 毫秒；未给出时按毫秒显示。
         private float _msPerPixel = 1;
+        private string _iaStepShown;
 
         public SWTFrmSysConfig(ref object controller)
         {
@@ -37,7 +38,7 @@ namespace WelsaRia
                 return;
             }
             _msPerPixel = msPerPixel;
-            txtWaveIATimeStep.Text = Math.Round(_sysConfig.WaveIATimeStep / msPerPixel, 3).ToString();
+            txtWaveIATimeStep.Text = _iaStepShown = Math.Round(_sysConfig.WaveIATimeStep / msPerPixel, 3).ToString();
             lblIAUnit.Text = string.Format(new ComponentResourceManager(typeof(SWTFrmSysConfig)).GetString("strPixelUnit"), msPerPixel);
         }
 
@@ -61,7 +62,11 @@ namespace WelsaRia
             _sysConfig.ListWavePageCount = pageCount;
             _sysConfig.WaveMoveLRStep = lrStep;
             _sysConfig.WaveMoveUDStep = udStep;
-            _sysConfig.WaveIATimeStep = iaStep * _msPerPixel;
+            // 未改动的像素值是舍入后显示的，保留原步长。
+            if (txtWaveIATimeStep.Text != _iaStepShown)
+            {
+                _sysConfig.WaveIATimeStep = iaStep * _msPerPixel;
+            }
             _sysConfig.WaveMultipleUnit = multiple;
             _sysConfig.FreqRefine = freqRefine;
             _sysConfig.HatchPatternScale = hatchScale;

@@ -188,6 +188,8 @@ namespace WelsaRia
                 this.pictureBoxGraph.Refresh();
                 return;
             }
+            // A right click opens the menu (the trace half is chosen above) and keeps the pick.
+            if (e.Button == MouseButtons.Right) return;
 
             float curTime = this._startTime + e.X * this._msPerPixel;  //当前时间
             // A time at or before zero is ignored, and nothing is stored. CurCheckArea has already
@@ -197,13 +199,15 @@ namespace WelsaRia
                 return;
             }
             // Calls from code pass Clicks 0, as RePaint does. Only those calls take the configured
-            // IA time when it is enabled; real single clicks keep the clicked time.
+            // IA time when it is enabled, or else the stored pick itself, not its whole pixel;
+            // real single clicks keep the clicked time.
             if (e.Clicks != 1)  // 非鼠标单击（程序调用）时
             {
                 if (_controller.SysConfig.IsUseIATime)
                 {
                     curTime = _controller.SysConfig.WaveIATimeValue;  //如果启用初至标定
                 }
+                else curTime = _controller.CurPointTime;
             }
             float curPointDepth = _controller.SwtData.Points[_controller.CurPointIndex].Depth;
             float amendedTime = _controller.Alogrithm.GetAmendTime(curTime, curPointDepth, _controller.SwtData.Config);
@@ -479,7 +483,7 @@ namespace WelsaRia
                             drawFormat.LineAlignment = StringAlignment.Center;
                             grap.DrawString(this.mouseCurPosInfo, font, br, rect, drawFormat);
                             SizeF siz = grap.MeasureString(this.mouseCurPosInterpretationInfo, font);
-                            this.labelInterpreInfo.Font = font;
+                            if (!font.Equals(this.labelInterpreInfo.Font)) this.labelInterpreInfo.Font = (Font)font.Clone();   // 副本：font 出 using 即释放
                             this.labelInterpreInfo.ForeColor = this.TitleColor;
                             // The label sits at (10,10), the area RefreshGraphPart also
                             // invalidates, so the picked-point text is updated on each paint.
@@ -852,10 +856,10 @@ namespace WelsaRia
 
         private void tsmiClearFront_Click(object sender, EventArgs e)
         {
-            // Converts the S pick into a sample count from the window start. Example: SwTime 30
-            // ms, start 0, interval 0.1 ms gives 300. A negative count returns before any
-            // snapshot.
-            int valid = (int)((_controller.SwtData.Points[_controller.CurPointIndex].SwTime - this._startTime) / _controller.SampleInteval);
+            // Converts the pick of the current wave type into a sample count from the window
+            // start. Example: a pick of 30 ms, start 0, interval 0.1 ms gives 300. A negative count
+            // returns before any snapshot.
+            int valid = (int)((_controller.CurPointTime - this._startTime) / _controller.SampleInteval);
             if (valid < 0 || _controller.CurPointIndex < 0)  // 没有达到当前点的走时值所在位置。
             {
                 return;
@@ -868,7 +872,7 @@ namespace WelsaRia
 
         private void tsmiClearBehind_Click(object sender, EventArgs e)
         {
-            int valid = (int)((_controller.SwtData.Points[_controller.CurPointIndex].SwTime - this._startTime) / _controller.SampleInteval);
+            int valid = (int)((_controller.CurPointTime - this._startTime) / _controller.SampleInteval);
             if (valid < 0 || _controller.CurPointIndex < 0)  // 没有达到当前点的走时值所在位置。
             {
                 return;

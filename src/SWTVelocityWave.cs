@@ -1129,7 +1129,7 @@ namespace WelsaRia
         if (_controller.CurPointIndex == 0)
         {
           _controller.SwtData.Points[_controller.CurPointIndex].SwAdjTime =
-            _controller.SwtData.Points[_controller.CurPointIndex].Depth / velocity;
+            _controller.SwtData.Points[_controller.CurPointIndex].Depth * 1000 / velocity;
         }
         else
         {
@@ -1140,12 +1140,12 @@ namespace WelsaRia
             _controller.SwtData.Points[_controller.CurPointIndex - 1].Depth) * 1000 / velocity;
           _controller.SwtData.Points[_controller.CurPointIndex].SwAdjTime =
             _controller.SwtData.Points[_controller.CurPointIndex - 1].SwAdjTime + dt;
+        }
           // The displayed time is rebuilt from the adjusted time through Alogrithm.GetTime, using
           // the point's depth and the config.
           _controller.SwtData.Points[_controller.CurPointIndex].SwTime =
             _controller.Alogrithm.GetTime(_controller.SwtData.Points[_controller.CurPointIndex].SwAdjTime,
             _controller.SwtData.Points[_controller.CurPointIndex].Depth, _controller.SwtData.Config);
-        }
       }
       else
       {
@@ -1174,7 +1174,7 @@ namespace WelsaRia
         if (_controller.CurPointIndex == 0)
         {
           _controller.SwtData.Points[_controller.CurPointIndex].PwAdjTime =
-            _controller.SwtData.Points[_controller.CurPointIndex].Depth / velocity;
+            _controller.SwtData.Points[_controller.CurPointIndex].Depth * 1000 / velocity;
         }
         else
         {
@@ -1182,10 +1182,10 @@ namespace WelsaRia
             _controller.SwtData.Points[_controller.CurPointIndex - 1].Depth) * 1000 / velocity;
           _controller.SwtData.Points[_controller.CurPointIndex].PwAdjTime =
             _controller.SwtData.Points[_controller.CurPointIndex - 1].PwAdjTime + dt;
+        }
           _controller.SwtData.Points[_controller.CurPointIndex].PwTime =
             _controller.Alogrithm.GetTime(_controller.SwtData.Points[_controller.CurPointIndex].PwAdjTime,
             _controller.SwtData.Points[_controller.CurPointIndex].Depth, _controller.SwtData.Config);
-        }
       }
 
       // The top and bottom axes are repainted too, because the changed times can change the time

@@ -168,5 +168,35 @@ namespace WelsaRia.Tests
             Assert.Equal(1000f / point.SwSpeed, point.SwAdjTime, 3);
             Assert.Equal(ctrl.Alogrithm.GetTime(point.SwAdjTime, 1f, ctrl.SwtData.Config), point.SwTime, 3);
         }
+        [Fact]
+        public void PointView_RepaintKeepsThePickUnrounded()
+        {
+            CSWTController ctrl = OpenHandMadeFile();
+            var view = new SWTPointWave();
+            view.WaveClickEvent += (s, e) => { };
+            object c = ctrl;
+            view.Reset(ref c);   // 选中最后一点并重放一次点击
+
+            Assert.Equal(15f, ctrl.SwtData.Points[2].SwTime);
+            Assert.Equal(15 * 3 / (float)Math.Sqrt(10), ctrl.SwtData.Points[2].SwAdjTime, 3);
+        }
+
+        [Fact]
+        public void PointView_ClearFrontInZUsesTheCompressionPick()
+        {
+            CSWTController ctrl = OpenHandMadeFile();
+            ctrl.CurDirection = 2;
+            var view = new SWTPointWave();
+            view.WaveClickEvent += (s, e) => { };
+            object c = ctrl;
+            view.Reset(ref c);
+            ctrl.CurPointIndex = 1;
+
+            // P 波走时 4 ms、间隔 0.02 ms：清到第 200 个样点为止（S 波走时 10 ms 会清到 500）。
+            view.GetType().GetMethod("tsmiClearFront_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(view, new object[] { null, EventArgs.Empty });
+            Assert.Equal(0f, ctrl.SwtData.Points[1].Data[8][199]);
+            Assert.Equal(1f, ctrl.SwtData.Points[1].Data[8][200]);
+        }
     }
 }

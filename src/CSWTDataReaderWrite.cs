@@ -98,7 +98,7 @@ namespace WelsaRia
             }
             else if (fileType == EFileType.SWT)
             {
-                config.JobInfo.PrjName = change2String(buf, condata, 16);
+                config.JobInfo.PrjName = change2String(buf, condata, 32);
                 condata += 32;
                 config.JobInfo.TestCompany = change2String(buf, condata, 32);
                 condata += 32;

@@ -859,7 +859,7 @@ namespace WelsaRia
             bufTmp = BitConverter.GetBytes(fileInfo.FileVer);
             Array.Copy(bufTmp, 0, buf, condata, INT_LEN);
             condata += INT_LEN;
-            bufTmp = BitConverter.GetBytes(fileInfo.PointCount);
+            bufTmp = BitConverter.GetBytes(1);    // 分段文件只含一个测点
             Array.Copy(bufTmp, 0, buf, condata, INT_LEN);
             condata += INT_LEN;
             bufTmp = BitConverter.GetBytes(fileInfo.SoilCount);
@@ -873,15 +873,15 @@ namespace WelsaRia
             flen = 107;
             System.Array.Clear(buf, 0, flen);
             condata = 0;
-            bufTmp = System.Text.Encoding.UTF8.GetBytes(config.JobInfo.PrjName);
+            bufTmp = System.Text.Encoding.GetEncoding("GBK").GetBytes(config.JobInfo.PrjName);
             copyLen = Math.Min(31, bufTmp.Length);
             Array.Copy(bufTmp, 0, buf, condata, copyLen);
             condata += 32;
-            bufTmp = System.Text.Encoding.UTF8.GetBytes(config.JobInfo.TestCompany);
+            bufTmp = System.Text.Encoding.GetEncoding("GBK").GetBytes(config.JobInfo.TestCompany);
             copyLen = Math.Min(31, bufTmp.Length);
             Array.Copy(bufTmp, 0, buf, condata, copyLen);
             condata += 32;
-            bufTmp = System.Text.Encoding.UTF8.GetBytes(config.JobInfo.Tester);
+            bufTmp = System.Text.Encoding.GetEncoding("GBK").GetBytes(config.JobInfo.Tester);
             copyLen = Math.Min(31, bufTmp.Length);
             Array.Copy(bufTmp, 0, buf, condata, copyLen);
             condata += 32;
@@ -986,7 +986,7 @@ namespace WelsaRia
             condata += FLOAT_LEN;
             fs.Write(buf, 0, flen);
 
-            flen = 3 * INT_LEN + 9 * FLOAT_LEN;
+            flen = (fileInfo.FileVer >= 103 ? 7 : 3) * INT_LEN + 9 * FLOAT_LEN;    // 103 版起多 SoilType 与 3 个保留字
             System.Array.Clear(buf, 0, flen);
             condata = 0;
             bufTmp = BitConverter.GetBytes(fileInfo.SoilCount);
@@ -1025,6 +1025,7 @@ namespace WelsaRia
             bufTmp = BitConverter.GetBytes(config.MaxVelocity);
             Array.Copy(bufTmp, 0, buf, condata, FLOAT_LEN);
             condata += FLOAT_LEN;
+            Array.Copy(BitConverter.GetBytes(config.SoilType), 0, buf, condata, INT_LEN);
             fs.Write(buf, 0, flen);
 
             //写入土层信息 20字节名称 4字节起始深度 4字节结束深度 4字节厚度 4字节承载力 4字节S速度 4字节P速度
@@ -1034,7 +1035,7 @@ namespace WelsaRia
                 System.Array.Clear(buf, 0, tmplen);
                 CSoilLayer soillayer = soils.Data[n];
                 condata = 0;
-                bufTmp = System.Text.Encoding.ASCII.GetBytes(soillayer.Param.Name);
+                bufTmp = System.Text.Encoding.GetEncoding("GBK").GetBytes(soillayer.Param.Name);
                 copyLen = Math.Min(19, bufTmp.Length);
                 Array.Copy(bufTmp, 0, buf, condata, copyLen);
                 condata += 20;
@@ -1088,8 +1089,8 @@ namespace WelsaRia
             
                 flen = 3 * INT_LEN + 12 * FLOAT_LEN;
                 System.Array.Clear(buf, 0, flen);
-                // Only one point is written here, picked by count. The header still carries the
-                // full PointCount from fileInfo.
+                // Only one point is written here, picked by count, and the header gives 1 as its
+                // point count.
                 CSWTPointData point = points[count];
                 condata = 0;
                 bufTmp = BitConverter.GetBytes(point.InstParam.TriggerSensorType);
@@ -1180,7 +1181,7 @@ namespace WelsaRia
 
                 //数据处理
                 flen = 9 * FLOAT_LEN * fileInfo.SampleLen;
-			    condata = 0 + num * fileInfo.SampleLen;
+			    condata = 0 + num * fileInfo.SampleLen * FLOAT_LEN;
                 
                 
                     //数据偏移
@@ -1629,7 +1630,7 @@ namespace WelsaRia
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("startDepth");
             // SWMX values are taken as stored, with no /1000 scaling. This matches WriteJobCfg,
             // which writes the in-memory values directly.
-            cswtSettingParam.StartDepth = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtSettingParam.StartDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("pointGap");
             cswtSettingParam.PointGap = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("tvsDistance");

@@ -18,7 +18,7 @@ namespace WelsaRia.Tests
     {
         public const int PointCount = 5, SampleLen = 256, Period = 20;
         public const float SwInterval = 0.2f, PwInterval = 0.05f, Gap = 1f, TvsDistance = 1f, Dc = 0.2f;
-        public const string PrjName = "某某工程剪切波速测试一号孔"; // 26 个 GBK 字节，超过 16
+        public const string PrjName = "某某工程剪切波速测试"; // GBK 20 字节（超过 16），UTF-8 30 字节
         public static readonly int[] Arrival = { 57, 89, 116, 134, 153 };
         static readonly float[] Amp = { 1f, 0.8f, 0.5f };
 

@@ -869,7 +869,7 @@ namespace WelsaRia
                                 // The layer that crosses 20 m counts only down to 20 m, so the
                                 // average covers exactly the top 20 m.
                                 tmpSpeed += (20 - listSL[cutOffIndex].Param.StartDepth) / ((int)Math.Round(listSL[cutOffIndex].Param.SwSpeed));
-                                curDepth += 20 - listSL[cutOffIndex].Param.StartDepth;
+                                curDepth = 20;
                             }
 
                             velocity = curDepth / tmpSpeed;
@@ -1011,7 +1011,7 @@ namespace WelsaRia
             }
             else
             {
-                int firstEffSeq = seqIndex - (int)(_points[pointIndex].MoveLRCounter[direction + 6] / Config.SwSampleInterval);
+                int firstEffSeq = seqIndex - (int)(_points[pointIndex].MoveLRCounter[direction + 6] / Config.PwSampleInterval);
                 for (int i = 0; i < firstEffSeq; i++)
                 {
                     _points[pointIndex].Data[direction + 6][i] = 0;
@@ -1040,7 +1040,7 @@ namespace WelsaRia
             }
             else
             {
-                for (int i = seqIndex - (int)(_points[pointIndex].MoveLRCounter[direction + 6] / Config.SwSampleInterval); i < _fileInf.SampleLen; i++)
+                for (int i = seqIndex - (int)(_points[pointIndex].MoveLRCounter[direction + 6] / Config.PwSampleInterval); i < _fileInf.SampleLen; i++)
                 {
                     _points[pointIndex].Data[direction + 6][i] = 0;
                 }

@@ -1341,10 +1341,9 @@ namespace WelsaRia
             pointPanel.Enabled = true;
             radDirectionX.Checked = true;
 
-            // The path is appended at the end, which updateRecentFileList treats as newest, so it
-            // moves to the top of the saved list. The reload then restores the newest-first order
-            // in memory.
-            _openFileList.Add(filename);
+            // The list is kept newest first, in memory as in the file, so the path goes to the
+            // front and the reload keeps that order.
+            _openFileList.Insert(0, filename);
             updateRecentFileList();
             loadRecentFileList();
 
@@ -1496,10 +1495,9 @@ namespace WelsaRia
             int recordCount = 0;
             String path;
             List<String> lstFiles = new List<String>();
-            // Walks _openFileList from the end, so the most recently added path comes first. It
-            // keeps up to 5 distinct paths, and later duplicates of a path are dropped. For
-            // example, a, b, a, c becomes c, a, b.
-            for (int i = _openFileList.Count; i > 0; --i)
+            // Walks _openFileList from the front, newest first. It keeps up to 5 distinct paths,
+            // and later duplicates of a path are dropped. For example, c, a, b, a becomes c, a, b.
+            for (int i = 1; i <= _openFileList.Count; ++i)
             {
                 path = _openFileList[i - 1];
                 if (recordCount == 5)

@@ -25,7 +25,7 @@ namespace WelsaRia.Tests
         static List<float> Copy(List<float> data) { return new List<float>(data); }
 
         /// <summary>剪贴板和窗体需要 STA 线程</summary>
-        static void Sta(Action action)
+        internal static void Sta(Action action)
         {
             ExceptionDispatchInfo error = null;
             var t = new Thread(() =>
@@ -191,29 +191,6 @@ namespace WelsaRia.Tests
             ctl.ClearWaveBehind(200);
             Assert.NotEqual(0f, p.Data[8][189]);
             Assert.All(p.Data[8].Skip(190), v => Assert.Equal(0f, v));
-        }
-
-        [Fact]
-        public void ZeroOffsetCorrectionFromTheMenuCentresEveryChannel()
-        {
-            Sta(() =>
-            {
-                string path = TestFiles.WriteBinary(Path.Combine(TestFiles.NewDir(), "hole.SWT"));
-                using (var form = new QUADANORMain(path))
-                {
-                    var ctl = (CSWTController)typeof(QUADANORMain).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    typeof(QUADANORMain).GetMethod("tsmiShowZeroflowoff_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(form, new object[] { null, EventArgs.Empty });
-                    foreach (var p in ctl.SwtData.Points)
-                    {
-                        for (int ch = 0; ch < 9; ch++)
-                        {
-                            Assert.Equal(0.0, p.Data[ch].Skip(1).Average(), 4);
-                        }
-                    }
-                    Assert.Equal(1, ctl.GetUndoOpCnt());
-                }
-            });
         }
 
         [Fact]

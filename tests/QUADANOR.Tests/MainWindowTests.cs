@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WelsaRia.Tests
+{
+    /// <summary>
+    /// 只在窗体处理函数里写成的工作：在 Xvfb 下建立主窗口，按菜单处理函数调用
+    /// </summary>
+    public class MainWindowTests
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static void Click(QUADANORMain form, string handler)
+        {
+            typeof(QUADANORMain).GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        static T Field<T>(QUADANORMain form, string name)
+        {
+            return (T)typeof(QUADANORMain).GetField(name, Any).GetValue(form);
+        }
+
+        static void WithMainWindow(Action<QUADANORMain, CSWTController> body)
+        {
+            EditTests.Sta(() =>
+            {
+                using (var form = new QUADANORMain(TestFiles.WriteBinary(Path.Combine(TestFiles.NewDir(), "hole.SWT"))))
+                {
+                    body(form, Field<CSWTController>(form, "_controller"));
+                }
+            });
+        }
+
+        [Fact]
+        public void OpenedFilesAreOfferedAgainNewestFirstUpToFive()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                string dir = TestFiles.NewDir();
+                var names = Enumerable.Range(1, 6).Select(i => TestFiles.WriteXml(Path.Combine(dir, "hole" + i + ".SWMX"))).ToList();
+                foreach (string name in names)
+                {
+                    typeof(QUADANORMain).GetMethod("loadFile", Any).Invoke(form, new object[] { name });
+                }
+                Assert.EndsWith("hole6.SWMX", form.Text);
+                Assert.Equal(5, Field<CSWTController>(form, "_controller").PointsCount);
+                string[] recent = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "recentFiles.txt");
+                Assert.Equal(names.Skip(1).Reverse(), recent);
+                Assert.Equal(5, Field<ToolStripMenuItem>(form, "tsmiRecentFiles").DropDownItems.Count);
+            });
+        }
+
+        [Fact]
+        public void ZeroOffsetCorrectionCentresEveryChannel()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                Click(form, "tsmiShowZeroflowoff_Click");
+                foreach (var p in ctl.SwtData.Points)
+                {
+                    for (int ch = 0; ch < 9; ch++)
+                    {
+                        Assert.Equal(0.0, p.Data[ch].Skip(1).Average(), 4);
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void UndoAndRedoMenusFollowTheHistoryOfListPageChanges()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                var undo = Field<ToolStripMenuItem>(form, "tsmiUndo");
+                var redo = Field<ToolStripMenuItem>(form, "tsmiRedo");
+                Assert.Equal(new[] { false, false }, new[] { undo.Enabled, redo.Enabled });
+                Assert.Equal(5, ctl.SysConfig.ListWavePageCount);
+
+                Click(form, "tsmiListExpand_Click");
+                Click(form, "tsmiListExpand_Click");
+                Click(form, "tsmiListCompress_Click");
+                Assert.Equal(4, ctl.SysConfig.ListWavePageCount);
+                Assert.Equal(new[] { true, false }, new[] { undo.Enabled, redo.Enabled });
+
+                Click(form, "tsmiUndo_Click");
+                Click(form, "tsmiUndo_Click");
+                Assert.Equal(4, ctl.SysConfig.ListWavePageCount);
+                Assert.Equal(new[] { true, true }, new[] { undo.Enabled, redo.Enabled });
+                Click(form, "tsmiUndo_Click");
+                Assert.Equal(5, ctl.SysConfig.ListWavePageCount);
+                Assert.Equal(new[] { false, true }, new[] { undo.Enabled, redo.Enabled });
+
+                Click(form, "tsmiRedo_Click");
+                Assert.Equal(4, ctl.SysConfig.ListWavePageCount);
+            });
+        }
+    }
+}

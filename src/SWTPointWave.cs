@@ -479,7 +479,7 @@ namespace WelsaRia
                             drawFormat.LineAlignment = StringAlignment.Center;
                             grap.DrawString(this.mouseCurPosInfo, font, br, rect, drawFormat);
                             SizeF siz = grap.MeasureString(this.mouseCurPosInterpretationInfo, font);
-                            this.labelInterpreInfo.Font = font;
+                            this.labelInterpreInfo.Font = (Font)font.Clone();    // font 在 using 结束时释放，标签须持有自己的一份
                             this.labelInterpreInfo.ForeColor = this.TitleColor;
                             // The label sits at (10,10), the area RefreshGraphPart also
                             // invalidates, so the picked-point text is updated on each paint.

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Xunit;
 
@@ -8,10 +9,14 @@ namespace WelsaRia.Tests
     /// </summary>
     public class DataFileTests
     {
+        /// <summary>
+        /// README 启动示例所用的 data/sample.SWT 由 TestFiles 写出，这里打开它
+        /// </summary>
         [Fact]
         public void OpensHandMadeSwtAsTheMainWindowDoes()
         {
-            string path = TestFiles.WriteBinary(Path.Combine(TestFiles.NewDir(), "hole.SWT"));
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "data", "sample.SWT");
+            Assert.Equal(File.ReadAllBytes(TestFiles.WriteBinary(Path.Combine(TestFiles.NewDir(), "hole.SWT"))), File.ReadAllBytes(path));
             var ctl = new CSWTController(path);
 
             Assert.NotNull(ctl.SwtData);

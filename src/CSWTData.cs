@@ -90,7 +90,7 @@ namespace WelsaRia
 
         public CSWTData(string fileName)
         {
-            if (string.IsNullOrEmpty(fileName))
+            if (string.IsNullOrEmpty(fileName) || !File.Exists(fileName))
             {
                 return;
             }

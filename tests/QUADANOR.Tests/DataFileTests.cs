@@ -79,6 +79,20 @@ namespace WelsaRia.Tests
         }
 
         /// <summary>
+        /// 不存在的文件和其他类型的文件都没有数据，主窗口据此禁用编辑
+        /// </summary>
+        [Fact]
+        public void MissingOrForeignFileGivesNoData()
+        {
+            string dir = TestFiles.NewDir();
+            string foreign = Path.Combine(dir, "notes.txt");
+            File.WriteAllText(foreign, "not a test file");
+
+            Assert.Null(new CSWTController(Path.Combine(dir, "missing.SWT")).SwtData);
+            Assert.Null(new CSWTController(foreign).SwtData);
+        }
+
+        /// <summary>
         /// 另存为 .SWMX，再在原处保存一次，两次都能原样打开，含小数起始深度
         /// </summary>
         [Fact]

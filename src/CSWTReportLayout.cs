@@ -1,5 +1,3 @@
-using System;
-
 namespace WelsaRia
 {
     #region 报表页面序列

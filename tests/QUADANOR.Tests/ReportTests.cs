@@ -41,9 +41,7 @@ namespace WelsaRia.Tests
         [Fact]
         public void Preview_HasOnePagePerSelectedSection()
         {
-            // Mono 的预览要经打印机设置（CUPS）；没有打印机时预览窗口只报“没有安装打印机”
-            if (PrinterSettings.InstalledPrinters.Count == 0)
-                return;
+            // Mono 的预览要经打印机设置（CUPS，.ci/run 装有 PDF 打印机）
             CSWTFrmPrint frm = new CSWTFrmPrint(openSample());
             PrintDocument doc = null;
             Timer timer = new Timer { Interval = 200 };

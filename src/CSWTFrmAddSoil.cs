@@ -199,7 +199,7 @@ namespace WelsaRia
             }
 
             // The file name uses the text as typed, while SoilName is trimmed.
-            var filePath = string.Format("{0}soilgraph\\{1}.bmp", AppDomain.CurrentDomain.BaseDirectory, txtSoilName.Text);
+            var filePath = string.Format("{0}soilgraph{2}{1}.bmp", AppDomain.CurrentDomain.BaseDirectory, txtSoilName.Text, Path.DirectorySeparatorChar);
             if (File.Exists(filePath))
             {
                 // An existing file is overwritten only after confirmation. Cancel keeps the dialog

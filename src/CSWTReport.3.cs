@@ -5,9 +5,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 
 using System.Xml.Serialization;
 using System.Drawing.Drawing2D;
@@ -263,6 +260,7 @@ namespace WelsaRia
             grPicture.Dispose();
 
             meta.Dispose();
+            gr.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
             bitmap.Dispose();
         }
 
@@ -618,6 +616,7 @@ namespace WelsaRia
             grPicture.Dispose();
 
             meta.Dispose();
+            gr.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
             bitmap.Dispose();
         }
 

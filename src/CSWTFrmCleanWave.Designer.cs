@@ -39,7 +39,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtTime, "txtTime");
             this.txtTime.Name = "txtTime";
-            this.txtTime.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtTime.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // btnOK
             // 

@@ -69,7 +69,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtDepth, "txtDepth");
             this.txtDepth.Name = "txtDepth";
-            this.txtDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtDepth.Tag = "signed";
+            this.txtDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label3
             // 
@@ -80,7 +81,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtTopElevation, "txtTopElevation");
             this.txtTopElevation.Name = "txtTopElevation";
-            this.txtTopElevation.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtTopElevation.Tag = "signed";
+            this.txtTopElevation.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label4
             // 
@@ -91,7 +93,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtBottomElevation, "txtBottomElevation");
             this.txtBottomElevation.Name = "txtBottomElevation";
-            this.txtBottomElevation.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtBottomElevation.Tag = "signed";
+            this.txtBottomElevation.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label5
             // 
@@ -102,7 +105,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtWaterLevel, "txtWaterLevel");
             this.txtWaterLevel.Name = "txtWaterLevel";
-            this.txtWaterLevel.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtWaterLevel.Tag = "signed";
+            this.txtWaterLevel.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label6
             // 
@@ -123,7 +127,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtTvsDistance, "txtTvsDistance");
             this.txtTvsDistance.Name = "txtTvsDistance";
-            this.txtTvsDistance.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtTvsDistance.Tag = "signed";
+            this.txtTvsDistance.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label8
             // 
@@ -134,7 +139,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtXPos, "txtXPos");
             this.txtXPos.Name = "txtXPos";
-            this.txtXPos.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtXPos.Tag = "signed";
+            this.txtXPos.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label9
             // 
@@ -145,7 +151,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtYPos, "txtYPos");
             this.txtYPos.Name = "txtYPos";
-            this.txtYPos.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtYPos.Tag = "signed";
+            this.txtYPos.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label10
             // 
@@ -156,7 +163,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtD1, "txtD1");
             this.txtD1.Name = "txtD1";
-            this.txtD1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtD1.Tag = "signed";
+            this.txtD1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label11
             // 
@@ -167,7 +175,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtD2, "txtD2");
             this.txtD2.Name = "txtD2";
-            this.txtD2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtD2.Tag = "signed";
+            this.txtD2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label12
             // 
@@ -198,7 +207,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtTvsHeight, "txtTvsHeight");
             this.txtTvsHeight.Name = "txtTvsHeight";
-            this.txtTvsHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtTvsHeight.Tag = "signed";
+            this.txtTvsHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // btnOK
             // 

@@ -68,24 +68,5 @@ namespace WelsaRia
             _controller.SwtData.Config.TvsHeight = values[9];
             this.DialogResult = DialogResult.OK;
         }
-
-        private void txtNum_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            // 数字框只接受数字、退格、一个小数点和开头的负号
-            TextBox tb = (TextBox)sender;
-            if (char.IsDigit(e.KeyChar) || e.KeyChar == '\b')
-            {
-                return;
-            }
-            if (e.KeyChar == '.' && !tb.Text.Contains("."))
-            {
-                return;
-            }
-            if (e.KeyChar == '-' && tb.SelectionStart == 0 && !tb.Text.Contains("-"))
-            {
-                return;
-            }
-            e.Handled = true;
-        }
     }
 }

@@ -47,7 +47,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtSpeed, "txtSpeed");
             this.txtSpeed.Name = "txtSpeed";
-            this.txtSpeed.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtSpeed.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // btnOK
             // 

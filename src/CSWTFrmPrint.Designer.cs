@@ -197,7 +197,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtMarginLeft, "txtMarginLeft");
             this.txtMarginLeft.Name = "txtMarginLeft";
-            this.txtMarginLeft.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtMarginLeft.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblMarginRight
             // 
@@ -208,7 +208,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtMarginRight, "txtMarginRight");
             this.txtMarginRight.Name = "txtMarginRight";
-            this.txtMarginRight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtMarginRight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblMarginTop
             // 
@@ -219,7 +219,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtMarginTop, "txtMarginTop");
             this.txtMarginTop.Name = "txtMarginTop";
-            this.txtMarginTop.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtMarginTop.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblMarginBottom
             // 
@@ -230,7 +230,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtMarginBottom, "txtMarginBottom");
             this.txtMarginBottom.Name = "txtMarginBottom";
-            this.txtMarginBottom.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtMarginBottom.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblTitle
             // 
@@ -251,7 +251,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtTitleSize, "txtTitleSize");
             this.txtTitleSize.Name = "txtTitleSize";
-            this.txtTitleSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtTitleSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblBodySize
             // 
@@ -262,7 +262,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtBodySize, "txtBodySize");
             this.txtBodySize.Name = "txtBodySize";
-            this.txtBodySize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtBodySize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblPrinterType
             // 
@@ -320,7 +320,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtHeaderSize, "txtHeaderSize");
             this.txtHeaderSize.Name = "txtHeaderSize";
-            this.txtHeaderSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtHeaderSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // chkFooter
             // 
@@ -348,7 +348,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtFooterSize, "txtFooterSize");
             this.txtFooterSize.Name = "txtFooterSize";
-            this.txtFooterSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtFooterSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // chkPageNum
             // 
@@ -383,7 +383,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtStartPage, "txtStartPage");
             this.txtStartPage.Name = "txtStartPage";
-            this.txtStartPage.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtStartPage.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblStartDepth
             // 
@@ -394,7 +394,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtStartDepth, "txtStartDepth");
             this.txtStartDepth.Name = "txtStartDepth";
-            this.txtStartDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtStartDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblWaveListEndDepth
             // 
@@ -405,7 +405,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtWaveListEndDepth, "txtWaveListEndDepth");
             this.txtWaveListEndDepth.Name = "txtWaveListEndDepth";
-            this.txtWaveListEndDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtWaveListEndDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblHistogramEndDepth
             // 
@@ -416,7 +416,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtHistogramEndDepth, "txtHistogramEndDepth");
             this.txtHistogramEndDepth.Name = "txtHistogramEndDepth";
-            this.txtHistogramEndDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            this.txtHistogramEndDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblWaveListCols
             // 

@@ -317,18 +317,6 @@ namespace WelsaRia
             DialogResult = DialogResult.OK;
             Close();
         }
-
-        /// <summary>
-        /// 数字框只接受数字、退格和一个小数点
-        /// </summary>
-        private void txtNumber_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            TextBox tb = (TextBox)sender;
-            if (e.KeyChar == '.')
-                e.Handled = tb.Text.Contains(".");
-            else
-                e.Handled = !(char.IsDigit(e.KeyChar) || e.KeyChar == '\b');
-        }
         #endregion
     }
 }

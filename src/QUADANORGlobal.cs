@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
 
 namespace WelsaRia
 {
@@ -29,6 +30,19 @@ namespace WelsaRia
         public static bool VersionComparison(string localVersion, string serverVersion)
         {
             return new Version(localVersion) >= new Version(serverVersion);
+        }
+
+        /// <summary>
+        /// 数字框的按键过滤：只接受数字、退格和一个小数点；Tag 为 "int" 的框不接受小数点，
+        /// Tag 为 "signed" 的框还可在开头输入负号
+        /// </summary>
+        public static void NumberKeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb = (TextBox)sender;
+            bool accepted = (e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == '\b'
+                || (e.KeyChar == '.' && !tb.Text.Contains(".") && !"int".Equals(tb.Tag))
+                || (e.KeyChar == '-' && "signed".Equals(tb.Tag) && tb.SelectionStart == 0 && !tb.Text.Contains("-"));
+            e.Handled = !accepted;
         }
     }
 }

@@ -70,7 +70,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtLowPass, "txtLowPass");
             this.txtLowPass.Name = "txtLowPass";
-            this.txtLowPass.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtLowPass.Tag = "int";
+            this.txtLowPass.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblHighPass
             // 
@@ -81,7 +82,8 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtHighPass, "txtHighPass");
             this.txtHighPass.Name = "txtHighPass";
-            this.txtHighPass.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtHighPass.Tag = "int";
+            this.txtHighPass.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // btnOK
             // 

@@ -54,14 +54,5 @@ namespace WelsaRia
             }
             DialogResult = DialogResult.OK;
         }
-
-        private void txtBox_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            // 频率为整数：只接受数字和退格。
-            if (!(e.KeyChar >= '0' && e.KeyChar <= '9') && e.KeyChar != '\b')
-            {
-                e.Handled = true;
-            }
-        }
     }
 }

@@ -49,7 +49,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtSampleInterval, "txtSampleInterval");
             this.txtSampleInterval.Name = "txtSampleInterval";
-            this.txtSampleInterval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtSampleInterval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblDelay
             // 
@@ -60,7 +60,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtDelay, "txtDelay");
             this.txtDelay.Name = "txtDelay";
-            this.txtDelay.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtDelay.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // btnOK
             // 

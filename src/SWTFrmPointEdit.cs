@@ -37,16 +37,5 @@ namespace WelsaRia
             m_sampleDelay = delay;
             DialogResult = DialogResult.OK;
         }
-
-        private void txtBox_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            // 只接受数字、退格和一个小数点。
-            TextBox tb = (TextBox)sender;
-            bool isDigit = e.KeyChar >= '0' && e.KeyChar <= '9';
-            if (!isDigit && e.KeyChar != '\b' && (e.KeyChar != '.' || tb.Text.Contains(".")))
-            {
-                e.Handled = true;
-            }
-        }
     }
 }

@@ -37,7 +37,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtSeDepth, "txtSeDepth");
             this.txtSeDepth.Name = "txtSeDepth";
-            this.txtSeDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtSeDepth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label2
             // 
@@ -48,7 +48,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtSeSpeed, "txtSeSpeed");
             this.txtSeSpeed.Name = "txtSeSpeed";
-            this.txtSeSpeed.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNum_KeyPress);
+            this.txtSeSpeed.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // label3
             // 

@@ -44,16 +44,5 @@ namespace WelsaRia
             m_LandType = cbLandType.Text;
             this.DialogResult = DialogResult.OK;
         }
-
-        private void txtNum_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            // 数字框只接受数字、退格和一个小数点
-            TextBox tb = (TextBox)sender;
-            if (char.IsDigit(e.KeyChar) || e.KeyChar == '\b' || (e.KeyChar == '.' && !tb.Text.Contains(".")))
-            {
-                return;
-            }
-            e.Handled = true;
-        }
     }
 }

@@ -47,7 +47,7 @@ namespace WelsaRia
             resources.ApplyResources(this.txtListWavePageCount, "txtListWavePageCount");
             this.txtListWavePageCount.Name = "txtListWavePageCount";
             this.txtListWavePageCount.Tag = "int";
-            this.txtListWavePageCount.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtListWavePageCount.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblWaveMoveLRStep
             // 
@@ -58,7 +58,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtWaveMoveLRStep, "txtWaveMoveLRStep");
             this.txtWaveMoveLRStep.Name = "txtWaveMoveLRStep";
-            this.txtWaveMoveLRStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtWaveMoveLRStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblWaveMoveUDStep
             // 
@@ -69,7 +69,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtWaveMoveUDStep, "txtWaveMoveUDStep");
             this.txtWaveMoveUDStep.Name = "txtWaveMoveUDStep";
-            this.txtWaveMoveUDStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtWaveMoveUDStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblWaveIATimeStep
             // 
@@ -80,7 +80,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtWaveIATimeStep, "txtWaveIATimeStep");
             this.txtWaveIATimeStep.Name = "txtWaveIATimeStep";
-            this.txtWaveIATimeStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtWaveIATimeStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblIAUnit
             // 
@@ -97,7 +97,7 @@ namespace WelsaRia
             resources.ApplyResources(this.txtWaveMultipleUnit, "txtWaveMultipleUnit");
             this.txtWaveMultipleUnit.Name = "txtWaveMultipleUnit";
             this.txtWaveMultipleUnit.Tag = "int";
-            this.txtWaveMultipleUnit.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtWaveMultipleUnit.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblFreqRefine
             // 
@@ -109,7 +109,7 @@ namespace WelsaRia
             resources.ApplyResources(this.txtFreqRefine, "txtFreqRefine");
             this.txtFreqRefine.Name = "txtFreqRefine";
             this.txtFreqRefine.Tag = "int";
-            this.txtFreqRefine.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtFreqRefine.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // lblHatchPatternScale
             // 
@@ -120,7 +120,7 @@ namespace WelsaRia
             // 
             resources.ApplyResources(this.txtHatchPatternScale, "txtHatchPatternScale");
             this.txtHatchPatternScale.Name = "txtHatchPatternScale";
-            this.txtHatchPatternScale.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBox_KeyPress);
+            this.txtHatchPatternScale.KeyPress += new System.Windows.Forms.KeyPressEventHandler(QUADANORGlobal.NumberKeyPress);
             // 
             // btnOK
             // 

@@ -75,17 +75,5 @@ namespace WelsaRia
             ConfigurationManager.RefreshSection("appSettings");
             DialogResult = DialogResult.OK;
         }
-
-        private void txtBox_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            // 只接受数字、退格和一个小数点；整数框（Tag 为 "int"）不接受小数点。
-            TextBox tb = (TextBox)sender;
-            bool isDigit = e.KeyChar >= '0' && e.KeyChar <= '9';
-            bool pointOk = e.KeyChar == '.' && !tb.Text.Contains(".") && !"int".Equals(tb.Tag);
-            if (!isDigit && e.KeyChar != '\b' && !pointOk)
-            {
-                e.Handled = true;
-            }
-        }
     }
 }

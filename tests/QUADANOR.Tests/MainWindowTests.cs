@@ -14,14 +14,15 @@ namespace WelsaRia.Tests
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static void Click(QUADANORMain form, string handler)
+        /// <summary>调用窗体或控件的私有事件处理函数（菜单、按钮）</summary>
+        internal static void Click(object form, string handler)
         {
-            typeof(QUADANORMain).GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
-        static T Field<T>(QUADANORMain form, string name)
+        internal static T Field<T>(object form, string name)
         {
-            return (T)typeof(QUADANORMain).GetField(name, Any).GetValue(form);
+            return (T)form.GetType().GetField(name, Any).GetValue(form);
         }
 
         static void WithMainWindow(Action<QUADANORMain, CSWTController> body)

@@ -24,8 +24,7 @@ namespace WelsaRia.Tests
 
         public ReportTests()
         {
-            _dir = Path.Combine(Path.GetTempPath(), "quadanor-report-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(_dir);
+            _dir = TestFiles.NewDir();
             // Word 导出的图片放在 %TEMP% 下
             if (Environment.GetEnvironmentVariable("TEMP") == null)
                 Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
@@ -90,13 +89,14 @@ namespace WelsaRia.Tests
             {
                 HSSFWorkbook book = new HSSFWorkbook(fs);
                 var points = book.GetSheetAt(0);
-                Assert.Equal(6, points.LastRowNum);
-                Assert.Equal(3.0, points.GetRow(3).GetCell(0).NumericCellValue, 3);
-                Assert.Equal(20.0, points.GetRow(3).GetCell(1).NumericCellValue, 3);
+                Assert.Equal(TestFiles.PointCount, points.LastRowNum);
+                // 第三点：深度与修正走时（保留一位小数）
+                Assert.Equal(TestFiles.Depth(2), points.GetRow(3).GetCell(0).NumericCellValue, 3);
+                Assert.Equal(Math.Round(TestFiles.Adj(TestFiles.SwTime(2), TestFiles.Depth(2)), 1), points.GetRow(3).GetCell(1).NumericCellValue, 3);
                 var layers = book.GetSheet("数据汇总表");
                 Assert.Equal(2, layers.LastRowNum);
-                Assert.Equal("黏土", layers.GetRow(1).GetCell(1).StringCellValue);
-                Assert.Equal(6.0, layers.GetRow(2).GetCell(2).NumericCellValue, 3);
+                Assert.Equal("粉质黏土", layers.GetRow(1).GetCell(1).StringCellValue);
+                Assert.Equal(TestFiles.Depth(TestFiles.PointCount - 1), layers.GetRow(2).GetCell(2).NumericCellValue, 3);
                 Assert.Equal(250.0, layers.GetRow(2).GetCell(4).NumericCellValue, 3);
             }
         }
@@ -109,11 +109,11 @@ namespace WelsaRia.Tests
             frm.exportCAD(file);
 
             List<string> texts = dxfTexts(file);
-            Assert.Contains("测试工程", texts);
-            Assert.Contains("黏土", texts);
+            Assert.Contains(TestFiles.PrjName, texts);
+            Assert.Contains("粉质黏土", texts);
             Assert.Contains("中砂", texts);
-            Assert.Contains("3.0", texts);   //层底深度
-            Assert.Contains("6.0", texts);
+            Assert.Contains("2.5", texts);   //层底深度
+            Assert.Contains(TestFiles.Depth(TestFiles.PointCount - 1).ToString("F1"), texts);
             Assert.Contains("Vs=250", texts);
         }
 
@@ -130,12 +130,14 @@ namespace WelsaRia.Tests
                 else
                     ignoreViewer(() => frm.exportWord4(file));
 
-                string text = docxText(file);
-                Assert.Contains("测试工程", text);
-                Assert.Contains("ZK1", text);
-                Assert.Contains("黏土", text);
-                Assert.Contains("6.00", text);   //层底深度
-                Assert.Contains("5.0", text);    //测点深度
+                // 每个段落、表格单元一行（层底 5.00 含有 5.0，所以按整行比较）
+                string[] lines = docxText(file).Split('\n');
+                Assert.Contains(TestFiles.PrjName, lines);
+                Assert.Contains("ZK1", lines);
+                Assert.Contains("粉质黏土", lines);
+                float bottom = TestFiles.Depth(TestFiles.PointCount - 1);
+                Assert.Contains(bottom.ToString("F2"), lines);   //层底深度
+                Assert.Contains(bottom.ToString("F1"), lines);   //测点深度
             }
         }
 
@@ -217,59 +219,14 @@ namespace WelsaRia.Tests
         }
 
         /// <summary>
-        /// 手写的 .SWMX：6 个测点（1~6 m），两层土（0~3 m 黏土 150/400 m/s，3~6 m 中砂 250/800 m/s；草图须在 soilgraph 中）
+        /// TestFiles 的 .SWMX；像土层编辑那样给每层选上与层名同名的示意图（报表的层名列即示意图名，须在 soilgraph 中）
         /// </summary>
         private CSWTController openSample()
         {
-            const int sampleLen = 128;
-            StringBuilder x = new StringBuilder();
-            x.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?><swt>");
-            x.Append("<fileInfo><fileType>SWMX</fileType><fileVer>0x00000001</fileVer><pointCount>6</pointCount><soilCount>2</soilCount>");
-            x.Append("<sampleLen>" + sampleLen + "</sampleLen></fileInfo>");
-            x.Append("<jobCfg><prjCfg><prjName>测试工程</prjName><testCom>检测公司</testCom><tester>张三</tester><testTime>2024-05-01</testTime></prjCfg>");
-            x.Append("<holeCfg><holeNo>ZK1</holeNo><depth>6</depth></holeCfg>");
-            x.Append("<devCfg><X/><Y/><Z/></devCfg>");
-            x.Append("<startDepth>1</startDepth><pointGap>1</pointGap><tvsDistance>0</tvsDistance><tvsHeight>0</tvsHeight>");
-            x.Append("<sampleLength>" + sampleLen + "</sampleLength><sSampleInterval>0.5</sSampleInterval><pSampleInterval>0.1</pSampleInterval>");
-            x.Append("<maxVelocity>1000</maxVelocity><soilType>1</soilType></jobCfg>");
-            x.Append("<soils>");
-            x.Append(soil("黏土", 0, 3, 150, 400));
-            x.Append(soil("中砂", 3, 6, 250, 800));
-            x.Append("</soils><points>");
-            for (int i = 0; i < 6; i++)
-            {
-                float depth = i + 1;
-                float vs = depth <= 3 ? 150 : 250, vp = depth <= 3 ? 400 : 800;
-                //自孔口起的累计时间（ms）
-                float ts = depth <= 3 ? depth * 1000 / 150 : 20 + (depth - 3) * 1000 / 250;
-                float tp = depth <= 3 ? depth * 1000 / 400 : 7.5f + (depth - 3) * 1000 / 800;
-                x.Append("<point><devCfg><X/><Y/><Z/></devCfg>");
-                x.AppendFormat("<index>{0}</index><soilLayer>{1}</soilLayer><depth>{2}</depth>", i, depth <= 3 ? 0 : 1, depth);
-                x.AppendFormat("<sTime>{0}</sTime><sAdjTime>{0}</sAdjTime><sSpeed>{1}</sSpeed>", ts, vs);
-                x.AppendFormat("<pTime>{0}</pTime><pAdjTime>{0}</pAdjTime><pSpeed>{1}</pSpeed>", tp, vp);
-                string data = wave(sampleLen, i);
-                for (int c = 0; c < 9; c++) x.Append("<data>" + data + "</data>");
-                x.Append("</point>");
-            }
-            x.Append("</points></swt>");
-            string file = Path.Combine(_dir, "sample.SWMX");
-            File.WriteAllText(file, x.ToString(), new UTF8Encoding(false));
-            return new CSWTController(file);
-        }
-
-        private static string soil(string name, float start, float end, float vs, float vp)
-        {
-            return string.Format("<soil><soilName>{0}</soilName><startDepth>{1}</startDepth><endDepth>{2}</endDepth><thick>{3}</thick>" +
-                "<sSpeed>{4}</sSpeed><pSpeed>{5}</pSpeed><isCal>0</isCal><isCustom>0</isCustom><sketchFilename>{0}</sketchFilename>" +
-                "<desc>{0}</desc><ecoef>100</ecoef><gcoef>40</gcoef><vcoef>0.3</vcoef></soil>", name, start, end, end - start, vs, vp);
-        }
-
-        private static string wave(int n, int shift)
-        {
-            byte[] buf = new byte[n * 4];
-            for (int k = 0; k < n; k++)
-                BitConverter.GetBytes((float)Math.Sin((k + shift) * 0.3) * 100f).CopyTo(buf, k * 4);
-            return Convert.ToBase64String(buf);
+            CSWTController ctrl = new CSWTController(TestFiles.WriteXml(Path.Combine(_dir, "sample.SWMX")));
+            foreach (CSoilLayer soil in ctrl.SwtData.Soils.Data)
+                soil.SketchFilename = soil.Param.Name;
+            return ctrl;
         }
         #endregion
     }

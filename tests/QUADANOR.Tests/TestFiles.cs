@@ -38,7 +38,7 @@ namespace WelsaRia.Tests
             return Dc + sign * Amp[ch % 3] * (float)(Math.Sin(2 * Math.PI * t / Period) * Math.Exp(-t / (2.0 * Period)));
         }
 
-        static float Adj(float time, float depth)
+        public static float Adj(float time, float depth)
         {
             return (float)(time * depth / Math.Sqrt(TvsDistance * TvsDistance + depth * depth));
         }

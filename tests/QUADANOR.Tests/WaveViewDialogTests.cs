@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using WelsaRia;
 using Xunit;
@@ -14,40 +12,9 @@ namespace WelsaRia.Tests
     /// </summary>
     public class WaveViewDialogTests
     {
-        // 三个测点 1、2、3 m，S 波采样间隔 0.05 ms、延时 2 ms，P 波 0.02 ms；孔距 1 m，样点全为 1。
-        private static CSWTController OpenHandMadeFile()
+        private static CSWTController Open()
         {
-            int n = 1024;
-            string data = Convert.ToBase64String(Fill(n));
-            var sb = new StringBuilder("<swt><fileInfo><sampleLen>" + n + "</sampleLen></fileInfo><jobCfg><prjCfg/><holeCfg/>"
-                + "<devCfg><X/><Y/><Z/></devCfg><startDepth>1</startDepth><pointGap>1</pointGap><tvsDistance>1</tvsDistance>"
-                + "<sSampleInterval>0.05</sSampleInterval><pSampleInterval>0.02</pSampleInterval></jobCfg><soils>"
-                + "<soil><startDepth>0</startDepth><endDepth>3</endDepth><thick>3</thick></soil></soils><points>");
-            for (int p = 1; p <= 3; p++)
-            {
-                sb.Append("<point><devCfg><X/><Y/><Z/></devCfg><depth>" + p + "</depth><sTime>" + (5 * p) + "</sTime>"
-                    + "<sAdjTime>" + (4 * p) + "</sAdjTime><sDelayTime>2</sDelayTime><pTime>" + (2 * p) + "</pTime>");
-                for (int c = 0; c < 9; c++)
-                {
-                    sb.Append("<data>" + data + "</data>");
-                }
-                sb.Append("</point>");
-            }
-            string file = Path.Combine(Path.GetTempPath(), "dlg4_" + Guid.NewGuid().ToString("N") + ".SWMX");
-            File.WriteAllText(file, sb.Append("</points></swt>").ToString());
-            var ctrl = new CSWTController(file);
-            File.Delete(file);
-            return ctrl;
-        }
-
-        private static byte[] Fill(int n)
-        {
-            byte[] buf = new byte[n * 4];
-            for (int i = 0; i < n; i++)
-            {
-                BitConverter.GetBytes(1f).CopyTo(buf, i * 4);
-            }
-            return buf;
+            return new CSWTController(TestFiles.WriteXml(Path.Combine(TestFiles.NewDir(), "hole.SWMX")));
         }
 
         // 像用户那样：填入文本框，再按“确定”（不显示窗口）。
@@ -55,51 +22,54 @@ namespace WelsaRia.Tests
         {
             for (int i = 0; i < boxAndText.Length; i += 2)
             {
-                var box = (TextBox)form.GetType().GetField(boxAndText[i], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                box.Text = boxAndText[i + 1];
+                MainWindowTests.Field<TextBox>(form, boxAndText[i]).Text = boxAndText[i + 1];
             }
-            form.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            MainWindowTests.Click(form, "btnOK_Click");
         }
 
         [Fact]
         public void CleanWave_TimeBecomesSampleIndexFromTheDelay()
         {
-            CSWTController ctrl = OpenHandMadeFile();
+            CSWTController ctrl = Open();
             ctrl.CurPointIndex = 1;
+            const float delay = 2f;
+            ctrl.CurPointDelay = delay;   // 测点参数对话框写入的延时
 
-            // (30 ms - 延时 2 ms) / 0.05 ms = 560：此前的样点清零，560 起保留。
-            var frm = new CSWTFrmCleanWave("", "", ctrl, 30f);
+            // 延时后第 100 个采样间隔处：(t - 延时) / 间隔 = 100（浮点算得略小于 100），此前的样点清零，100 起保留。
+            const int k = 100;
+            var frm = new CSWTFrmCleanWave("", "", ctrl, delay + k * TestFiles.SwInterval);
             PressOK(frm);
             Assert.Equal(DialogResult.OK, frm.DialogResult);
-            Assert.Equal(560, frm.m_Index);
+            Assert.Equal(k, frm.m_Index);
             ctrl.ClearWaveFront(frm.m_Index);
-            Assert.Equal(0f, ctrl.SwtData.Points[1].Data[0][559]);
-            Assert.Equal(1f, ctrl.SwtData.Points[1].Data[0][560]);
+            Assert.Equal(0f, ctrl.SwtData.Points[1].Data[0][k - 1]);
+            Assert.Equal(TestFiles.Sample(1, 0, k), ctrl.SwtData.Points[1].Data[0][k]);
 
             // 早于延时的时间得负数，什么也不清。
-            frm = new CSWTFrmCleanWave("", "", ctrl, 1f);
+            frm = new CSWTFrmCleanWave("", "", ctrl, delay - 1);
             PressOK(frm);
             Assert.True(frm.m_Index < 0);
             ctrl.ClearWaveBehind(frm.m_Index);
-            Assert.Equal(1f, ctrl.SwtData.Points[1].Data[0][1023]);
+            int last = TestFiles.SampleLen - 1;
+            Assert.Equal(TestFiles.Sample(1, 0, last), ctrl.SwtData.Points[1].Data[0][last]);
         }
 
         [Fact]
         public void PointSpeed_WritesTheTimesItImpliesAndTellsTheViews()
         {
-            CSWTController ctrl = OpenHandMadeFile();
+            CSWTController ctrl = Open();
             ctrl.CurPointIndex = 2;
             var list = new SWTListWave();
             int told = 0;
             list.WaveClickEvent += (s, e) => told++;
             object c = ctrl, l = list;
 
-            // 上一点 2 m、修正走时 8 ms，本点 3 m，200 m/s：8 + 1·1000/200 = 13 ms；
-            // 实测走时按孔距 1 m 反算：13·√(1+9)/3。
+            // 上一点的修正走时加一个点距按 200 m/s 的走时；实测走时按孔距反算：T·√(L²+d²)/d。
             PressOK(new CSWTFrmPointSpeedEdit(ref c, ref l), "txtSpeed", "200");
             CSWTPointData point = ctrl.SwtData.Points[2];
-            Assert.Equal(13f, point.SwAdjTime, 3);
-            Assert.Equal(13 * Math.Sqrt(10) / 3, point.SwTime, 3);
+            float d = TestFiles.Depth(2), adj = TestFiles.Adj(TestFiles.SwTime(1), TestFiles.Depth(1)) + TestFiles.Gap * 1000 / 200;
+            Assert.Equal(adj, point.SwAdjTime, 3);
+            Assert.Equal(adj * Math.Sqrt(TestFiles.TvsDistance * TestFiles.TvsDistance + d * d) / d, point.SwTime, 3);
             Assert.Equal(200f, point.SwSpeed, 2);
             Assert.Equal(1, told);
         }
@@ -155,8 +125,9 @@ namespace WelsaRia.Tests
         [Fact]
         public void VelocityChart_FirstPointNudgeKeepsTimesInMilliseconds()
         {
-            CSWTController ctrl = OpenHandMadeFile();
-            ctrl.SwtData.CalEveryPointSpeed();   // 第一点 1 m / 4 ms = 250 m/s
+            CSWTController ctrl = Open();
+            ctrl.SwtData.CalEveryPointSpeed();   // 第一点：深度 / 修正走时
+            float speed = TestFiles.Depth(0) * 1000 / TestFiles.Adj(TestFiles.SwTime(0), TestFiles.Depth(0));
             ctrl.CurPointIndex = 0;
             var chart = new SWTVelocityWave();
             object c = ctrl;
@@ -164,27 +135,34 @@ namespace WelsaRia.Tests
 
             chart.VelocityChanged(0);   // 波速加一个像素
             CSWTPointData point = ctrl.SwtData.Points[0];
-            Assert.True(point.SwSpeed > 250f);
-            Assert.Equal(1000f / point.SwSpeed, point.SwAdjTime, 3);
-            Assert.Equal(ctrl.Alogrithm.GetTime(point.SwAdjTime, 1f, ctrl.SwtData.Config), point.SwTime, 3);
+            Assert.True(point.SwSpeed > speed);
+            Assert.Equal(TestFiles.Depth(0) * 1000 / point.SwSpeed, point.SwAdjTime, 3);
+            Assert.Equal(ctrl.Alogrithm.GetTime(point.SwAdjTime, TestFiles.Depth(0), ctrl.SwtData.Config), point.SwTime, 3);
         }
         [Fact]
         public void PointView_RepaintKeepsThePickUnrounded()
         {
-            CSWTController ctrl = OpenHandMadeFile();
+            CSWTController ctrl = Open();
+            foreach (CSWTPointData p in ctrl.SwtData.Points)
+            {
+                p.SwDelayTime = 2f;   // 测点参数对话框逐点写入的延时：时间窗从 2 ms 起，未显示的视图重放的点击才不落在零时之前
+            }
+            const float tvs = 2f;
+            ctrl.SwtData.Config.TvsDistance = tvs;   // 孔信息对话框改了孔距，文件中的修正走时已不对
             var view = new SWTPointWave();
             view.WaveClickEvent += (s, e) => { };
             object c = ctrl;
             view.Reset(ref c);   // 选中最后一点并重放一次点击
 
-            Assert.Equal(15f, ctrl.SwtData.Points[2].SwTime);
-            Assert.Equal(15 * 3 / (float)Math.Sqrt(10), ctrl.SwtData.Points[2].SwAdjTime, 3);
+            float d = TestFiles.Depth(4);
+            Assert.Equal(TestFiles.SwTime(4), ctrl.SwtData.Points[4].SwTime);
+            Assert.Equal(TestFiles.SwTime(4) * d / Math.Sqrt(tvs * tvs + d * d), ctrl.SwtData.Points[4].SwAdjTime, 3);
         }
 
         [Fact]
         public void PointView_ClearFrontInZUsesTheCompressionPick()
         {
-            CSWTController ctrl = OpenHandMadeFile();
+            CSWTController ctrl = Open();
             ctrl.CurDirection = 2;
             var view = new SWTPointWave();
             view.WaveClickEvent += (s, e) => { };
@@ -192,11 +170,11 @@ namespace WelsaRia.Tests
             view.Reset(ref c);
             ctrl.CurPointIndex = 1;
 
-            // P 波走时 4 ms、间隔 0.02 ms：清到第 200 个样点为止（S 波走时 10 ms 会清到 500）。
-            view.GetType().GetMethod("tsmiClearFront_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(view, new object[] { null, EventArgs.Empty });
-            Assert.Equal(0f, ctrl.SwtData.Points[1].Data[8][199]);
-            Assert.Equal(1f, ctrl.SwtData.Points[1].Data[8][200]);
+            // P 波走时 / P 波间隔：清到起跳的样点为止（用 S 波走时会清到 4 倍处，超出波形）。
+            MainWindowTests.Click(view, "tsmiClearFront_Click");
+            int k = TestFiles.Arrival[1];
+            Assert.Equal(0f, ctrl.SwtData.Points[1].Data[8][k - 1]);
+            Assert.Equal(TestFiles.Sample(1, 8, k), ctrl.SwtData.Points[1].Data[8][k]);
         }
     }
 }

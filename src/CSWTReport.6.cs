@@ -117,7 +117,27 @@ namespace WelsaRia
         private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics graph = e.Graphics;
+            printPage(ref graph, EDrawType.ExportPrint);
 
+            if (_curPageIndex == _pageCount)
+            {
+                // Resetting to 0 when the last page is done makes the next print or preview start
+                // again from the first page.
+                _curPageIndex = 0;
+                e.HasMorePages = false;     //为true时，一直在loop
+            }
+            else
+            {
+                e.HasMorePages = true;
+            }
+        }
+
+        /// <summary>
+        /// 画 _curPageIndex 页：报表头、标题与该页内容、报表尾和页码，并把页序号前移一页。
+        /// 打印、预览和图片输出共用，type 为绘制类型。
+        /// </summary>
+        private void printPage(ref Graphics graph, EDrawType type)
+        {
             graph.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             graph.PixelOffsetMode = PixelOffsetMode.HighQuality;
             graph.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -140,35 +160,35 @@ namespace WelsaRia
                 // Title.Text plus _headerTextSuffix.
                 _headerTextSuffix = split + Resources.String85;
                 printReportTitle(ref graph);
-                printVHistogram2(ref graph, EDrawType.ExportPrint);
+                printVHistogram2(ref graph, type);
             }
 
             if (_dataSeq[_curPageIndex] == 2)
             {
                 _headerTextSuffix = split + Resources.String86;
                 printReportTitle(ref graph);
-                printWaveList(ref graph, EWaveType.Shear, EDrawType.ExportPrint);
+                printWaveList(ref graph, EWaveType.Shear, type);
             }
 
             if (_dataSeq[_curPageIndex] == 3)
             {
                 _headerTextSuffix = split + Resources.String87;
                 printReportTitle(ref graph);
-                printWaveList(ref graph, EWaveType.Compress, EDrawType.ExportPrint);
+                printWaveList(ref graph, EWaveType.Compress, type);
             }
 
             if (_dataSeq[_curPageIndex] == 4)
             {
                 _headerTextSuffix = split + Resources.String79;
                 printReportTitle(ref graph);
-                printSummary(ref graph, EDrawType.ExportPrint);
+                printSummary(ref graph, type);
             }
 
             if (_dataSeq[_curPageIndex] == 5)
             {
                 _headerTextSuffix = split + Resources.String77;
                 printReportTitle(ref graph);
-                printSourceData(ref graph, EDrawType.ExportPrint);
+                printSourceData(ref graph, type);
             }
 
             printReportFooter(ref graph);
@@ -178,18 +198,6 @@ namespace WelsaRia
             _curPageIndex++;
 
             printReportPage(ref graph);
-
-            if (_curPageIndex == _pageCount)
-            {
-                // Resetting to 0 when the last page is done makes the next print or preview start
-                // again from the first page.
-                _curPageIndex = 0;
-                e.HasMorePages = false;     //为true时，一直在loop
-            }
-            else
-            {
-                e.HasMorePages = true;
-            }
         }
 
         /// <summary>

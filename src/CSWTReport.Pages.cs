@@ -214,12 +214,6 @@ namespace WelsaRia
         {
             calPageCount();
 
-            string split = "";
-            if (!String.IsNullOrEmpty(LayoutArgs.Title.Text))
-            {
-                split = " - ";
-            }
-
             string ext = type == EDrawType.ExportWmf ? ".emf" : ".bmp";
             for (int i = 0; i < _pageCount; i++)
             {
@@ -243,46 +237,7 @@ namespace WelsaRia
                 }
 
                 graph.Clear(Color.White);
-                graph.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-                graph.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                graph.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                graph.SmoothingMode = SmoothingMode.HighQuality;
-
-                printReportHeader(ref graph);
-
-                switch (_dataSeq[_curPageIndex])
-                {
-                    case CSWTReportPageSeq.vhistogram:
-                        _headerTextSuffix = split + Resources.String85;
-                        printReportTitle(ref graph);
-                        printVHistogram2(ref graph, type);
-                        break;
-                    case CSWTReportPageSeq.waveListShear:
-                        _headerTextSuffix = split + Resources.String86;
-                        printReportTitle(ref graph);
-                        printWaveList(ref graph, EWaveType.Shear, type);
-                        break;
-                    case CSWTReportPageSeq.waveListCompress:
-                        _headerTextSuffix = split + Resources.String87;
-                        printReportTitle(ref graph);
-                        printWaveList(ref graph, EWaveType.Compress, type);
-                        break;
-                    case CSWTReportPageSeq.summary:
-                        _headerTextSuffix = split + Resources.String79;
-                        printReportTitle(ref graph);
-                        printSummary(ref graph, type);
-                        break;
-                    case CSWTReportPageSeq.sourceData:
-                        _headerTextSuffix = split + Resources.String77;
-                        printReportTitle(ref graph);
-                        printSourceData(ref graph, type);
-                        break;
-                }
-
-                printReportFooter(ref graph);
-                //页码按打印时的规则：先前移页序号
-                _curPageIndex++;
-                printReportPage(ref graph);
+                printPage(ref graph, type);
 
                 if (metafile != null)
                 {

@@ -54,7 +54,7 @@ namespace WelsaRia
         /// </summary>
         public void PrintFunc(bool print)
         {
-            _report.Output(print);
+            keepDirection(() => _report.Output(print));
         }
 
         public void exportBmp(string basePath)
@@ -69,7 +69,9 @@ namespace WelsaRia
 
         public void exportCAD(string fileName)
         {
-            if (!_report.ExportCAD(fileName))
+            bool done = false;
+            keepDirection(() => done = _report.ExportCAD(fileName));
+            if (!done)
             {
                 MessageBox.Show(_resources.GetString("MsgCADFailed"), Resources.String10, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -77,7 +79,7 @@ namespace WelsaRia
 
         public void exportExcel(string fileName)
         {
-            _report.ExportExcel_Np(fileName);
+            keepDirection(() => _report.ExportExcel_Np(fileName));
         }
 
         // Word 导出的对应：导出菜单的两项 exportWord → ExportWord_Do（四列表头，原封面格式），
@@ -85,30 +87,47 @@ namespace WelsaRia
         // 不在菜单中的两项按编号 exportWord1 → ExportWord_Do1，exportWord2 → ExportWord_Do2（页标题为页序号）。
         public void exportWord(string fileName)
         {
-            _report.ExportWord_Do(fileName);
+            keepDirection(() => _report.ExportWord_Do(fileName));
         }
 
         public void exportWord1(string fileName)
         {
-            _report.ExportWord_Do1(fileName);
+            keepDirection(() => _report.ExportWord_Do1(fileName));
         }
 
         public void exportWord2(string fileName)
         {
-            _report.ExportWord_Do2(fileName);
+            keepDirection(() => _report.ExportWord_Do2(fileName));
         }
 
         public void exportWord4(string fileName)
         {
-            _report.ExportWord_DoNewHeader(fileName);
+            keepDirection(() => _report.ExportWord_DoNewHeader(fileName));
         }
         #endregion
+
+        /// <summary>
+        /// 报表逐页设置控制器的方向；画完后恢复用户所选的方向，并按该方向重算土层波速（同主窗口的 changeDirection）
+        /// </summary>
+        private void keepDirection(Action draw)
+        {
+            int dir = _controller.CurDirection;
+            try
+            {
+                draw();
+            }
+            finally
+            {
+                _controller.CurDirection = dir;
+                _controller.CalSoilsVelocity();
+            }
+        }
 
         private void exportImages(string basePath, EDrawType type)
         {
             try
             {
-                _report.ExportImages(basePath, type);
+                keepDirection(() => _report.ExportImages(basePath, type));
             }
             catch (Exception ex)
             {
@@ -297,13 +316,13 @@ namespace WelsaRia
         private void btnPreview_Click(object sender, EventArgs e)
         {
             applyLayout();
-            _report.Output(false);
+            keepDirection(() => _report.Output(false));
         }
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
             applyLayout();
-            _report.Output(true);
+            keepDirection(() => _report.Output(true));
         }
 
         private void btnOK_Click(object sender, EventArgs e)

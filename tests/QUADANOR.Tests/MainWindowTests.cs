@@ -56,6 +56,29 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void ReportDrawingGivesBackTheChosenDirection()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                foreach (CSoilLayer soil in ctl.SwtData.Soils.Data)
+                    soil.SketchFilename = soil.Param.Name;
+                var radY = Field<RadioButton>(form, "radDirectionY");
+                radY.Checked = true;
+                Assert.Equal(1, ctl.CurDirection);
+
+                // 波形页逐个方向作画；画完须回到用户所选的 Y
+                string dir = TestFiles.NewDir();
+                new CSWTFrmPrint(ctl).exportBmp(Path.Combine(dir, "hole"));
+                Assert.NotEmpty(Directory.GetFiles(dir, "*.bmp"));
+                Assert.Equal(1, ctl.CurDirection);
+
+                typeof(QUADANORMain).GetMethod("refreshBasicInfo", Any).Invoke(form, null);
+                Assert.True(radY.Checked);
+                Assert.Equal(1, ctl.CurDirection);
+            });
+        }
+
+        [Fact]
         public void ZeroOffsetCorrectionCentresEveryChannel()
         {
             WithMainWindow((form, ctl) =>

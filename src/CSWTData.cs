@@ -333,11 +333,11 @@ namespace WelsaRia
                     return;
                 }
 
-                // CalTmpDepth can return one past the last point; this clamps it back into the
-                // list.
-                if (maxPointIndex == _points.Count)
+                // CalTmpDepth can return an index past the last point (the unit-gap shortcut
+                // counts from depth 0); this clamps it back into the list.
+                if (maxPointIndex >= _points.Count)
                 {
-                    maxPointIndex--;
+                    maxPointIndex = _points.Count - 1;
                 }
 
                 float totalSwAdjTime = 0.0f;
@@ -1254,7 +1254,7 @@ namespace WelsaRia
         {
             IDataObject iData = Clipboard.GetDataObject();
             List<List<float>> tmpList = null;
-            if (iData.GetDataPresent(DataFormats.Text))
+            if (iData != null && iData.GetDataPresent(DataFormats.Text))
             {
                 tmpList = JsonHelp.DeserializeObject<List<List<float>>>((string)iData.GetData(DataFormats.Text));
             }

@@ -43,7 +43,9 @@ namespace WelsaRia
 
             _curOpenFileName = filename;
             // The file is loaded before the Load event, so loadFile runs while the radio buttons
-            // still carry their designer tags.
+            // still carry their designer tags. The recent-file list is read first, so recording
+            // this file keeps the earlier ones.
+            loadRecentFileList();
             loadFile(filename);
 
             bgwSaveStatus.WorkerSupportsCancellation = true;
@@ -1323,6 +1325,7 @@ namespace WelsaRia
                 enableMenu(false);
                 toolBar.Enabled = false;
                 pointPanel.Enabled = false;
+                tsmiSplitFile.Visible = false;
                 return;
             }
             // The split-save menu appears only when the upper-cased path ends with the SWT type
@@ -1456,6 +1459,7 @@ namespace WelsaRia
                     ToolStripMenuItem tsmi = new ToolStripMenuItem();
                     tsmi.Click += new EventHandler(openRecentFile);
                     tsmi.Text = f.Name;
+                    tsmi.Name = f.Name;
                     tsmiRecentFiles.DropDownItems.Add(tsmi);
                 }
             }

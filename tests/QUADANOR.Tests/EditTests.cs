@@ -84,6 +84,19 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void PasteWithNothingCopiedLeavesThePoint()
+        {
+            Sta(() =>
+            {
+                Clipboard.Clear();
+                var ctl = Open();
+                var before = Copy(ctl.SwtData.Points[4].Data[0]);
+                ctl.PastePoint();
+                Assert.Equal(before, ctl.SwtData.Points[4].Data[0]);
+            });
+        }
+
+        [Fact]
         public void MovesTheCurrentRecordOrBothRecordsLeftRightUpAndDown()
         {
             var ctl = Open();
@@ -267,6 +280,18 @@ namespace WelsaRia.Tests
             Assert.True(ctl.AutoCal);
             ctl.CalSoilsVelocity();
             Assert.Equal(new[] { 131.8f, 213.2f, 249.6f }, ctl.SwtData.Soils.Data.Select(s => (float)Math.Round(s.Param.SwSpeed, 1)));
+        }
+
+        /// <summary>
+        /// 测点 2-6 m（起始深度大于点距）：最后一层底 6 m 的点序号由单位点距的捷径算作 6，须收回到最后一点
+        /// </summary>
+        [Fact]
+        public void LayerVelocitiesOfPointsStartingBelowOneGap()
+        {
+            var ctl = Open(2f);
+            ctl.CalPointsAdjTime();
+            // 3.5 m 处的时间由 5 m 点外推：26.280-1.5/265.1 s = 20.621 ms；3.5/20.621，2.5/(30.184-20.621)
+            Assert.Equal(new[] { 169.7f, 261.4f }, ctl.SwtData.Soils.Data.Select(s => (float)Math.Round(s.Param.SwSpeed, 1)));
         }
 
         [Fact]

@@ -56,6 +56,37 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void StartingWithAFileKeepsTheEarlierRecentFiles()
+        {
+            string dir = TestFiles.NewDir();
+            string recent = AppDomain.CurrentDomain.BaseDirectory + "recentFiles.txt";
+            string[] earlier = { TestFiles.WriteXml(Path.Combine(dir, "a.SWMX")), TestFiles.WriteXml(Path.Combine(dir, "b.SWMX")) };
+            File.WriteAllLines(recent, earlier);
+            string file = TestFiles.WriteBinary(Path.Combine(dir, "hole.SWT"));
+            EditTests.Sta(() => new QUADANORMain(file).Dispose());
+            Assert.Equal(new[] { file }.Concat(earlier), File.ReadAllLines(recent));
+        }
+
+        [Fact]
+        public void SplitSaveIsOfferedOnlyForASwtFileWithData()
+        {
+            EditTests.Sta(() =>
+            {
+                using (var form = new QUADANORMain(""))
+                {
+                    var split = Field<ToolStripMenuItem>(form, "tsmiSplitFile");
+                    Assert.False(split.Available);
+                    string dir = TestFiles.NewDir();
+                    MethodInfo load = typeof(QUADANORMain).GetMethod("loadFile", Any);
+                    load.Invoke(form, new object[] { TestFiles.WriteBinary(Path.Combine(dir, "hole.SWT")) });
+                    Assert.True(split.Available);
+                    load.Invoke(form, new object[] { Path.Combine(dir, "missing.SWT") });
+                    Assert.False(split.Available);
+                }
+            });
+        }
+
+        [Fact]
         public void ReportDrawingGivesBackTheChosenDirection()
         {
             WithMainWindow((form, ctl) =>

@@ -316,13 +316,13 @@ namespace WelsaRia
         private void btnPreview_Click(object sender, EventArgs e)
         {
             applyLayout();
-            keepDirection(() => _report.Output(false));
+            PrintFunc(false);
         }
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
             applyLayout();
-            keepDirection(() => _report.Output(true));
+            PrintFunc(true);
         }
 
         private void btnOK_Click(object sender, EventArgs e)

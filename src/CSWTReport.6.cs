@@ -217,28 +217,30 @@ namespace WelsaRia
             if (!SystemInformation.MouseWheelPresent) return;   //鼠标滚轮是否安装
 
             // Wheel up moves to the previous page and wheel down to the next. Both directions wrap
-            // around at the ends of the page range.
+            // around at the ends of the page range. Only the preview's start page moves; the print
+            // index _curPageIndex is left alone, so a later print still starts at the first page.
+            int startPage = _printPrevDlg.PrintPreviewControl.StartPage;
             if (e.Delta > 0)
             {
-                if (_curPageIndex == 0)
+                if (startPage == 0)
                 {
-                    _curPageIndex = _pageCount - 1;
+                    startPage = _pageCount - 1;
                 }
                 else
                 {
-                    _curPageIndex--;
+                    startPage--;
                 }
             }
             else
             {
-                _curPageIndex++;
-                if (_curPageIndex == _pageCount)
+                startPage++;
+                if (startPage == _pageCount)
                 {
-                    _curPageIndex = 0;
+                    startPage = 0;
                 }
             }
 
-            _printPrevDlg.PrintPreviewControl.StartPage = _curPageIndex;
+            _printPrevDlg.PrintPreviewControl.StartPage = startPage;
         }
 
         private void printReportHeader(ref Graphics graph)

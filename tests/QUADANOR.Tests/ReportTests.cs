@@ -165,6 +165,36 @@ namespace WelsaRia.Tests
             Assert.Equal(3, titles.Length);
         }
 
+        [Fact]
+        public void Preview_WheelThenPrint_PrintsEveryPage()
+        {
+            // 预览中向下滚动一页，再打印：打印仍从第一页开始
+            CSWTFrmPrint frm = new CSWTFrmPrint(openSample());
+            PrintDocument doc = null;
+            int startPage = -1;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                PrintPreviewDialog dlg = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
+                if (dlg == null) return;
+                timer.Stop();
+                doc = dlg.Document;
+                dlg.PrintPreviewControl.Refresh();
+                typeof(Control).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(dlg.PrintPreviewControl, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 10, -120) });
+                startPage = dlg.PrintPreviewControl.StartPage;
+                dlg.Close();
+            };
+            timer.Start();
+            frm.PrintFunc(false);
+
+            Assert.Equal(1, startPage);
+            PreviewPrintController preview = new PreviewPrintController();
+            doc.PrintController = preview;
+            doc.Print();
+            Assert.Equal(5, preview.GetPreviewPageInfo().Length);
+        }
+
         #region 辅助
         /// <summary>
         /// 导出后程序用 Process.Start 打开文件；本机没有打开程序时 Mono 抛出 Win32Exception，文件已写好

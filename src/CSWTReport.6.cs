@@ -255,7 +255,7 @@ namespace WelsaRia
 
             // The header band is the font size plus 10 units of padding. It sits above MarginTop,
             // which is why its Y value is MarginTop minus the band height.
-            int reportHeaderHeight = (LayoutArgs.Header.Size + 10) * _zoomRatio;
+            int reportHeaderHeight = LayoutArgs.Header.Size + 10;
             RectangleF rect = new RectangleF
             {
                 X = LayoutArgs.MarginLeft * _zoomRatio,

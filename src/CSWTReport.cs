@@ -251,10 +251,8 @@ namespace WelsaRia
                     for (int j = 0; j < _controller.SoilCount; j++)
                     {
                         float SWValue = data.Soils.Data[j].Param.SwSpeed;
-                        // A NaN speed is treated as 0 only when the current culture's NaN symbol
-                        // is "非数字", because the check compares the formatted text rather than
-                        // calling float.IsNaN.
-                        if (SWValue.ToString().Equals("非数字"))
+                        // A NaN speed is treated as 0.
+                        if (float.IsNaN(SWValue))
                         {
                             SWValue = 0;
                         }
@@ -275,7 +273,7 @@ namespace WelsaRia
                         SWValueMaxH = SWValueMaxH < dbSWValueNextj[1] ? dbSWValueNextj[1] : SWValueMaxH;
 
                         float PWValue = data.Soils.Data[j].Param.PwSpeed;
-                        if (PWValue.ToString().Equals("非数字"))
+                        if (float.IsNaN(PWValue))
                         {
                             PWValue = 0;
                         }
@@ -336,7 +334,7 @@ namespace WelsaRia
                             // The next layer's speed also widens the range, because the connecting
                             // step line at each boundary reaches to that speed.
                             SWValue = data.Soils.Data[j + 1].Param.SwSpeed;
-                            if (SWValue.ToString().Equals("非数字"))
+                            if (float.IsNaN(SWValue))
                             {
                                 SWValue = 0;
                             }
@@ -345,7 +343,7 @@ namespace WelsaRia
                             SWValueMax = SWValueMax < dbSWValuej[0] ? dbSWValuej[0] : SWValueMax;
 
                             PWValue = data.Soils.Data[j + 1].Param.PwSpeed;
-                            if (PWValue.ToString().Equals("非数字"))
+                            if (float.IsNaN(PWValue))
                             {
                                 PWValue = 0;
                             }
@@ -371,7 +369,7 @@ namespace WelsaRia
                         float SWValue = data.Soils.Data[j].Param.SwSpeed;
                         if (LayoutArgs.DataVHistogram.ShowSWave)
                         {
-                            if (SWValue.ToString().Equals("非数字"))
+                            if (float.IsNaN(SWValue))
                             {
                                 SWValue = 0;
                             }
@@ -399,7 +397,7 @@ namespace WelsaRia
                         float PWValue = data.Soils.Data[j].Param.PwSpeed;
                         if (LayoutArgs.DataVHistogram.ShowPWave)
                         {
-                            if (PWValue.ToString().Equals("非数字"))
+                            if (float.IsNaN(PWValue))
                             {
                                 PWValue = 0;
                             }
@@ -427,7 +425,7 @@ namespace WelsaRia
                             soilNameVector.Y = SWPointEnd.Y + (SWPointBegin.Y - SWPointEnd.Y + 2 * Height5) / 2;
                             // Adding 0.5 before the cast rounds the label to the nearest whole m/s
                             // for non-negative speeds.
-                            MText vText = new MText("Vs=" + (int)(data.Soils.Data[j].Param.SwSpeed + 0.5), soilNameVector, Height5, reportWidth * 39 / 140, ts1);
+                            MText vText = new MText("Vs=" + (int)(SWValue + 0.5), soilNameVector, Height5, reportWidth * 39 / 140, ts1);
                             vText.AttachmentPoint = MTextAttachmentPoint.MiddleLeft;
                             dxf.AddEntity(vText);
                         }
@@ -437,7 +435,7 @@ namespace WelsaRia
                         {
                             soilSymbo.X = PWPointBegin.X + Height5 * 0.5;
                             soilSymbo.Y = PWPointEnd.Y + (PWPointBegin.Y - PWPointEnd.Y - 2 * Height5) / 2;
-                            MText PText = new MText("Vp=" + (int)(data.Soils.Data[j].Param.PwSpeed + 0.5), soilSymbo, Height5, reportWidth * 39 / 140, ts1);
+                            MText PText = new MText("Vp=" + (int)(PWValue + 0.5), soilSymbo, Height5, reportWidth * 39 / 140, ts1);
                             PText.AttachmentPoint = MTextAttachmentPoint.MiddleLeft;
                             dxf.AddEntity(PText);
                         }
@@ -561,7 +559,7 @@ namespace WelsaRia
                             {
                                 SWValue = data.Soils.Data[j + 1].Param.SwSpeed;
 
-                                if (SWValue.ToString().Equals("非数字"))
+                                if (float.IsNaN(SWValue))
                                 {
                                     SWValue = 0;
                                 }
@@ -576,7 +574,7 @@ namespace WelsaRia
                             if (LayoutArgs.DataVHistogram.ShowPWave)
                             {
                                 PWValue = data.Soils.Data[j + 1].Param.PwSpeed;
-                                if (PWValue.ToString().Equals("非数字"))
+                                if (float.IsNaN(PWValue))
                                 {
                                     PWValue = 0;
                                 }

@@ -195,6 +195,22 @@ namespace WelsaRia.Tests
             Assert.Equal(5, preview.GetPreviewPageInfo().Length);
         }
 
+        [Fact]
+        public void ExportCAD_NaNLayerSpeedDrawnAsZero()
+        {
+            // 层速度为 NaN（如层底处测点速度为 0）时按 0 画，与界面语言的 NaN 写法无关
+            CSWTController ctrl = openSample();
+            ctrl.SwtData.Soils.Data[0].Param.SwSpeed = float.NaN;
+            CSWTFrmPrint frm = new CSWTFrmPrint(ctrl);
+            string file = Path.Combine(_dir, "hole.dxf");
+            frm.exportCAD(file);
+
+            Assert.DoesNotContain("NaN", File.ReadAllText(file));
+            List<string> texts = dxfTexts(file);
+            Assert.Contains("Vs=0", texts);
+            Assert.Contains("Vs=250", texts);
+        }
+
         #region 辅助
         /// <summary>
         /// 导出后程序用 Process.Start 打开文件；本机没有打开程序时 Mono 抛出 Win32Exception，文件已写好

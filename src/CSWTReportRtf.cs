@@ -83,7 +83,9 @@ namespace WelsaRia
             _printDlg = new PrintDialog();
             _pageSetDlg = new PageSetupDialog();
             _pageSetting = new PageSettings();
-            _printDoc.DefaultPageSettings.PaperSize = new PaperSize("PaperA4", LayoutArgs.PaperWidth, LayoutArgs.PaperHeight);
+            // PaperSize takes hundredths of an inch, so the paper is given from the millimetres
+            // (210 mm is 827), not from the pixel values above.
+            _printDoc.DefaultPageSettings.PaperSize = new PaperSize("PaperA4", Convert.ToInt32(width * 100 / 25.4f), Convert.ToInt32(height * 100 / 25.4f));
             _printDoc.PrintPage += new PrintPageEventHandler(PrintDocument_PrintPage);
             _printPrevDlg.Document = _printDoc;
 

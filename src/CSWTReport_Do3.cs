@@ -228,14 +228,20 @@ namespace WelsaRia
             pp3.FontSize(L.BodySize);
             pp3.Alignment = Alignment.center;
             // Merging happens after the caption text is appended to cell 0, so the caption is
-            // kept. The extra paragraph brought in by the merge is then removed.
+            // kept. The extra paragraphs brought in by the merge are then removed.
             table.Rows[index].MergeCells(0, cols - 1);
             // 删除多出的段落
-            table.Rows[index].Cells[0].RemoveParagraphAt(1);
+            for (int ci = 0; ci < cols - 1; ci++)
+            {
+                table.Rows[index].Cells[0].RemoveParagraphAt(1);
+            }
 
             table.Rows[rows - 1].MergeCells(0, cols - 1);
             // 删除多出的段落
-            table.Rows[rows - 1].Cells[0].RemoveParagraphAt(1);
+            for (int ci = 0; ci < cols - 1; ci++)
+            {
+                table.Rows[rows - 1].Cells[0].RemoveParagraphAt(1);
+            }
 
             // Reserves room for the nested table: one header row plus SoilCount data rows, each
             // rowSize high. With 6 layers and rowSize 30 that is 210.
@@ -421,11 +427,17 @@ namespace WelsaRia
             pp3.Alignment = Alignment.center;
             table.Rows[index].MergeCells(0, cols - 1);
             // 删除多出的段落
-            table.Rows[index].Cells[0].RemoveParagraphAt(1);
+            for (int ci = 0; ci < cols - 1; ci++)
+            {
+                table.Rows[index].Cells[0].RemoveParagraphAt(1);
+            }
 
             table.Rows[rows - 1].MergeCells(0, cols - 1);
             // 删除多出的段落
-            table.Rows[rows - 1].Cells[0].RemoveParagraphAt(1);
+            for (int ci = 0; ci < cols - 1; ci++)
+            {
+                table.Rows[rows - 1].Cells[0].RemoveParagraphAt(1);
+            }
 
             // sn is the number of point groups placed side by side in the nested table. With sn =
             // 1 every point gets its own row.

@@ -324,6 +324,8 @@ namespace WelsaRia
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
+                t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
+                t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
                 int i2 = 2;
                 int i1 =_controller.PointsCount;
                 if (i2 == 2)

@@ -689,6 +689,7 @@ namespace WelsaRia
             g_metafile.Dispose();
             metafile.Dispose();
             g_bitmap.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
+            g_bitmap.Dispose();
             bitmap.Dispose();
 
         }

@@ -261,6 +261,7 @@ namespace WelsaRia
 
             meta.Dispose();
             gr.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
+            gr.Dispose();
             bitmap.Dispose();
         }
 
@@ -617,6 +618,7 @@ namespace WelsaRia
 
             meta.Dispose();
             gr.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
+            gr.Dispose();
             bitmap.Dispose();
         }
 

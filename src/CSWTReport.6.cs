@@ -266,6 +266,8 @@ namespace WelsaRia
 
             Font font = new Font("宋体", LayoutArgs.Header.Size * _zoomRatio, System.Drawing.FontStyle.Regular, GraphicsUnit.Pixel);
             graph.DrawString(LayoutArgs.Header.Text, font, System.Drawing.Brushes.Black, rect, format);
+            font.Dispose();
+            format.Dispose();
         }
 
         private void printReportFooter(ref Graphics graph)
@@ -290,6 +292,8 @@ namespace WelsaRia
 
             Font font = new Font("宋体", LayoutArgs.Footer.Size * _zoomRatio, System.Drawing.FontStyle.Regular, GraphicsUnit.Pixel);
             graph.DrawString(LayoutArgs.Footer.Text, font, System.Drawing.Brushes.Black, rect, format);
+            font.Dispose();
+            format.Dispose();
 
         }
 
@@ -337,6 +341,8 @@ namespace WelsaRia
 
             Font font = new Font("宋体", LayoutArgs.Layout.BodySize * _zoomRatio, System.Drawing.FontStyle.Regular, GraphicsUnit.Pixel);
             graph.DrawString(text, font, System.Drawing.Brushes.Black, rect, format);
+            font.Dispose();
+            format.Dispose();
         }
 
         /// <summary>
@@ -360,6 +366,8 @@ namespace WelsaRia
 
             Font font = new Font("宋体", LayoutArgs.Title.Size * _zoomRatio, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel);
             graph.DrawString(LayoutArgs.Title.Text + _headerTextSuffix, font, System.Drawing.Brushes.Black, rect, format);
+            font.Dispose();
+            format.Dispose();
 
         }
 

@@ -181,6 +181,7 @@ namespace WelsaRia
             // adds the image to the document.
             mf.Dispose();
             g0.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
+            g0.Dispose();
             bmp.Dispose();
         }
         
@@ -322,6 +323,7 @@ namespace WelsaRia
             // Closing the metafile here finalizes the file for the caller.
             mf.Dispose();
             g0.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
+            g0.Dispose();
             bmp.Dispose();
         }
         
@@ -459,6 +461,7 @@ namespace WelsaRia
             // Disposing the metafile finalizes the file before it is read.
             mf.Dispose();
             g0.ReleaseHdc();  //释放 GetHdc 取得的句柄：Mono 终结未释放句柄的 Graphics 时抛出异常并终止程序
+            g0.Dispose();
             bmp.Dispose();
         }
     }

@@ -188,12 +188,14 @@ namespace WelsaRia
             p4ItemF.Alignment = Alignment.center;
             //合并表格为一行            
             t1.Rows[rowCount1 - 1].MergeCells(0, colCount1 - 1);
-            // Removes the three extra paragraphs left by the merge. The index stays 1 each time
+            // Removes the five extra paragraphs left by the merge. The index stays 1 each time
             // because every removal shifts the next paragraph down into slot 1. Paragraph 0 is
             // kept as the anchor for the nested table. The number of calls must equal colCount1 -
             // 1 minus any paragraphs that should remain, so the count has to change if colCount1
             // changes.
             t1.Rows[rowCount1 - 1].Cells[0].RemoveParagraphAt(1);//删除多余的空行，注意记住-这个删除很特别的，一个位置只能+1，不能另外写数值
+            t1.Rows[rowCount1 - 1].Cells[0].RemoveParagraphAt(1);
+            t1.Rows[rowCount1 - 1].Cells[0].RemoveParagraphAt(1);
             t1.Rows[rowCount1 - 1].Cells[0].RemoveParagraphAt(1);
             t1.Rows[rowCount1 - 1].Cells[0].RemoveParagraphAt(1);
 
@@ -258,6 +260,8 @@ namespace WelsaRia
             //插入table3
             t1.Rows[rowCount1 - 2].MergeCells(0, colCount1 - 1);
             t1.Rows[rowCount1 - 2].Cells[0].RemoveParagraphAt(1);//删除多余的空行，注意记住-这个删除很特别的，一个位置只能+1，不能另外写数值
+            t1.Rows[rowCount1 - 2].Cells[0].RemoveParagraphAt(1);
+            t1.Rows[rowCount1 - 2].Cells[0].RemoveParagraphAt(1);
             t1.Rows[rowCount1 - 2].Cells[0].RemoveParagraphAt(1);
             t1.Rows[rowCount1 - 2].Cells[0].RemoveParagraphAt(1);
 

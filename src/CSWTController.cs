@@ -181,7 +181,7 @@ namespace WelsaRia
         /// <summary>
         /// This uses integer division. For example, with SampleLen 1024 and a multiple of 4 the
         /// result is 256, so compressing is refused; with a multiple of 3 it is 341, so it is
-        /// allowed.
+        /// allowed. The multiple starts at 0 (not expanded), which counts as 1, the whole record.
         /// </summary>
         public bool CanCompress
         {
@@ -191,7 +191,7 @@ namespace WelsaRia
                 {
                     return false;
                 }
-                if (SwtData.FileInf.SampleLen/_waveExpandMultiple <= 256)
+                if (SwtData.FileInf.SampleLen/Math.Max(_waveExpandMultiple, 1) <= 256)
                 {
                     return false;
                 }
@@ -273,10 +273,11 @@ namespace WelsaRia
             // CurDirection must be assigned before CurPointDelay and SampleInteval, because both
             // route to the shear or compression fields by WaveType.
             CurDirection = ctrl.CurDirection;
-            CurPointDelay = ctrl.CurPointDelay;
-            // At this point the setter moves this controller's earlier index into LastPointIndex,
+            // CurPointIndex must be assigned before CurPointDelay, which writes the delay of the
+            // current point. The setter moves this controller's earlier index into LastPointIndex,
             // rather than ctrl's LastPointIndex.
             CurPointIndex = ctrl.CurPointIndex;
+            CurPointDelay = ctrl.CurPointDelay;
             PointWaveType = ctrl.PointWaveType;
             SampleInteval = ctrl.SampleInteval;
             SysConfig = ctrl.SysConfig;
@@ -1096,6 +1097,8 @@ namespace WelsaRia
             buf.SwtData = QUADANORGlobal.Clone<CSWTData>(SwtData);
             buf.SysConfig = QUADANORGlobal.Clone<CSWTSysConfig>(SysConfig);
             _undoBuf.Add(buf);
+            // A new edit starts a new history, so the undone states can no longer be redone.
+            _redoBuf.Clear();
             // Only the newest _maxRecordCnt snapshots (10) are kept, and the oldest is dropped
             // first.
             if (_undoBuf.Count > _maxRecordCnt)

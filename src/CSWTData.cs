@@ -133,7 +133,7 @@ namespace WelsaRia
         public bool SaveFile(string fileName)
         {
             // The extension is always replaced by .SWMX, whatever was given.
-            fileName = fileName.Replace(System.IO.Path.GetExtension(fileName), ".SWMX");
+            fileName = System.IO.Path.ChangeExtension(fileName, ".SWMX");
             CSWTDataReaderWrite.WriteSWMXFile(_fileInf, _config, _soils, _points, fileName);
             return true;
         }
@@ -216,10 +216,10 @@ namespace WelsaRia
         {
             if (_isVaryGap)
             {
-                // Walks the depth index from the deepest entry down and stops above entry 0, so a
-                // depth at or above the first point falls through to 0. The entry order is the
-                // order of insertion in SortPoints, which is ascending depth.
-                for (int j = _pointIndex.Count - 1; j > 0; j--)
+                // Walks the depth index from the deepest entry down to entry 0, so only a depth above
+                // the first point falls through to 0. The entry order is the order of insertion in
+                // SortPoints, which is ascending depth.
+                for (int j = _pointIndex.Count - 1; j >= 0; j--)
                 {
                     KeyValuePair<float, int> item = _pointIndex.ElementAt(j);
                     if ((float)tmp == item.Key)
@@ -251,6 +251,13 @@ namespace WelsaRia
                 {
                     return Convert.ToInt16(Math.Floor(tmp));
                 }
+            }
+
+            // A depth at or below the first point counts gaps from StartDepth, rounded up to the next
+            // point (within 0.0001), e.g. StartDepth 2, gap 2 and depth 5 give 2, the 6 m point.
+            if ((float)tmp >= startDepth)
+            {
+                return Convert.ToInt16(Math.Ceiling(((float)tmp - startDepth) / pointGap - 0.0001f));
             }
 
             // pointNum is how many gaps fit into StartDepth, rounded up, e.g. StartDepth 2.5 with
@@ -720,9 +727,9 @@ namespace WelsaRia
                         // 400 m/s.
                         if (listSL[i].Param.StartDepth >= 5)
                         {
-                            bool isFind = true;
                             for (int k = i; k < listSL.Count; k++)
                             {
+                                bool isFind = true;
                                 for (int j = 0; j <= k - 1; j++)
                                 {
                                     if (listSL[k].Param.SwSpeed < (listSL[j].Param.SwSpeed * 2.5f))

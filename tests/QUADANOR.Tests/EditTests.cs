@@ -62,6 +62,36 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void ANewEditAfterUndoCannotBeOverwrittenByRedo()
+        {
+            var ctl = Open();
+            ctl.SaveOperate();
+            ctl.MoveUp(false);
+            Assert.True(ctl.UndoOperate());
+
+            ctl.SaveOperate();
+            ctl.MoveDown(false);
+            var down = Copy(ctl.SwtData.Points[4].Data[0]);
+            Assert.Equal(new[] { 1, 0 }, new[] { ctl.GetUndoOpCnt(), ctl.GetRedoOpCnt() });
+            Assert.False(ctl.RedoOperate());
+            Assert.Equal(down, ctl.SwtData.Points[4].Data[0]);
+        }
+
+        /// <summary>
+        /// 复制控制器（共享同一数据）：当前点的延时不写到第一点上
+        /// </summary>
+        [Fact]
+        public void ACopiedControllerLeavesTheDelayOfOtherPoints()
+        {
+            var ctl = Open();
+            ctl.SwtData.Points[4].SwDelayTime = 3f;
+            var copy = new CSWTController(ctl);
+            Assert.Equal(4, copy.CurPointIndex);
+            Assert.Equal(3f, copy.CurPointDelay);
+            Assert.Equal(0f, ctl.SwtData.Points[0].SwDelayTime);
+        }
+
+        [Fact]
         public void PastesACopiedPointWaveIntoAnotherPointAndDirection()
         {
             Sta(() =>
@@ -129,6 +159,7 @@ namespace WelsaRia.Tests
             float start = 0;
             float full = ctl.GetXAxisScale(ref start);
             Assert.Equal(TestFiles.SampleLen * TestFiles.SwInterval, full, 3);
+            Assert.False(ctl.CanCompress);   // 未拉伸（倍数 0）时整段 256 个采样
 
             ctl.Expand();
             ctl.Expand();
@@ -136,6 +167,7 @@ namespace WelsaRia.Tests
             ctl.Compress();
             ctl.Compress();
             Assert.Equal(full, ctl.GetXAxisScale(ref start), 3);
+            Assert.False(ctl.CanCompress);
         }
 
         [Fact]
@@ -294,6 +326,30 @@ namespace WelsaRia.Tests
             Assert.Equal(new[] { 169.7f, 261.4f }, ctl.SwtData.Soils.Data.Select(s => (float)Math.Round(s.Param.SwSpeed, 1)));
         }
 
+        /// <summary>
+        /// 点距 2 m（测点 2-10 m，土层 0-5 m、5-10 m）：层底的点序号从起始深度按点距向上取整
+        /// </summary>
+        [Fact]
+        public void LayerVelocitiesWithAPointGapOfTwoMetres()
+        {
+            var ctl = Open();
+            ctl.SwtData.Config.StartDepth = 2f;
+            ctl.SwtData.Config.PointGap = 2f;
+            for (int i = 0; i < 5; i++)
+            {
+                ctl.SwtData.Points[i].Depth = 2f * (i + 1);
+            }
+            CSoilLayer top = ctl.SwtData.Soils.Data[0], bottom = ctl.SwtData.Soils.Data[1];
+            top.Param.EndDepth = 5f;
+            top.Param.Thick = 5f;
+            bottom.Param.StartDepth = 5f;
+            bottom.Param.EndDepth = 10f;
+            bottom.Param.Thick = 5f;
+            ctl.CalPointsAdjTime();
+            // 5 m 处的时间由 6 m 点按 4-6 m 的速度回推：22.885-1/356.1 s = 20.077 ms；5/20.077，5/(30.448-20.077)
+            Assert.Equal(new[] { 249.0f, 482.1f }, ctl.SwtData.Soils.Data.Select(s => (float)Math.Round(s.Param.SwSpeed, 1)));
+        }
+
         [Fact]
         public void DynamicModuliOfEachLayer()
         {
@@ -321,13 +377,14 @@ namespace WelsaRia.Tests
 
         /// <summary>
         /// 场地类别：覆盖层浅于 3 m、等效波速 150 m/s 内的 15 m 覆盖层、跨 20 m 的土层只计到 20 m、
-        /// 基岩出露
+        /// 基岩出露、5 m 下第一层不够 2.5 倍而更深一层够时覆盖层到那一层为止
         /// </summary>
         [Theory]
         [InlineData(new float[] { 0, 2, 100, 2, 10, 600 }, 100f, 2f, 1)]
         [InlineData(new float[] { 0, 5, 120, 5, 12, 180 }, 149f, 12f, 2)]
         [InlineData(new float[] { 0, 10, 100, 10, 25, 200, 25, 40, 300 }, 133.3f, 20f, 3)]
         [InlineData(new float[] { 0, 10, 900 }, 900f, 0f, 5)]
+        [InlineData(new float[] { 0, 5, 80, 5, 14, 100, 14, 40, 450 }, 91.8f, 14f, 2)]
         public void SiteClassFromTheEquivalentShearVelocity(float[] layers, float vse, float depth, int label)
         {
             var ctl = Open();

@@ -372,6 +372,7 @@ namespace WelsaRia
                 points.Add(point);
             }
 
+            res = true;
             fs.Close();
             return res;
         }
@@ -578,9 +579,9 @@ namespace WelsaRia
             condata += FLOAT_LEN;
             fs.Write(buf, 0, flen);
 
-            // This settings block has 3 ints and 9 floats (48 bytes). That is the layout
-            // ReadSWTFile expects when the version is below 103.
-            flen = 3 * INT_LEN + 9 * FLOAT_LEN;
+            // This settings block has 3 ints and 9 floats (48 bytes), and from version 103 four
+            // more ints (SoilType plus three unused, 64 bytes), the layout ReadSWTFile expects.
+            flen = (fileInfo.FileVer >= 103 ? 7 : 3) * INT_LEN + 9 * FLOAT_LEN;
             System.Array.Clear(buf, 0, flen);
             condata = 0;
             // Writes the soil count from fileInfo, the same value that drives the soil loop below.
@@ -620,6 +621,7 @@ namespace WelsaRia
             bufTmp = BitConverter.GetBytes(config.MaxVelocity);
             Array.Copy(bufTmp, 0, buf, condata, FLOAT_LEN);
             condata += FLOAT_LEN;
+            Array.Copy(BitConverter.GetBytes(config.SoilType), 0, buf, condata, INT_LEN);
             fs.Write(buf, 0, flen);
 
             //写入土层信息 20字节名称 4字节起始深度 4字节结束深度 4字节厚度 4字节承载力 4字节S速度 4字节P速度
@@ -630,7 +632,7 @@ namespace WelsaRia
                 // soils.Data must hold at least fileInfo.SoilCount layers, or the index throws.
                 CSoilLayer soillayer = soils.Data[n];
                 condata = 0;
-                bufTmp = System.Text.Encoding.ASCII.GetBytes(soillayer.Param.Name);
+                bufTmp = System.Text.Encoding.GetEncoding("GBK").GetBytes(soillayer.Param.Name);
                 copyLen = Math.Min(19, bufTmp.Length);
                 Array.Copy(bufTmp, 0, buf, condata, copyLen);
                 condata += 20;
@@ -657,7 +659,7 @@ namespace WelsaRia
                 Array.Copy(bufTmp, 0, buf, condata, FLOAT_LEN);
                 condata += FLOAT_LEN;
                 fs.Write(buf, 0, tmplen);
-                string fileExt = fileName.Substring(fileName.Length - 4, 4).ToUpper();
+                string fileExt = fileName.Substring(fileName.Length - 3, 3).ToUpper();
                 if (fileExt.Equals(EFileType.SWM.ToString()))
                 {
                     tmplen = 160 + 3 * FLOAT_LEN;
@@ -1550,7 +1552,6 @@ namespace WelsaRia
                     data.Add(BitConverter.ToSingle(buf, k));        //此处不用复制，只是为了防止下面移动操作影响到SrcData
                 }
                 point.Length = srcdata.Count;
-                point.Index = i;
                 point.Data.Add(data);   //数据移动处理
                 point.SrcData.Add(srcdata);
             }
@@ -1853,7 +1854,6 @@ namespace WelsaRia
                 }
 
                 point.Length = srcdata.Count;
-                point.Index = i;
                 point.Data.Add(data);   //数据移动处理
                 point.SrcData.Add(srcdata);
             }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace WelsaRia.Tests
@@ -75,6 +77,62 @@ namespace WelsaRia.Tests
             if (type == EFileType.SWM)
             {
                 Assert.Equal("中砂层", ctl.SwtData.Soils.Data[1].Desc);
+            }
+        }
+
+        /// <summary>
+        /// 读取函数本身：读完的二进制文件报告成功，XML 文件的测点保留存储的序号
+        /// </summary>
+        [Theory]
+        [InlineData("a.SWT", EFileType.SWT)]
+        [InlineData("a.SWTX", EFileType.SWTX)]
+        [InlineData("a.SWMX", EFileType.SWMX)]
+        public void ReadFileReportsSuccessAndKeepsTheStoredPointIndex(string name, EFileType type)
+        {
+            string path = Path.Combine(TestFiles.NewDir(), name);
+            if (type == EFileType.SWT)
+            {
+                TestFiles.WriteBinary(path);
+            }
+            else
+            {
+                TestFiles.WriteXml(path);
+            }
+            var info = new CSWTFileInfo();
+            var config = new CSWTSettingParam();
+            var soils = new CSWTSoilData();
+            var points = new List<CSWTPointData>();
+
+            Assert.True(CSWTDataReaderWrite.ReadFile(ref info, ref config, ref soils, ref points, path, type));
+            Assert.Equal(Enumerable.Range(0, TestFiles.PointCount), points.Select(p => p.Index));
+        }
+
+        /// <summary>
+        /// 二进制保存 .SWM（103 版）：64 字节设置块含土类，土层带尾部，土名为 GBK，重新打开数据不变
+        /// </summary>
+        [Fact]
+        public void BinarySaveOfAVersion103SwmReopensTheSameData()
+        {
+            string dir = TestFiles.NewDir();
+            CSWTData data = new CSWTController(TestFiles.WriteBinary(Path.Combine(dir, "hole.SWM"))).SwtData;
+            CSWTSettingParam config = data.Config;
+            CSWTSoilData soils = data.Soils;
+            List<CSWTPointData> points = data.Points;
+            string saved = Path.Combine(dir, "saved.SWM");
+            Assert.True(CSWTDataReaderWrite.saveSWMFile(data.FileInf, ref config, ref soils, ref points, saved));
+
+            CSWTData again = new CSWTController(saved).SwtData;
+            Assert.NotNull(again);
+            Assert.Equal(1, again.Config.SoilType);
+            Assert.Equal(TestFiles.PrjName, again.Config.JobInfo.PrjName);
+            Assert.Equal(new[] { "粉质黏土", "中砂" }, again.Soils.Data.Select(s => s.Param.Name));
+            Assert.Equal("中砂层", again.Soils.Data[1].Desc);
+            Assert.Equal(250f, again.Soils.Data[1].Param.SwSpeed);
+            for (int i = 0; i < TestFiles.PointCount; i++)
+            {
+                Assert.Equal(data.Points[i].Depth, again.Points[i].Depth);
+                Assert.Equal(data.Points[i].SwTime, again.Points[i].SwTime);
+                Assert.Equal(data.Points[i].Data[8], again.Points[i].Data[8]);
             }
         }
 

@@ -973,6 +973,8 @@ namespace WelsaRia
         // therefore move the layer containing the selected point.
         _mousePosInfo.Depth = _controller.SwtData.Points[_controller.CurPointIndex].Depth;
         _mousePosInfo.LayerIndex =_controller.GetSoilIndexOfDepth(_mousePosInfo.Depth);
+        // A point in no layer (-1) has no layer velocity to move.
+        if (_mousePosInfo.LayerIndex < 0) return;
 
       // dx is in pixels. X is shifted along with it so a following mouse drag measures from the
       // moved line.
@@ -1108,7 +1110,7 @@ namespace WelsaRia
           // Each call moves the point velocity by the amount one pixel represents. Type 0 raises
           // it and type 1 lowers it.
           velocity = _controller.SwtData.Points[_controller.CurPointIndex].
-            SwSpeed += 1.0f / _pixelPerVelocityUnit;
+            SwSpeed + 1.0f / _pixelPerVelocityUnit;
 
           if (velocity >= 4000)
           {
@@ -1118,13 +1120,14 @@ namespace WelsaRia
         else if (type == 1)
         {
           velocity = _controller.SwtData.Points[_controller.CurPointIndex].
-            SwSpeed -= 1.0f / _pixelPerVelocityUnit;
+            SwSpeed - 1.0f / _pixelPerVelocityUnit;
 
           if (velocity <= 0)
           {
             return;
           }
         }
+        _controller.SwtData.Points[_controller.CurPointIndex].SwSpeed = velocity;
 
         if (_controller.CurPointIndex == 0)
         {
@@ -1153,7 +1156,7 @@ namespace WelsaRia
         if (type == 0)
         {
           velocity = _controller.SwtData.Points[_controller.CurPointIndex].
-            PwSpeed += 1.0f / _pixelPerVelocityUnit;
+            PwSpeed + 1.0f / _pixelPerVelocityUnit;
 
           if (velocity >= 4000)
           {
@@ -1163,13 +1166,14 @@ namespace WelsaRia
         else
         {
           velocity = _controller.SwtData.Points[_controller.CurPointIndex].
-            PwSpeed -= 1.0f / _pixelPerVelocityUnit;
+            PwSpeed - 1.0f / _pixelPerVelocityUnit;
 
           if (velocity <= 0)
           {
             return;
           }
         }
+        _controller.SwtData.Points[_controller.CurPointIndex].PwSpeed = velocity;
 
         if (_controller.CurPointIndex == 0)
         {

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Xml.Linq;
 using System.Windows.Forms;
 using WelsaRia;
 using Xunit;
@@ -139,6 +141,47 @@ namespace WelsaRia.Tests
             Assert.Equal(TestFiles.Depth(0) * 1000 / point.SwSpeed, point.SwAdjTime, 3);
             Assert.Equal(ctrl.Alogrithm.GetTime(point.SwAdjTime, TestFiles.Depth(0), ctrl.SwtData.Config), point.SwTime, 3);
         }
+        [Fact]
+        public void VelocityChart_NudgesPastTheLimitsKeepTheSpeed()
+        {
+            CSWTController ctrl = Open();
+            ctrl.CurPointIndex = 0;
+            var chart = new SWTVelocityWave();
+            object c = ctrl;
+            chart.Reset(ref c);
+            CSWTPointData point = ctrl.SwtData.Points[0];
+            float adj = point.SwAdjTime;
+
+            // 加一个像素会到 4000 m/s 以上、减一个像素会到 0 以下：波速与走时都不变。
+            point.SwSpeed = 3999.99f;
+            chart.VelocityChanged(0);
+            Assert.Equal(3999.99f, point.SwSpeed);
+            point.SwSpeed = 0.001f;
+            chart.VelocityChanged(1);
+            Assert.Equal(0.001f, point.SwSpeed);
+            Assert.Equal(adj, point.SwAdjTime);
+        }
+
+        [Fact]
+        public void VelocityChart_KeyNudgeOnAPointInNoLayerChangesNoLayer()
+        {
+            // 文件的第一层从第一个测点的深度起：该点（深度等于层顶）不属于任何土层。
+            string path = TestFiles.WriteXml(Path.Combine(TestFiles.NewDir(), "hole.SWMX"));
+            XDocument doc = XDocument.Load(path);
+            doc.Root.Element("soils").Element("soil").Element("startDepth").Value = TestFiles.Depth(0).ToString(CultureInfo.InvariantCulture);
+            doc.Save(path);
+            CSWTController ctrl = new CSWTController(path);
+            Assert.Equal(-1, ctrl.GetSoilIndexOfDepth(TestFiles.Depth(0)));
+            ctrl.CurPointIndex = 0;
+            var chart = new SWTVelocityWave();
+            object c = ctrl;
+            chart.Reset(ref c);
+
+            chart.ChangeSoilSpeed(1);   // Shift+→
+            Assert.Equal(125f, ctrl.SwtData.Soils.Data[0].Param.SwSpeed);
+            Assert.Equal(250f, ctrl.SwtData.Soils.Data[1].Param.SwSpeed);
+        }
+
         [Fact]
         public void PointView_RepaintKeepsThePickUnrounded()
         {

@@ -70,13 +70,13 @@ namespace WelsaRia
 
             // 修正
             float curPointDepth = _controller.SwtData.Points[_controller.CurPointIndex].Depth;
-            float amendedTime = _controller.Alogrithm.GetAmendTime(this.CurJudgeTimePos, curPointDepth, _controller.SwtData.Config);
+            float amendedTime = _controller.Alogrithm.GetAmendTime(this._startTime + this.CurJudgeTimePos * this._msPerPixel, curPointDepth, _controller.SwtData.Config);
             float speed = _controller.SwtData.CalSinglePointSpeed(_controller.CurPointIndex, _controller.WaveType, amendedTime);
 
             // Ends by replaying a click at the stored pick pixel with Clicks 0, so the click
-            // handler takes the program-call path. The speed passed as Y decides which half
-            // CurCheckArea marks.
-            pictureBoxGraph_MouseClick(this.pictureBoxGraph, new MouseEventArgs(MouseButtons.None, 0, (int)this.CurJudgeTimePos, (int)speed, 0));
+            // handler takes the program-call path. The Y passed lies in the half CurCheckArea
+            // already marks, so the replay keeps it.
+            pictureBoxGraph_MouseClick(this.pictureBoxGraph, new MouseEventArgs(MouseButtons.None, 0, (int)this.CurJudgeTimePos, this.pictureBoxGraph.Height / 2 + this._controller.CurCheckArea, 0));
         }
 
         // 重新绘制所有区域
@@ -703,7 +703,7 @@ namespace WelsaRia
                 }
                 if (tempX < n_width)
                 {
-                    grap.DrawLine(p, tempX, n_height - tempY, tempX, n_height);
+                    grap.DrawLine(p, tempX, tempY, tempX, n_height);
                     grap.DrawLine(p, tempX, n_height, n_width, n_height);
                 }
                 p.Color = this._yWaveColor;

@@ -685,6 +685,7 @@ namespace WelsaRia
                 // touch the neighbouring rows.
                 grap.DrawLine(pDown, velodityPos, posY - _zoneHeight / 2 + 1, velodityPos, posY + _zoneHeight / 2 - 1);
             }
+            pDown.Dispose();
         }
 
         //refresh for point select
@@ -798,10 +799,11 @@ namespace WelsaRia
 
                 if(curPointIndex == _controller.CurPointIndex || _controller.CurPointIndexList.Contains(curPointIndex))
                 {
-                    // Deselecting the cursor point moves the cursor to the first point in the
-                    // list, if the list has any.
+                    // Deselecting the cursor point moves the cursor to the first other point in
+                    // the list, if the list has any.
                     if(curPointIndex == _controller.CurPointIndex)
                     {
+                        _controller.CurPointIndexList.Remove(curPointIndex);
                         if (_controller.CurPointIndexList.Count != 0)
                             _controller.CurPointIndex = _controller.CurPointIndexList[0];
                     }
@@ -1014,6 +1016,7 @@ namespace WelsaRia
                 pictureBoxGraph.Refresh();
                 this.OnWaveClickEvent(new WaveClickEventArgs(0, 1));//handle event
             }
+            frm.Dispose();
         }
 
         private void tsmiRecoveryCurPoint_Click(object sender, EventArgs e)
@@ -1255,6 +1258,7 @@ namespace WelsaRia
             _controller.SaveOperate();
             CSWTFrmPointSpeedEdit frm = new CSWTFrmPointSpeedEdit(ref swtController, ref swtUserCtrl);
             frm.ShowDialog();
+            frm.Dispose();
         }
     }
 }

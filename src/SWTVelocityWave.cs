@@ -616,7 +616,7 @@ namespace WelsaRia
 
         // This is the marker for the origin. It is centred at (0, 0), so only part of it is
         // visible.
-        graphics.DrawEllipse(new Pen(Color.DarkGreen, 1), -4, -4, 7, 7);//绘制0点外框
+        graphics.DrawEllipse(Pens.DarkGreen, -4, -4, 7, 7);//绘制0点外框
         for (int i = 0; i < _controller.PointsCount; i++)
         {
           // 计算波速点坐标
@@ -632,7 +632,7 @@ namespace WelsaRia
           // polyline.
           if (!double.IsInfinity(xValue) && !double.IsInfinity(yValue))
           {
-            graphics.DrawEllipse(new Pen(Color.DarkGreen, 1), xValue - 4,
+            graphics.DrawEllipse(Pens.DarkGreen, xValue - 4,
             yValue - 4, 7, 7);
           }
         }

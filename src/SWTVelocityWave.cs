@@ -1012,6 +1012,8 @@ namespace WelsaRia
     /// </summary>
     private void tsmiInsertSoil_Click(object sender, EventArgs e)
     {
+        // A right click in no layer (-1, e.g. below the deepest point) leaves nothing to split.
+        if (_mousePosInfo.LayerIndex < 0) return;
         _controller.SaveOperate();
         // Inserts at the depth and layer recorded at the last right click, then recalculates layer
         // velocities before repainting.
@@ -1030,6 +1032,7 @@ namespace WelsaRia
     /// </summary>
     private void tsmiDeleteCurSoil_Click(object sender, EventArgs e)
     {
+        if (_mousePosInfo.LayerIndex < 0) return;
         _controller.SaveOperate();
         _controller.DeleteSoil(_mousePosInfo.LayerIndex);
         _controller.CalSoilsVelocity();

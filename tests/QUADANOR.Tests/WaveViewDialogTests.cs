@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Xml.Linq;
 using System.Windows.Forms;
 using WelsaRia;
@@ -180,6 +181,28 @@ namespace WelsaRia.Tests
             chart.ChangeSoilSpeed(1);   // Shift+→
             Assert.Equal(125f, ctrl.SwtData.Soils.Data[0].Param.SwSpeed);
             Assert.Equal(250f, ctrl.SwtData.Soils.Data[1].Param.SwSpeed);
+        }
+
+        [Fact]
+        public void VelocityChart_LayerMenuBelowTheDeepestPointChangesNoLayer()
+        {
+            CSWTController ctrl = Open();
+            var chart = new SWTVelocityWave();
+            chart.WaveClickEvent += (s, e) => { };
+            object c = ctrl;
+            chart.Reset(ref c);
+
+            // 右击深度轴底边距（最深测点以下，不属于任何土层），再选“插入土层”“删除当前土层”。
+            int y = MainWindowTests.Field<PictureBox>(chart, "pictureBoxLeft").Height - 5;
+            foreach (var move in new[] { Tuple.Create("pictureBoxGraph_MouseMove", MouseButtons.None), Tuple.Create("pictureBoxGraph_MouseDown", MouseButtons.Right) })
+            {
+                typeof(SWTVelocityWave).GetMethod(move.Item1, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(chart, new object[] { null, new MouseEventArgs(move.Item2, 1, 10, y, 0) });
+            }
+            MainWindowTests.Click(chart, "tsmiInsertSoil_Click");
+            MainWindowTests.Click(chart, "tsmiDeleteCurSoil_Click");
+            Assert.Equal(2, ctrl.SoilCount);
+            Assert.Equal(TestFiles.Depth(4), ctrl.SwtData.Soils.Data[1].Param.EndDepth);
         }
 
         [Fact]

@@ -616,7 +616,7 @@ namespace WelsaRia
 
         // This is the marker for the origin. It is centred at (0, 0), so only part of it is
         // visible.
-        graphics.DrawEllipse(new Pen(Color.DarkGreen, 1), -4, -4, 7, 7);//绘制0点外框
+        graphics.DrawEllipse(Pens.DarkGreen, -4, -4, 7, 7);//绘制0点外框
         for (int i = 0; i < _controller.PointsCount; i++)
         {
           // 计算波速点坐标
@@ -632,7 +632,7 @@ namespace WelsaRia
           // polyline.
           if (!double.IsInfinity(xValue) && !double.IsInfinity(yValue))
           {
-            graphics.DrawEllipse(new Pen(Color.DarkGreen, 1), xValue - 4,
+            graphics.DrawEllipse(Pens.DarkGreen, xValue - 4,
             yValue - 4, 7, 7);
           }
         }
@@ -973,6 +973,8 @@ namespace WelsaRia
         // therefore move the layer containing the selected point.
         _mousePosInfo.Depth = _controller.SwtData.Points[_controller.CurPointIndex].Depth;
         _mousePosInfo.LayerIndex =_controller.GetSoilIndexOfDepth(_mousePosInfo.Depth);
+        // A point in no layer (-1) has no layer velocity to move.
+        if (_mousePosInfo.LayerIndex < 0) return;
 
       // dx is in pixels. X is shifted along with it so a following mouse drag measures from the
       // moved line.
@@ -1010,6 +1012,8 @@ namespace WelsaRia
     /// </summary>
     private void tsmiInsertSoil_Click(object sender, EventArgs e)
     {
+        // A right click in no layer (-1, e.g. below the deepest point) leaves nothing to split.
+        if (_mousePosInfo.LayerIndex < 0) return;
         _controller.SaveOperate();
         // Inserts at the depth and layer recorded at the last right click, then recalculates layer
         // velocities before repainting.
@@ -1028,6 +1032,7 @@ namespace WelsaRia
     /// </summary>
     private void tsmiDeleteCurSoil_Click(object sender, EventArgs e)
     {
+        if (_mousePosInfo.LayerIndex < 0) return;
         _controller.SaveOperate();
         _controller.DeleteSoil(_mousePosInfo.LayerIndex);
         _controller.CalSoilsVelocity();
@@ -1108,7 +1113,7 @@ namespace WelsaRia
           // Each call moves the point velocity by the amount one pixel represents. Type 0 raises
           // it and type 1 lowers it.
           velocity = _controller.SwtData.Points[_controller.CurPointIndex].
-            SwSpeed += 1.0f / _pixelPerVelocityUnit;
+            SwSpeed + 1.0f / _pixelPerVelocityUnit;
 
           if (velocity >= 4000)
           {
@@ -1118,13 +1123,14 @@ namespace WelsaRia
         else if (type == 1)
         {
           velocity = _controller.SwtData.Points[_controller.CurPointIndex].
-            SwSpeed -= 1.0f / _pixelPerVelocityUnit;
+            SwSpeed - 1.0f / _pixelPerVelocityUnit;
 
           if (velocity <= 0)
           {
             return;
           }
         }
+        _controller.SwtData.Points[_controller.CurPointIndex].SwSpeed = velocity;
 
         if (_controller.CurPointIndex == 0)
         {
@@ -1153,7 +1159,7 @@ namespace WelsaRia
         if (type == 0)
         {
           velocity = _controller.SwtData.Points[_controller.CurPointIndex].
-            PwSpeed += 1.0f / _pixelPerVelocityUnit;
+            PwSpeed + 1.0f / _pixelPerVelocityUnit;
 
           if (velocity >= 4000)
           {
@@ -1163,13 +1169,14 @@ namespace WelsaRia
         else
         {
           velocity = _controller.SwtData.Points[_controller.CurPointIndex].
-            PwSpeed -= 1.0f / _pixelPerVelocityUnit;
+            PwSpeed - 1.0f / _pixelPerVelocityUnit;
 
           if (velocity <= 0)
           {
             return;
           }
         }
+        _controller.SwtData.Points[_controller.CurPointIndex].PwSpeed = velocity;
 
         if (_controller.CurPointIndex == 0)
         {

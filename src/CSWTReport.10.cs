@@ -540,8 +540,12 @@ namespace WelsaRia
                     // Each point gets a small 7 px circle, offset 4 px up and to the left.
                     grap.DrawEllipse(new Pen(Color.Blue, 1f), (float)(pointerX - 4), (float)(depth - 4), 7, 7);
                 }
-                // The polyline links the top-left origin and every point in depth order.
-                grap.DrawLines(pen, pointFList.ToArray());
+                // The polyline links the top-left origin and every point in depth order. With no
+                // point in the depth range only the origin is listed, and no line is drawn.
+                if (pointFList.Count > 1)
+                {
+                    grap.DrawLines(pen, pointFList.ToArray());
+                }
             }
             #endregion
 

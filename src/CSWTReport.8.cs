@@ -443,7 +443,8 @@ namespace WelsaRia
                     grap.DrawEllipse(new Pen(Color.Blue, 1), x2 - 4, y - 4, 7, 7);
                 }
 
-                grap.DrawLines(pen, timePolyPt.ToArray());
+                if (timePolyPt.Count > 1)   //范围内没有测点时只有起点，不画折线
+                    grap.DrawLines(pen, timePolyPt.ToArray());
             }
             // This is the same pixels-per-metre value as hGap, worked out again for the soil
             // layers.

@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
@@ -118,6 +120,22 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void VHistogram_PointTimeWithNoPointInRange_DrawsPage()
+        {
+            // 只画走时：1.5-1.8 m 之间没有测点，走时折线只有起点
+            saveLayout(args =>
+            {
+                args.DataVHistogram.ShowPointTime = true;
+                args.Option.WaveListStartDepth = 1.5f;
+                args.Option.HistogramEndDepth = 1.8f;
+            });
+            CSWTFrmPrint frm = new CSWTFrmPrint(openSample());
+            // 图片导出（printVHistogram2）与 Word 的柱状图（printVHistogram）
+            MainWindowTests.Field<CSWTReport>(frm, "_report").ExportImages(Path.Combine(_dir, "hole"), EDrawType.ExportBmp);
+            drawPage(frm, "printVHistogram").Dispose();
+        }
+
+        [Fact]
         public void ExportWord_BothMenuLayoutsHoldHeaderLayersAndPoints()
         {
             CSWTController ctrl = openSample();
@@ -166,6 +184,46 @@ namespace WelsaRia.Tests
         }
 
         #region 辅助
+        /// <summary>
+        /// 像 SavedLayout_ChangesTitleAndPages 那样保存默认版面（各选项取默认值），change 先改动它
+        /// </summary>
+        private void saveLayout(Action<CReportLayoutArgs> change)
+        {
+            CSWTReport layoutReport = new CSWTReport((int)EA4Paper.Width, (int)EA4Paper.Height, 25, 20, 25, 25, 20, 12, 40);
+            layoutReport.AppendReportTitle("", 20);
+            layoutReport.AppendReportHeader("", ETextAlign.Center, 12, false);
+            layoutReport.AppendReportFooter("", ETextAlign.Center, 12, false);
+            layoutReport.AppendReportPageNum(ETextAlign.Center, 0, 1, true);
+            CReportLayoutArgs args = layoutReport.LayoutArgs;
+            args.Option = new CReportOption();
+            args.CustomOption = new CReportCustomOption();
+            args.DataVHistogram = new CReportDataVHistogram();
+            change(args);
+            Assert.True(CSWTReport.SaveReportLayout(args, _layoutPath));
+        }
+
+        /// <summary>
+        /// 报表的一个私有绘图方法按图片导出方式画在纸张大小的位图上；其异常照常抛出
+        /// </summary>
+        private static Bitmap drawPage(CSWTFrmPrint frm, string method)
+        {
+            CSWTReport report = MainWindowTests.Field<CSWTReport>(frm, "_report");
+            Bitmap bmp = new Bitmap(report.LayoutArgs.PaperWidth, report.LayoutArgs.PaperHeight);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                try
+                {
+                    typeof(CSWTReport).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, new object[] { g, EDrawType.ExportBmp });
+                }
+                catch (TargetInvocationException e)
+                {
+                    ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                }
+            }
+            return bmp;
+        }
+
         /// <summary>
         /// 导出后程序用 Process.Start 打开文件；本机没有打开程序时 Mono 抛出 Win32Exception，文件已写好
         /// </summary>

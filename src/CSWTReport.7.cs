@@ -727,8 +727,9 @@ namespace WelsaRia
             int tmpSoilCount = 0;
             int listSoilCount = 0;
             // Only the layers to list are counted. The first layer reaching below numEnd is
-            // included and ends the count. Layers with a negative end depth are counted in
-            // tmpSoilCount so that the shown serials skip them.
+            // included and ends the count. Layers with a negative end depth are counted too, as
+            // the loop below skips them by index, and in tmpSoilCount so that the shown serials
+            // skip them.
             for (int soilIndex = 0; soilIndex < _controller.SoilCount; soilIndex++)
             {
                 if (numEnd < swtData.Soils.Data[soilIndex].Param.EndDepth)
@@ -740,6 +741,7 @@ namespace WelsaRia
                 if (swtData.Soils.Data[soilIndex].Param.EndDepth < 0)
                 {
                     tmpSoilCount++;
+                    listSoilCount++;
                 }
                 else if (swtData.Soils.Data[soilIndex].Param.StartDepth <= numEnd)
                 {
@@ -773,7 +775,7 @@ namespace WelsaRia
             {
                 CSoilLayer soil = swtData.Soils.Data[soilIndex];
 
-                if (soilIndex == 0)
+                if (soilIndex <= tmpSoilCount)
                 {
                     if (swtData.Soils.Data[soilIndex].Param.EndDepth < 0)
                     {

@@ -692,7 +692,7 @@ namespace WelsaRia
 
             // soilEndIndex ends up as one past the layer that contains HistogramEndDepth. Only
             // layers up to that index are drawn. Layers that lie wholly above zero depth count
-            // toward soilStartIndex, so the serial numbers restart from 1.
+            // toward soilStartIndex as well, so the serial numbers restart from 1.
             for (int i = 0; i < _controller.SoilCount; i++)
             {
                 //判断终止深度块所属地层
@@ -704,6 +704,7 @@ namespace WelsaRia
                 if (soilParam.Soils.Data[i].Param.EndDepth < 0)
                 {
                     soilStartIndex++;
+                    soilEndIndex++;
                 }
                 else if (soilParam.Soils.Data[i].Param.StartDepth > LayoutArgs.Option.HistogramEndDepth)
                 {
@@ -735,13 +736,14 @@ namespace WelsaRia
 
             float accTime = 0;
             // Each layer box height is its share of the depth range, in pixels. The first layer
-            // runs from the start depth, and the layer that crosses the end depth is cut off at
-            // it. For example, a 2 m layer in a 20 m range drawn on an 800 px body is 80 px tall.
+            // below the skipped ones above zero depth runs from the start depth, and the layer
+            // that crosses the end depth is cut off at it. For example, a 2 m layer in a 20 m
+            // range drawn on an 800 px body is 80 px tall.
             for (int i = 0; i < soilEndIndex; i++)
             {
                 CSoilLayer tmpSoil = soilParam.Soils.Data[i];
                 //判断起始深度块所属地层
-                if (i == 0)
+                if (i <= soilStartIndex)
                 {
                     if (soilParam.Soils.Data[i].Param.EndDepth < 0)
                     {

@@ -136,6 +136,31 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void VHistogram_LayerAboveGround_StillDrawsEveryLayerBelow()
+        {
+            // 地面以上的一层（层底为负）不列出，序号从其下一层起为 1：图与没有这一层时相同
+            saveLayout(args => args.DataVHistogram.ShowSoilVelocity = false);
+            CSWTController ctrl = openSample();
+            CSWTFrmPrint frm = new CSWTFrmPrint(ctrl);
+            string[] methods = { "printVHistogram2", "printVHistogram" };
+            Bitmap[] expected = methods.Select(m => drawPage(frm, m)).ToArray();
+
+            CSoilLayer above = new CSoilLayer();
+            above.Param.StartDepth = -1f;
+            above.Param.EndDepth = -0.5f;
+            above.Param.Thick = 0.5f;
+            ctrl.SwtData.Soils.Data.Insert(0, above);
+            for (int i = 0; i < methods.Length; i++)
+            {
+                using (Bitmap bmp = drawPage(frm, methods[i]))
+                {
+                    Assert.True(sameImage(expected[i], bmp), methods[i]);
+                }
+                expected[i].Dispose();
+            }
+        }
+
+        [Fact]
         public void ExportWord_BothMenuLayoutsHoldHeaderLayersAndPoints()
         {
             CSWTController ctrl = openSample();
@@ -240,6 +265,14 @@ namespace WelsaRia.Tests
                 for (int x = 0; x < bmp.Width; x += 2)
                     if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) n++;
             return n;
+        }
+
+        private static bool sameImage(Bitmap a, Bitmap b)
+        {
+            for (int y = 0; y < a.Height; y++)
+                for (int x = 0; x < a.Width; x++)
+                    if (a.GetPixel(x, y) != b.GetPixel(x, y)) return false;
+            return true;
         }
 
         private static string docxText(string file)

@@ -416,8 +416,8 @@ namespace WelsaRia
                 pMarginLeft = -columnWidth * 1 / 2;
             }
 
-            // This quarter-column gap is added after each wave column. It also pushes the
-            // compression histogram right so that it clears its own value column.
+            // This quarter-column gap is added after each wave column, so compression drawn
+            // after shear starts one gap further right.
             if (pointVelocity || !isDesc)
             {
                 pMarginRight = columnWidth / 2 / 2;
@@ -471,7 +471,7 @@ namespace WelsaRia
 
                 if (waveList[waveIndex] == 2)
                 {
-                    this.drawSPVHistogram(ref grap, left + (float) columnCount * columnWidth + (float) waveIndex * waveWidth + columnWidth * waveColumnScale + pMarginLeft + pMarginRight, top, waveWidth - columnWidth * waveColumnScale + pMarginRight, height, headerHeight, EWaveType.Compress);
+                    this.drawSPVHistogram(ref grap, left + (float) columnCount * columnWidth + (float) waveIndex * (waveWidth + gap) + columnWidth * waveColumnScale + pMarginLeft, top, waveWidth - columnWidth * waveColumnScale + pMarginRight, height, headerHeight, EWaveType.Compress);
                 }
             }
 
@@ -631,12 +631,11 @@ namespace WelsaRia
 
                 if (this.LayoutArgs.DataVHistogram.ShowPWave)
                 {
-                    tCtime = left + (float) columnCount * columnWidth + rect.Width + pMarginLeft +
-                             pMarginRight;
+                    tCtime = left + (float) columnCount * columnWidth + rect.Width + pMarginLeft;
                     pointCtime = top;
-                    // When both waves are shown, compression sits one wave column to the right of
-                    // shear.
-                    float offsetTmp = (totalWaveCount - 1) * waveWidth;
+                    // When both waves are shown, compression sits one wave column and its gap to
+                    // the right of shear.
+                    float offsetTmp = (totalWaveCount - 1) * (waveWidth + gap);
                     RectangleF rectf2 = new RectangleF(tCtime + offsetTmp, pointCtime, (float) (columnWidth * waveColumnScale / 2.0),
                         swaveH);
                     float topY = pointCtime;

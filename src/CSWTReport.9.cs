@@ -436,14 +436,14 @@ namespace WelsaRia
                 if (typeWaveList[i] == 1)
                 {
                     // The chart starts after the info columns, after i earlier wave regions and
-                    // after the velocity column. The compression chart is also shifted by the
-                    // right pad so that it matches the header step.
+                    // after the velocity column. Each earlier wave region adds the right pad, as
+                    // the header step does.
                     drawSPVHistogram2(ref grap, startX + soilInfoCount * histogramIncrease + i * (histogramLeftWidth) + histogramIncrease * waveHistogramWidth+ histogramWidthIncrease, startY, histogramLeftWidth-histogramIncrease * waveHistogramWidth+ histogramRightWidthIncrease, reportHeight, legendMaxHeight, EWaveType.Shear);
                 }
 
                 if (typeWaveList[i] == 2)
                 {
-                    drawSPVHistogram2(ref grap, startX + soilInfoCount * histogramIncrease + i * (histogramLeftWidth) + histogramIncrease * waveHistogramWidth + histogramWidthIncrease+ histogramRightWidthIncrease, startY, histogramLeftWidth-histogramIncrease * waveHistogramWidth + histogramRightWidthIncrease, reportHeight, legendMaxHeight, EWaveType.Compress);
+                    drawSPVHistogram2(ref grap, startX + soilInfoCount * histogramIncrease + i * (histogramLeftWidth + histogramRightWidthIncrease) + histogramIncrease * waveHistogramWidth + histogramWidthIncrease, startY, histogramLeftWidth-histogramIncrease * waveHistogramWidth + histogramRightWidthIncrease, reportHeight, legendMaxHeight, EWaveType.Compress);
                 }
             }
 
@@ -610,11 +610,11 @@ namespace WelsaRia
 
                 if (LayoutArgs.DataVHistogram.ShowPWave)
                 {
-                    // The compression values are shifted by the right pad, and by one wave region
-                    // when shear is also shown, so that they match the compression header.
-                    drawIntervalStart = startX + soilInfoCount * histogramIncrease + rect.Width + histogramWidthIncrease + histogramRightWidthIncrease;
+                    // The compression values are shifted by one wave region and the right pad when
+                    // shear is also shown, so that they match the compression header.
+                    drawIntervalStart = startX + soilInfoCount * histogramIncrease + rect.Width + histogramWidthIncrease;
                     drawIntervalEnd = startY;
-                    float rectxim=(typeWaveCount-1)* histogramLeftWidth;
+                    float rectxim=(typeWaveCount-1)* (histogramLeftWidth + histogramRightWidthIncrease);
 
                     RectangleF lastRectangle = new RectangleF(drawIntervalStart + rectxim, drawIntervalEnd, waveHistogramWidth * histogramIncrease / 2, drawIntervalHeight);
 

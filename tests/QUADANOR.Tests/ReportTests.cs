@@ -161,6 +161,29 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void VHistogram_CompressionOnly_ChartStartsAtItsColumnDivider()
+        {
+            // 只显示一种波时，其列与图的竖线位置不因波型而变（不显示文字描述列）
+            foreach (string method in new[] { "printVHistogram2", "printVHistogram" })
+            {
+                List<int>[] lines = new List<int>[2];
+                for (int p = 0; p < 2; p++)
+                {
+                    saveLayout(args =>
+                    {
+                        args.DataVHistogram.ShowSWave = p == 0;
+                        args.DataVHistogram.ShowPWave = p == 1;
+                    });
+                    using (Bitmap bmp = drawPage(new CSWTFrmPrint(openSample()), method))
+                    {
+                        lines[p] = verticalLines(bmp);
+                    }
+                }
+                Assert.Equal(lines[0], lines[1]);
+            }
+        }
+
+        [Fact]
         public void ExportWord_BothMenuLayoutsHoldHeaderLayersAndPoints()
         {
             CSWTController ctrl = openSample();
@@ -265,6 +288,22 @@ namespace WelsaRia.Tests
                 for (int x = 0; x < bmp.Width; x += 2)
                     if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) n++;
             return n;
+        }
+
+        /// <summary>
+        /// 黑色长竖线（表格边框、分隔线、图的纵轴）的横坐标：该列半页以上的点是黑的
+        /// </summary>
+        private static List<int> verticalLines(Bitmap bmp)
+        {
+            List<int> xs = new List<int>();
+            for (int x = 0; x < bmp.Width; x++)
+            {
+                int n = 0;
+                for (int y = 0; y < bmp.Height; y++)
+                    if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) n++;
+                if (n > bmp.Height / 2) xs.Add(x);
+            }
+            return xs;
         }
 
         private static bool sameImage(Bitmap a, Bitmap b)

@@ -319,8 +319,9 @@ namespace WelsaRia
             float newDepth = 0;
             int colOverflow = 0;    //0:不换行
 
-            // With a gap above 1, there is one tick per gap; otherwise ticks are spaced evenly
-            // from the gap index 1 upward.
+            // With a gap above 1, there is one tick per gap, from the top of the plot (the start
+            // depth less MinDepth), and each label shows the depth one gap below its tick;
+            // otherwise ticks are spaced evenly from the gap index 1 upward.
             if (swtData.Config.PointGap > 1)
             {
                 #region 跨度大于1，则按照跨度出刻度
@@ -329,7 +330,7 @@ namespace WelsaRia
                 // closing long tick after the loop.
                 float currentDepth = endDepth / _controller.SwtData.Config.PointGap;
                 bool haveFractional = (endDepth % _controller.SwtData.Config.PointGap > 0) ? true : false;
-                for (int i = (int)startDepth; i <= currentDepth; i++)
+                for (int i = (int)((startDepth - _controller.MinDepth) / swtData.Config.PointGap) + 1; i <= currentDepth; i++)
                 {
                     if (i * swtData.Config.PointGap > endDepth)
                     {

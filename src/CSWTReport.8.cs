@@ -264,13 +264,14 @@ namespace WelsaRia
             float ruleDepth = 0;
             bool bDrawRuleThick = false;
             int iFromTickProcess = 0;
-            // With a point gap above 1 m, ticks start at the start depth and sit one gap apart.
+            // With a point gap above 1 m, ticks start at the top of the plot (the start depth less
+            // MinDepth) and sit one gap apart; each label shows the depth one gap below its tick.
             // Otherwise the else branch counts ticks from 1. velTickNum is 1, so every tick gets
             // the long mark and a label.
             if (swtdata.Config.PointGap > 1) //特殊要求：在任何情况下，递刻度不小于1m
             {
                 float tickNumToDepth = toDepth / _controller.SwtData.Config.PointGap;
-                for (int iTick = (int)fromDepth; iTick <= tickNumToDepth; iTick++)
+                for (int iTick = (int)((fromDepth - _controller.MinDepth) / swtdata.Config.PointGap) + 1; iTick <= tickNumToDepth; iTick++)
                 {
                     if (iTick * swtdata.Config.PointGap > toDepth)
                         break;

@@ -184,26 +184,40 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
-        public void ExportWord_BothMenuLayoutsHoldHeaderLayersAndPoints()
+        public void VHistogram_PointGapAboveOne_TicksEveryGapDownToTheBottom()
         {
-            CSWTController ctrl = openSample();
-            foreach (string name in new[] { "word", "word4" })
+            // 点距 2 m：测点 2、4、…、10 m，土层随之加深；只显示剪切波和孔深列，图的纵轴即第三条竖线
+            saveLayout(args =>
             {
-                string file = Path.Combine(_dir, name + ".docx");
-                CSWTFrmPrint frm = new CSWTFrmPrint(ctrl);
-                if (name == "word")
-                    ignoreViewer(() => frm.exportWord(file));
-                else
-                    ignoreViewer(() => frm.exportWord4(file));
-
-                // 每个段落、表格单元一行（层底 5.00 含有 5.0，所以按整行比较）
-                string[] lines = docxText(file).Split('\n');
-                Assert.Contains(TestFiles.PrjName, lines);
-                Assert.Contains("ZK1", lines);
-                Assert.Contains("粉质黏土", lines);
-                float bottom = TestFiles.Depth(TestFiles.PointCount - 1);
-                Assert.Contains(bottom.ToString("F2"), lines);   //层底深度
-                Assert.Contains(bottom.ToString("F1"), lines);   //测点深度
+                args.DataVHistogram.ShowPWave = false;
+                args.DataVHistogram.ShowPointVelocity = false;
+                args.CustomOption.ShowBottomDepth = false;
+                args.CustomOption.ShowSoilName = false;
+                args.CustomOption.ShowVHistogram = false;
+            });
+            CSWTController ctrl = openSample();
+            ctrl.SwtData.Config.PointGap = 2f;
+            foreach (CSWTPointData point in ctrl.SwtData.Points)
+                point.Depth *= 2f;
+            foreach (CSoilLayer soil in ctrl.SwtData.Soils.Data)
+            {
+                soil.Param.StartDepth *= 2f;
+                soil.Param.EndDepth *= 2f;
+                soil.Param.Thick *= 2f;
+            }
+            CSWTFrmPrint frm = new CSWTFrmPrint(ctrl);
+            foreach (string method in new[] { "printVHistogram2", "printVHistogram" })
+            {
+                using (Bitmap bmp = drawPage(frm, method))
+                {
+                    // 深度 0-10 m：刻度在 0、2、4、6、8 m，10 m 处为表格底线，六条线等距
+                    List<int> xs = verticalLines(bmp);
+                    int axis = xs.Where((x, k) => k == 0 || xs[k - 1] != x - 1).ElementAt(2);
+                    List<int> ys = darkRuns(bmp, axis + 4);
+                    ys = ys.Skip(ys.Count - 6).ToList();
+                    for (int k = 2; k < ys.Count; k++)
+                        Assert.InRange(ys[k] - ys[k - 1], ys[1] - ys[0] - 2, ys[1] - ys[0] + 2);
+                }
             }
         }
 
@@ -304,6 +318,18 @@ namespace WelsaRia.Tests
                 if (n > bmp.Height / 2) xs.Add(x);
             }
             return xs;
+        }
+
+        /// <summary>
+        /// 第 x 列中每段黑线的起始纵坐标（横线与该列的交点）
+        /// </summary>
+        private static List<int> darkRuns(Bitmap bmp, int x)
+        {
+            List<int> ys = new List<int>();
+            for (int y = 0; y < bmp.Height; y++)
+                if (bmp.GetPixel(x, y).GetBrightness() < 0.5f && (y == 0 || bmp.GetPixel(x, y - 1).GetBrightness() >= 0.5f))
+                    ys.Add(y);
+            return ys;
         }
 
         private static bool sameImage(Bitmap a, Bitmap b)

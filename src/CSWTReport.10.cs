@@ -539,7 +539,10 @@ namespace WelsaRia
                     pointFList.Add(new PointF(pointerX, depth));
 
                     // Each point gets a small 7 px circle, offset 4 px up and to the left.
-                    grap.DrawEllipse(new Pen(Color.Blue, 1f), (float)(pointerX - 4), (float)(depth - 4), 7, 7);
+                    using (Pen circlePen = new Pen(Color.Blue, 1f))
+                    {
+                        grap.DrawEllipse(circlePen, (float)(pointerX - 4), (float)(depth - 4), 7, 7);
+                    }
                 }
                 // The polyline links the top-left origin and every point in depth order. With no
                 // point in the depth range only the origin is listed, and no line is drawn.
@@ -572,8 +575,8 @@ namespace WelsaRia
                     float speed = type == EWaveType.Shear ?
                         swtData.Soils.Data[i].Param.SwSpeed :
                         swtData.Soils.Data[i].Param.PwSpeed;
-                    // A NaN speed prints as "非数字" under Chinese culture and is drawn as 0.
-                    if (speed.ToString().Equals("非数字"))//类型检查
+                    // A NaN speed is drawn as 0.
+                    if (float.IsNaN(speed))//类型检查
                     {
                         speed = 0;
                     }
@@ -948,6 +951,7 @@ namespace WelsaRia
                 grap.DrawLine(pen, x + leftColWidth + 50 * _zoomRatio, mainColBottom + 10 * _zoomRatio + rowHeight, x + leftColWidth + 70 * _zoomRatio, mainColBottom + 10 * _zoomRatio + rowHeight);
                 textF.X += 50 * _zoomRatio;
                 grap.DrawString(Properties.Resources.String109, footFont, Brushes.Black, textF, strFormat);
+                footFont.Dispose();
 
                 strFormat.Alignment = StringAlignment.Center;
             }

@@ -897,7 +897,7 @@ namespace WelsaRia
                 if (this.LayoutArgs.CustomOption.ShowCTime)
                 {
                     rect.Width = columnWidth;
-                    if (layerEndDepth == Enumerable.Count(swtData.Points))
+                    if (layerEndDepth == swtData.Points[Enumerable.Count(swtData.Points) - 1].Depth)
                     {
                         if (this.LayoutArgs.DataVHistogram.ShowSWave)
                         {

@@ -43,7 +43,7 @@ namespace WelsaRia
             {
                 rect.Height = headHeight / 3;
                 if (type == EWaveType.Shear)
-                    strTitle = " S 波 (ms)";
+                    strTitle = " S波速(m/s)";
                 else
                     strTitle = "P波速(m/s)";
             }
@@ -441,7 +441,8 @@ namespace WelsaRia
                     timePolyPt.Add(new PointF(x2, y));
                     // Each measured point gets a small blue circle, even in black-and-white
                     // output.
-                    grap.DrawEllipse(new Pen(Color.Blue, 1), x2 - 4, y - 4, 7, 7);
+                    using (Pen circlePen = new Pen(Color.Blue, 1))
+                        grap.DrawEllipse(circlePen, x2 - 4, y - 4, 7, 7);
                 }
 
                 if (timePolyPt.Count > 1)   //范围内没有测点时只有起点，不画折线
@@ -460,9 +461,9 @@ namespace WelsaRia
                 for (int iSoil = 0; iSoil < _controller.SoilCount; iSoil++)
                 {
                     rkSpeed = (type == EWaveType.Shear) ? swtdata.Soils.Data[iSoil].Param.SwSpeed : swtdata.Soils.Data[iSoil].Param.PwSpeed;
-                    // A NaN speed prints as this text under a Chinese culture. It is set to zero
-                    // so the layer is drawn at the axis instead of breaking the line.
-                    if (rkSpeed.ToString().Equals("非数字"))
+                    // A NaN speed is set to zero so the layer is drawn at the axis instead of
+                    // breaking the line.
+                    if (float.IsNaN(rkSpeed))
                         rkSpeed = 0;
                     float x2 = x0pos + histoHeadWidth + rkSpeed * velScale;
 

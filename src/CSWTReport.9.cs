@@ -846,9 +846,10 @@ namespace WelsaRia
                 if (LayoutArgs.CustomOption.ShowCTime)
                 {
                     rect.Width = histogramIncrease;
-                    // A layer that ends exactly at the point count uses the last point's corrected
-                    // time without further interpolation. In that case accTime is not updated.
-                    if (endDepthTime == soilParam.Points.Count())
+                    // A layer that ends exactly at the last point's depth uses that point's
+                    // corrected time without further interpolation. In that case accTime is not
+                    // updated.
+                    if (endDepthTime == soilParam.Points[soilParam.Points.Count() - 1].Depth)
                     {
                         if (LayoutArgs.DataVHistogram.ShowSWave)
                         {

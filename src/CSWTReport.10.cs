@@ -773,10 +773,11 @@ namespace WelsaRia
                 rectF.Height = rHight;
                 for (int j = 0; j < maxRowCount; j++)
                 {
-                    // Points fill column by column. For example, a start of 2, a MinDepth of 0 and
-                    // 10 rows per column put column 1, row 3 at index 15. The loop stops at the
-                    // point count or past the end depth.
-                    k = (int)LayoutArgs.Option.WaveListStartDepth - (int)_controller.MinDepth + i * maxRowCount + j;
+                    // Points fill column by column, from the first point at or below the start
+                    // depth. For example, points at 0, 1, 2 and so on, a start of 2 and 10 rows
+                    // per column put column 1, row 3 at index 15. The loop stops at the point
+                    // count or past the end depth.
+                    k = swtData.Points.FindIndex(p => p.Depth >= LayoutArgs.Option.WaveListStartDepth) + i * maxRowCount + j;
                     if (k >= _controller.PointsCount || swtData.Points[k].Depth > LayoutArgs.Option.WaveListEndDepth)
                     {
                         break;

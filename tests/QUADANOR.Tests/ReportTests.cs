@@ -186,7 +186,7 @@ namespace WelsaRia.Tests
         [Fact]
         public void VHistogram_PointGapAboveOne_TicksEveryGapDownToTheBottom()
         {
-            // 点距 2 m：测点 2、4、…、10 m，土层随之加深；只显示剪切波和孔深列，图的纵轴即第三条竖线
+            // 测点 2、4、…、10 m；只显示剪切波和孔深列，图的纵轴即第三条竖线
             saveLayout(args =>
             {
                 args.DataVHistogram.ShowPWave = false;
@@ -195,17 +195,7 @@ namespace WelsaRia.Tests
                 args.CustomOption.ShowSoilName = false;
                 args.CustomOption.ShowVHistogram = false;
             });
-            CSWTController ctrl = openSample();
-            ctrl.SwtData.Config.PointGap = 2f;
-            foreach (CSWTPointData point in ctrl.SwtData.Points)
-                point.Depth *= 2f;
-            foreach (CSoilLayer soil in ctrl.SwtData.Soils.Data)
-            {
-                soil.Param.StartDepth *= 2f;
-                soil.Param.EndDepth *= 2f;
-                soil.Param.Thick *= 2f;
-            }
-            CSWTFrmPrint frm = new CSWTFrmPrint(ctrl);
+            CSWTFrmPrint frm = new CSWTFrmPrint(openSampleGap2());
             foreach (string method in new[] { "printVHistogram2", "printVHistogram" })
             {
                 using (Bitmap bmp = drawPage(frm, method))
@@ -218,6 +208,24 @@ namespace WelsaRia.Tests
                     for (int k = 2; k < ys.Count; k++)
                         Assert.InRange(ys[k] - ys[k - 1], ys[1] - ys[0] - 2, ys[1] - ys[0] + 2);
                 }
+            }
+        }
+
+        [Fact]
+        public void WaveList_PointGapTwo_StartsAtTheStartDepth()
+        {
+            // 测点 2、4、…、10 m，波形从 6 m 列起：6、8、10 m 三行
+            saveLayout(args => args.Option.WaveListStartDepth = 6f);
+            CSWTFrmPrint frm = new CSWTFrmPrint(openSampleGap2());
+            string basePath = Path.Combine(_dir, "hole");
+            frm.exportBmp(basePath);
+
+            // 每行在深度列与波形之间有一小段横线（波形区左边线左侧 3 像素处），数表头以下的：三行和页框底线
+            CReportLayoutArgs args = MainWindowTests.Field<CSWTReport>(frm, "_report").LayoutArgs;
+            int top = args.MarginTop + args.Layout.TitleHeight + args.Layout.RowHeight * 3;
+            using (Bitmap bmp = new Bitmap(basePath + "_1.bmp"))
+            {
+                Assert.Equal(4, darkRuns(bmp, args.MarginLeft + 40 - 3).Count(y => y > top + 2));
             }
         }
 
@@ -372,6 +380,24 @@ namespace WelsaRia.Tests
             for (int i = 0; i + 1 < lines.Length; i += 2)
                 if (lines[i].Trim() == "1") texts.Add(lines[i + 1]);
             return texts;
+        }
+
+        /// <summary>
+        /// openSample 的数据改为点距 2 m：测点 2、4、…、10 m，土层随之加深
+        /// </summary>
+        private CSWTController openSampleGap2()
+        {
+            CSWTController ctrl = openSample();
+            ctrl.SwtData.Config.PointGap = 2f;
+            foreach (CSWTPointData point in ctrl.SwtData.Points)
+                point.Depth *= 2f;
+            foreach (CSoilLayer soil in ctrl.SwtData.Soils.Data)
+            {
+                soil.Param.StartDepth *= 2f;
+                soil.Param.EndDepth *= 2f;
+                soil.Param.Thick *= 2f;
+            }
+            return ctrl;
         }
 
         /// <summary>

@@ -230,6 +230,30 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void ExportWord_BothMenuLayoutsHoldHeaderLayersAndPoints()
+        {
+            CSWTController ctrl = openSample();
+            foreach (string name in new[] { "word", "word4" })
+            {
+                string file = Path.Combine(_dir, name + ".docx");
+                CSWTFrmPrint frm = new CSWTFrmPrint(ctrl);
+                if (name == "word")
+                    ignoreViewer(() => frm.exportWord(file));
+                else
+                    ignoreViewer(() => frm.exportWord4(file));
+
+                // 每个段落、表格单元一行（层底 5.00 含有 5.0，所以按整行比较）
+                string[] lines = docxText(file).Split('\n');
+                Assert.Contains(TestFiles.PrjName, lines);
+                Assert.Contains("ZK1", lines);
+                Assert.Contains("粉质黏土", lines);
+                float bottom = TestFiles.Depth(TestFiles.PointCount - 1);
+                Assert.Contains(bottom.ToString("F2"), lines);   //层底深度
+                Assert.Contains(bottom.ToString("F1"), lines);   //测点深度
+            }
+        }
+
+        [Fact]
         public void SavedLayout_ChangesTitleAndPages()
         {
             CSWTController ctrl = openSample();

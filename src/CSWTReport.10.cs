@@ -319,8 +319,9 @@ namespace WelsaRia
             float newDepth = 0;
             int colOverflow = 0;    //0:不换行
 
-            // With a gap above 1, there is one tick per gap; otherwise ticks are spaced evenly
-            // from the gap index 1 upward.
+            // With a gap above 1, there is one tick per gap, from the top of the plot (the start
+            // depth less MinDepth), and each label shows the depth one gap below its tick;
+            // otherwise ticks are spaced evenly from the gap index 1 upward.
             if (swtData.Config.PointGap > 1)
             {
                 #region 跨度大于1，则按照跨度出刻度
@@ -329,7 +330,7 @@ namespace WelsaRia
                 // closing long tick after the loop.
                 float currentDepth = endDepth / _controller.SwtData.Config.PointGap;
                 bool haveFractional = (endDepth % _controller.SwtData.Config.PointGap > 0) ? true : false;
-                for (int i = (int)startDepth; i <= currentDepth; i++)
+                for (int i = (int)((startDepth - _controller.MinDepth) / swtData.Config.PointGap) + 1; i <= currentDepth; i++)
                 {
                     if (i * swtData.Config.PointGap > endDepth)
                     {
@@ -538,10 +539,17 @@ namespace WelsaRia
                     pointFList.Add(new PointF(pointerX, depth));
 
                     // Each point gets a small 7 px circle, offset 4 px up and to the left.
-                    grap.DrawEllipse(new Pen(Color.Blue, 1f), (float)(pointerX - 4), (float)(depth - 4), 7, 7);
+                    using (Pen circlePen = new Pen(Color.Blue, 1f))
+                    {
+                        grap.DrawEllipse(circlePen, (float)(pointerX - 4), (float)(depth - 4), 7, 7);
+                    }
                 }
-                // The polyline links the top-left origin and every point in depth order.
-                grap.DrawLines(pen, pointFList.ToArray());
+                // The polyline links the top-left origin and every point in depth order. With no
+                // point in the depth range only the origin is listed, and no line is drawn.
+                if (pointFList.Count > 1)
+                {
+                    grap.DrawLines(pen, pointFList.ToArray());
+                }
             }
             #endregion
 
@@ -567,8 +575,8 @@ namespace WelsaRia
                     float speed = type == EWaveType.Shear ?
                         swtData.Soils.Data[i].Param.SwSpeed :
                         swtData.Soils.Data[i].Param.PwSpeed;
-                    // A NaN speed prints as "非数字" under Chinese culture and is drawn as 0.
-                    if (speed.ToString().Equals("非数字"))//类型检查
+                    // A NaN speed is drawn as 0.
+                    if (float.IsNaN(speed))//类型检查
                     {
                         speed = 0;
                     }
@@ -765,10 +773,11 @@ namespace WelsaRia
                 rectF.Height = rHight;
                 for (int j = 0; j < maxRowCount; j++)
                 {
-                    // Points fill column by column. For example, a start of 2, a MinDepth of 0 and
-                    // 10 rows per column put column 1, row 3 at index 15. The loop stops at the
-                    // point count or past the end depth.
-                    k = (int)LayoutArgs.Option.WaveListStartDepth - (int)_controller.MinDepth + i * maxRowCount + j;
+                    // Points fill column by column, from the first point at or below the start
+                    // depth. For example, points at 0, 1, 2 and so on, a start of 2 and 10 rows
+                    // per column put column 1, row 3 at index 15. The loop stops at the point
+                    // count or past the end depth.
+                    k = swtData.Points.FindIndex(p => p.Depth >= LayoutArgs.Option.WaveListStartDepth) + i * maxRowCount + j;
                     if (k >= _controller.PointsCount || swtData.Points[k].Depth > LayoutArgs.Option.WaveListEndDepth)
                     {
                         break;
@@ -943,6 +952,7 @@ namespace WelsaRia
                 grap.DrawLine(pen, x + leftColWidth + 50 * _zoomRatio, mainColBottom + 10 * _zoomRatio + rowHeight, x + leftColWidth + 70 * _zoomRatio, mainColBottom + 10 * _zoomRatio + rowHeight);
                 textF.X += 50 * _zoomRatio;
                 grap.DrawString(Properties.Resources.String109, footFont, Brushes.Black, textF, strFormat);
+                footFont.Dispose();
 
                 strFormat.Alignment = StringAlignment.Center;
             }

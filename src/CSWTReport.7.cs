@@ -416,8 +416,8 @@ namespace WelsaRia
                 pMarginLeft = -columnWidth * 1 / 2;
             }
 
-            // This quarter-column gap is added after each wave column. It also pushes the
-            // compression histogram right so that it clears its own value column.
+            // This quarter-column gap is added after each wave column, so compression drawn
+            // after shear starts one gap further right.
             if (pointVelocity || !isDesc)
             {
                 pMarginRight = columnWidth / 2 / 2;
@@ -471,7 +471,7 @@ namespace WelsaRia
 
                 if (waveList[waveIndex] == 2)
                 {
-                    this.drawSPVHistogram(ref grap, left + (float) columnCount * columnWidth + (float) waveIndex * waveWidth + columnWidth * waveColumnScale + pMarginLeft + pMarginRight, top, waveWidth - columnWidth * waveColumnScale + pMarginRight, height, headerHeight, EWaveType.Compress);
+                    this.drawSPVHistogram(ref grap, left + (float) columnCount * columnWidth + (float) waveIndex * (waveWidth + gap) + columnWidth * waveColumnScale + pMarginLeft, top, waveWidth - columnWidth * waveColumnScale + pMarginRight, height, headerHeight, EWaveType.Compress);
                 }
             }
 
@@ -631,12 +631,11 @@ namespace WelsaRia
 
                 if (this.LayoutArgs.DataVHistogram.ShowPWave)
                 {
-                    tCtime = left + (float) columnCount * columnWidth + rect.Width + pMarginLeft +
-                             pMarginRight;
+                    tCtime = left + (float) columnCount * columnWidth + rect.Width + pMarginLeft;
                     pointCtime = top;
-                    // When both waves are shown, compression sits one wave column to the right of
-                    // shear.
-                    float offsetTmp = (totalWaveCount - 1) * waveWidth;
+                    // When both waves are shown, compression sits one wave column and its gap to
+                    // the right of shear.
+                    float offsetTmp = (totalWaveCount - 1) * (waveWidth + gap);
                     RectangleF rectf2 = new RectangleF(tCtime + offsetTmp, pointCtime, (float) (columnWidth * waveColumnScale / 2.0),
                         swaveH);
                     float topY = pointCtime;
@@ -727,8 +726,9 @@ namespace WelsaRia
             int tmpSoilCount = 0;
             int listSoilCount = 0;
             // Only the layers to list are counted. The first layer reaching below numEnd is
-            // included and ends the count. Layers with a negative end depth are counted in
-            // tmpSoilCount so that the shown serials skip them.
+            // included and ends the count. Layers with a negative end depth are counted too, as
+            // the loop below skips them by index, and in tmpSoilCount so that the shown serials
+            // skip them.
             for (int soilIndex = 0; soilIndex < _controller.SoilCount; soilIndex++)
             {
                 if (numEnd < swtData.Soils.Data[soilIndex].Param.EndDepth)
@@ -740,6 +740,7 @@ namespace WelsaRia
                 if (swtData.Soils.Data[soilIndex].Param.EndDepth < 0)
                 {
                     tmpSoilCount++;
+                    listSoilCount++;
                 }
                 else if (swtData.Soils.Data[soilIndex].Param.StartDepth <= numEnd)
                 {
@@ -773,7 +774,7 @@ namespace WelsaRia
             {
                 CSoilLayer soil = swtData.Soils.Data[soilIndex];
 
-                if (soilIndex == 0)
+                if (soilIndex <= tmpSoilCount)
                 {
                     if (swtData.Soils.Data[soilIndex].Param.EndDepth < 0)
                     {
@@ -896,7 +897,7 @@ namespace WelsaRia
                 if (this.LayoutArgs.CustomOption.ShowCTime)
                 {
                     rect.Width = columnWidth;
-                    if (layerEndDepth == Enumerable.Count(swtData.Points))
+                    if (layerEndDepth == swtData.Points[Enumerable.Count(swtData.Points) - 1].Depth)
                     {
                         if (this.LayoutArgs.DataVHistogram.ShowSWave)
                         {

@@ -43,7 +43,7 @@ namespace WelsaRia
             {
                 rect.Height = headHeight / 3;
                 if (type == EWaveType.Shear)
-                    strTitle = " S 波 (ms)";
+                    strTitle = " S波速(m/s)";
                 else
                     strTitle = "P波速(m/s)";
             }
@@ -264,13 +264,14 @@ namespace WelsaRia
             float ruleDepth = 0;
             bool bDrawRuleThick = false;
             int iFromTickProcess = 0;
-            // With a point gap above 1 m, ticks start at the start depth and sit one gap apart.
+            // With a point gap above 1 m, ticks start at the top of the plot (the start depth less
+            // MinDepth) and sit one gap apart; each label shows the depth one gap below its tick.
             // Otherwise the else branch counts ticks from 1. velTickNum is 1, so every tick gets
             // the long mark and a label.
             if (swtdata.Config.PointGap > 1) //特殊要求：在任何情况下，递刻度不小于1m
             {
                 float tickNumToDepth = toDepth / _controller.SwtData.Config.PointGap;
-                for (int iTick = (int)fromDepth; iTick <= tickNumToDepth; iTick++)
+                for (int iTick = (int)((fromDepth - _controller.MinDepth) / swtdata.Config.PointGap) + 1; iTick <= tickNumToDepth; iTick++)
                 {
                     if (iTick * swtdata.Config.PointGap > toDepth)
                         break;
@@ -440,10 +441,12 @@ namespace WelsaRia
                     timePolyPt.Add(new PointF(x2, y));
                     // Each measured point gets a small blue circle, even in black-and-white
                     // output.
-                    grap.DrawEllipse(new Pen(Color.Blue, 1), x2 - 4, y - 4, 7, 7);
+                    using (Pen circlePen = new Pen(Color.Blue, 1))
+                        grap.DrawEllipse(circlePen, x2 - 4, y - 4, 7, 7);
                 }
 
-                grap.DrawLines(pen, timePolyPt.ToArray());
+                if (timePolyPt.Count > 1)   //范围内没有测点时只有起点，不画折线
+                    grap.DrawLines(pen, timePolyPt.ToArray());
             }
             // This is the same pixels-per-metre value as hGap, worked out again for the soil
             // layers.
@@ -458,9 +461,9 @@ namespace WelsaRia
                 for (int iSoil = 0; iSoil < _controller.SoilCount; iSoil++)
                 {
                     rkSpeed = (type == EWaveType.Shear) ? swtdata.Soils.Data[iSoil].Param.SwSpeed : swtdata.Soils.Data[iSoil].Param.PwSpeed;
-                    // A NaN speed prints as this text under a Chinese culture. It is set to zero
-                    // so the layer is drawn at the axis instead of breaking the line.
-                    if (rkSpeed.ToString().Equals("非数字"))
+                    // A NaN speed is set to zero so the layer is drawn at the axis instead of
+                    // breaking the line.
+                    if (float.IsNaN(rkSpeed))
                         rkSpeed = 0;
                     float x2 = x0pos + histoHeadWidth + rkSpeed * velScale;
 

@@ -436,14 +436,14 @@ namespace WelsaRia
                 if (typeWaveList[i] == 1)
                 {
                     // The chart starts after the info columns, after i earlier wave regions and
-                    // after the velocity column. The compression chart is also shifted by the
-                    // right pad so that it matches the header step.
+                    // after the velocity column. Each earlier wave region adds the right pad, as
+                    // the header step does.
                     drawSPVHistogram2(ref grap, startX + soilInfoCount * histogramIncrease + i * (histogramLeftWidth) + histogramIncrease * waveHistogramWidth+ histogramWidthIncrease, startY, histogramLeftWidth-histogramIncrease * waveHistogramWidth+ histogramRightWidthIncrease, reportHeight, legendMaxHeight, EWaveType.Shear);
                 }
 
                 if (typeWaveList[i] == 2)
                 {
-                    drawSPVHistogram2(ref grap, startX + soilInfoCount * histogramIncrease + i * (histogramLeftWidth) + histogramIncrease * waveHistogramWidth + histogramWidthIncrease+ histogramRightWidthIncrease, startY, histogramLeftWidth-histogramIncrease * waveHistogramWidth + histogramRightWidthIncrease, reportHeight, legendMaxHeight, EWaveType.Compress);
+                    drawSPVHistogram2(ref grap, startX + soilInfoCount * histogramIncrease + i * (histogramLeftWidth + histogramRightWidthIncrease) + histogramIncrease * waveHistogramWidth + histogramWidthIncrease, startY, histogramLeftWidth-histogramIncrease * waveHistogramWidth + histogramRightWidthIncrease, reportHeight, legendMaxHeight, EWaveType.Compress);
                 }
             }
 
@@ -610,11 +610,11 @@ namespace WelsaRia
 
                 if (LayoutArgs.DataVHistogram.ShowPWave)
                 {
-                    // The compression values are shifted by the right pad, and by one wave region
-                    // when shear is also shown, so that they match the compression header.
-                    drawIntervalStart = startX + soilInfoCount * histogramIncrease + rect.Width + histogramWidthIncrease + histogramRightWidthIncrease;
+                    // The compression values are shifted by one wave region and the right pad when
+                    // shear is also shown, so that they match the compression header.
+                    drawIntervalStart = startX + soilInfoCount * histogramIncrease + rect.Width + histogramWidthIncrease;
                     drawIntervalEnd = startY;
-                    float rectxim=(typeWaveCount-1)* histogramLeftWidth;
+                    float rectxim=(typeWaveCount-1)* (histogramLeftWidth + histogramRightWidthIncrease);
 
                     RectangleF lastRectangle = new RectangleF(drawIntervalStart + rectxim, drawIntervalEnd, waveHistogramWidth * histogramIncrease / 2, drawIntervalHeight);
 
@@ -692,7 +692,7 @@ namespace WelsaRia
 
             // soilEndIndex ends up as one past the layer that contains HistogramEndDepth. Only
             // layers up to that index are drawn. Layers that lie wholly above zero depth count
-            // toward soilStartIndex, so the serial numbers restart from 1.
+            // toward soilStartIndex as well, so the serial numbers restart from 1.
             for (int i = 0; i < _controller.SoilCount; i++)
             {
                 //判断终止深度块所属地层
@@ -704,6 +704,7 @@ namespace WelsaRia
                 if (soilParam.Soils.Data[i].Param.EndDepth < 0)
                 {
                     soilStartIndex++;
+                    soilEndIndex++;
                 }
                 else if (soilParam.Soils.Data[i].Param.StartDepth > LayoutArgs.Option.HistogramEndDepth)
                 {
@@ -735,13 +736,14 @@ namespace WelsaRia
 
             float accTime = 0;
             // Each layer box height is its share of the depth range, in pixels. The first layer
-            // runs from the start depth, and the layer that crosses the end depth is cut off at
-            // it. For example, a 2 m layer in a 20 m range drawn on an 800 px body is 80 px tall.
+            // below the skipped ones above zero depth runs from the start depth, and the layer
+            // that crosses the end depth is cut off at it. For example, a 2 m layer in a 20 m
+            // range drawn on an 800 px body is 80 px tall.
             for (int i = 0; i < soilEndIndex; i++)
             {
                 CSoilLayer tmpSoil = soilParam.Soils.Data[i];
                 //判断起始深度块所属地层
-                if (i == 0)
+                if (i <= soilStartIndex)
                 {
                     if (soilParam.Soils.Data[i].Param.EndDepth < 0)
                     {
@@ -844,9 +846,10 @@ namespace WelsaRia
                 if (LayoutArgs.CustomOption.ShowCTime)
                 {
                     rect.Width = histogramIncrease;
-                    // A layer that ends exactly at the point count uses the last point's corrected
-                    // time without further interpolation. In that case accTime is not updated.
-                    if (endDepthTime == soilParam.Points.Count())
+                    // A layer that ends exactly at the last point's depth uses that point's
+                    // corrected time without further interpolation. In that case accTime is not
+                    // updated.
+                    if (endDepthTime == soilParam.Points[soilParam.Points.Count() - 1].Depth)
                     {
                         if (LayoutArgs.DataVHistogram.ShowSWave)
                         {

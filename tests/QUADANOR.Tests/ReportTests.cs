@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
@@ -118,6 +120,116 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
+        public void VHistogram_PointTimeWithNoPointInRange_DrawsPage()
+        {
+            // 只画走时：1.5-1.8 m 之间没有测点，走时折线只有起点
+            saveLayout(args =>
+            {
+                args.DataVHistogram.ShowPointTime = true;
+                args.Option.WaveListStartDepth = 1.5f;
+                args.Option.HistogramEndDepth = 1.8f;
+            });
+            CSWTFrmPrint frm = new CSWTFrmPrint(openSample());
+            // 图片导出（printVHistogram2）与 Word 的柱状图（printVHistogram）
+            MainWindowTests.Field<CSWTReport>(frm, "_report").ExportImages(Path.Combine(_dir, "hole"), EDrawType.ExportBmp);
+            drawPage(frm, "printVHistogram").Dispose();
+        }
+
+        [Fact]
+        public void VHistogram_LayerAboveGround_StillDrawsEveryLayerBelow()
+        {
+            // 地面以上的一层（层底为负）不列出，序号从其下一层起为 1：图与没有这一层时相同
+            saveLayout(args => args.DataVHistogram.ShowSoilVelocity = false);
+            CSWTController ctrl = openSample();
+            CSWTFrmPrint frm = new CSWTFrmPrint(ctrl);
+            string[] methods = { "printVHistogram2", "printVHistogram" };
+            Bitmap[] expected = methods.Select(m => drawPage(frm, m)).ToArray();
+
+            CSoilLayer above = new CSoilLayer();
+            above.Param.StartDepth = -1f;
+            above.Param.EndDepth = -0.5f;
+            above.Param.Thick = 0.5f;
+            ctrl.SwtData.Soils.Data.Insert(0, above);
+            for (int i = 0; i < methods.Length; i++)
+            {
+                using (Bitmap bmp = drawPage(frm, methods[i]))
+                {
+                    Assert.True(sameImage(expected[i], bmp), methods[i]);
+                }
+                expected[i].Dispose();
+            }
+        }
+
+        [Fact]
+        public void VHistogram_CompressionOnly_ChartStartsAtItsColumnDivider()
+        {
+            // 只显示一种波时，其列与图的竖线位置不因波型而变（不显示文字描述列）
+            foreach (string method in new[] { "printVHistogram2", "printVHistogram" })
+            {
+                List<int>[] lines = new List<int>[2];
+                for (int p = 0; p < 2; p++)
+                {
+                    saveLayout(args =>
+                    {
+                        args.DataVHistogram.ShowSWave = p == 0;
+                        args.DataVHistogram.ShowPWave = p == 1;
+                    });
+                    using (Bitmap bmp = drawPage(new CSWTFrmPrint(openSample()), method))
+                    {
+                        lines[p] = verticalLines(bmp);
+                    }
+                }
+                Assert.Equal(lines[0], lines[1]);
+            }
+        }
+
+        [Fact]
+        public void VHistogram_PointGapAboveOne_TicksEveryGapDownToTheBottom()
+        {
+            // 测点 2、4、…、10 m；只显示剪切波和孔深列，图的纵轴即第三条竖线
+            saveLayout(args =>
+            {
+                args.DataVHistogram.ShowPWave = false;
+                args.DataVHistogram.ShowPointVelocity = false;
+                args.CustomOption.ShowBottomDepth = false;
+                args.CustomOption.ShowSoilName = false;
+                args.CustomOption.ShowVHistogram = false;
+            });
+            CSWTFrmPrint frm = new CSWTFrmPrint(openSampleGap2());
+            foreach (string method in new[] { "printVHistogram2", "printVHistogram" })
+            {
+                using (Bitmap bmp = drawPage(frm, method))
+                {
+                    // 深度 0-10 m：刻度在 0、2、4、6、8 m，10 m 处为表格底线，六条线等距
+                    List<int> xs = verticalLines(bmp);
+                    int axis = xs.Where((x, k) => k == 0 || xs[k - 1] != x - 1).ElementAt(2);
+                    List<int> ys = darkRuns(bmp, axis + 4);
+                    ys = ys.Skip(ys.Count - 6).ToList();
+                    for (int k = 2; k < ys.Count; k++)
+                        Assert.InRange(ys[k] - ys[k - 1], ys[1] - ys[0] - 2, ys[1] - ys[0] + 2);
+                }
+            }
+        }
+
+        [Fact]
+        public void WaveList_PointGapTwo_StartsAtTheStartDepth()
+        {
+            // 测点 2、4、…、10 m，波形从 6 m 列起：6、8、10 m 三行
+            saveLayout(args => args.Option.WaveListStartDepth = 6f);
+            CSWTFrmPrint frm = new CSWTFrmPrint(openSampleGap2());
+            string basePath = Path.Combine(_dir, "hole");
+            frm.exportBmp(basePath);
+
+            // 每行在深度列与波形之间有一小段横线（波形区左边线左侧 3 像素处），数表头以下的：三行和页框底线
+            CReportLayoutArgs args = MainWindowTests.Field<CSWTReport>(frm, "_report").LayoutArgs;
+            int top = args.MarginTop + args.Layout.TitleHeight + args.Layout.RowHeight * 3;
+            using (Bitmap bmp = new Bitmap(basePath + "_1.bmp"))
+            {
+                Assert.Equal(4, darkRuns(bmp, args.MarginLeft + 40 - 3).Count(y => y > top + 2));
+            }
+        }
+
+        [Fact]
         public void ExportWord_BothMenuLayoutsHoldHeaderLayersAndPoints()
         {
             CSWTController ctrl = openSample();
@@ -213,6 +325,46 @@ namespace WelsaRia.Tests
 
         #region 辅助
         /// <summary>
+        /// 像 SavedLayout_ChangesTitleAndPages 那样保存默认版面（各选项取默认值），change 先改动它
+        /// </summary>
+        private void saveLayout(Action<CReportLayoutArgs> change)
+        {
+            CSWTReport layoutReport = new CSWTReport((int)EA4Paper.Width, (int)EA4Paper.Height, 25, 20, 25, 25, 20, 12, 40);
+            layoutReport.AppendReportTitle("", 20);
+            layoutReport.AppendReportHeader("", ETextAlign.Center, 12, false);
+            layoutReport.AppendReportFooter("", ETextAlign.Center, 12, false);
+            layoutReport.AppendReportPageNum(ETextAlign.Center, 0, 1, true);
+            CReportLayoutArgs args = layoutReport.LayoutArgs;
+            args.Option = new CReportOption();
+            args.CustomOption = new CReportCustomOption();
+            args.DataVHistogram = new CReportDataVHistogram();
+            change(args);
+            Assert.True(CSWTReport.SaveReportLayout(args, _layoutPath));
+        }
+
+        /// <summary>
+        /// 报表的一个私有绘图方法按图片导出方式画在纸张大小的位图上；其异常照常抛出
+        /// </summary>
+        private static Bitmap drawPage(CSWTFrmPrint frm, string method)
+        {
+            CSWTReport report = MainWindowTests.Field<CSWTReport>(frm, "_report");
+            Bitmap bmp = new Bitmap(report.LayoutArgs.PaperWidth, report.LayoutArgs.PaperHeight);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                try
+                {
+                    typeof(CSWTReport).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, new object[] { g, EDrawType.ExportBmp });
+                }
+                catch (TargetInvocationException e)
+                {
+                    ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                }
+            }
+            return bmp;
+        }
+
+        /// <summary>
         /// 导出后程序用 Process.Start 打开文件；本机没有打开程序时 Mono 抛出 Win32Exception，文件已写好
         /// </summary>
         private static void ignoreViewer(Action export)
@@ -228,6 +380,42 @@ namespace WelsaRia.Tests
                 for (int x = 0; x < bmp.Width; x += 2)
                     if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) n++;
             return n;
+        }
+
+        /// <summary>
+        /// 黑色长竖线（表格边框、分隔线、图的纵轴）的横坐标：该列半页以上的点是黑的
+        /// </summary>
+        private static List<int> verticalLines(Bitmap bmp)
+        {
+            List<int> xs = new List<int>();
+            for (int x = 0; x < bmp.Width; x++)
+            {
+                int n = 0;
+                for (int y = 0; y < bmp.Height; y++)
+                    if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) n++;
+                if (n > bmp.Height / 2) xs.Add(x);
+            }
+            return xs;
+        }
+
+        /// <summary>
+        /// 第 x 列中每段黑线的起始纵坐标（横线与该列的交点）
+        /// </summary>
+        private static List<int> darkRuns(Bitmap bmp, int x)
+        {
+            List<int> ys = new List<int>();
+            for (int y = 0; y < bmp.Height; y++)
+                if (bmp.GetPixel(x, y).GetBrightness() < 0.5f && (y == 0 || bmp.GetPixel(x, y - 1).GetBrightness() >= 0.5f))
+                    ys.Add(y);
+            return ys;
+        }
+
+        private static bool sameImage(Bitmap a, Bitmap b)
+        {
+            for (int y = 0; y < a.Height; y++)
+                for (int x = 0; x < a.Width; x++)
+                    if (a.GetPixel(x, y) != b.GetPixel(x, y)) return false;
+            return true;
         }
 
         private static string docxText(string file)
@@ -262,6 +450,24 @@ namespace WelsaRia.Tests
             for (int i = 0; i + 1 < lines.Length; i += 2)
                 if (lines[i].Trim() == "1") texts.Add(lines[i + 1]);
             return texts;
+        }
+
+        /// <summary>
+        /// openSample 的数据改为点距 2 m：测点 2、4、…、10 m，土层随之加深
+        /// </summary>
+        private CSWTController openSampleGap2()
+        {
+            CSWTController ctrl = openSample();
+            ctrl.SwtData.Config.PointGap = 2f;
+            foreach (CSWTPointData point in ctrl.SwtData.Points)
+                point.Depth *= 2f;
+            foreach (CSoilLayer soil in ctrl.SwtData.Soils.Data)
+            {
+                soil.Param.StartDepth *= 2f;
+                soil.Param.EndDepth *= 2f;
+                soil.Param.Thick *= 2f;
+            }
+            return ctrl;
         }
 
         /// <summary>

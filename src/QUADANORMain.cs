@@ -24,6 +24,7 @@ namespace WelsaRia
 
         private bool _isCorrectZeroFlow = false;
         private bool blSplitFile = false;// 判断是否是分段操作，还是正常的保存功能
+        private bool _isSaved = false;// 保存或另存为是否已写出文件
         public QUADANORMain(String filename)
         {
             // The culture must be set before InitializeComponent so the designer resources load in
@@ -90,9 +91,15 @@ namespace WelsaRia
                 DialogResult result = MessageBox.Show(Resources.String173, Resources.String10, MessageBoxButtons.YesNoCancel);
                 if (result == DialogResult.Yes)
                 {
-                    // For a non-SWMX file this opens the Save As dialog, and the thread exits even
-                    // if that dialog is cancelled.
+                    // For a non-SWMX file this opens the Save As dialog. When that dialog is
+                    // cancelled or nothing is written, the window stays open.
+                    _isSaved = false;
                     tsmiSave_Click(null, null);
+                    if (!_isSaved)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                     Application.ExitThread();
                 }
                 else if (result == DialogResult.Cancel)
@@ -143,6 +150,7 @@ namespace WelsaRia
             if (_controller.SaveFile(_curOpenFileName))
             {
                 iprocess = 20;
+                _isSaved = true;
             }
             else
             {
@@ -175,6 +183,7 @@ namespace WelsaRia
             if (_controller.SaveFile(saveFileDialog1.FileName))
             {
                 iprocess = 20;
+                _isSaved = true;
             }
             else
             {
@@ -1131,17 +1140,16 @@ namespace WelsaRia
                 return;
             }
 
+            // The snapshot is taken before the new soil values are written, so undo restores
+            // the earlier ones.
+            _controller.SaveOperate();
+            enabledCancel();
             _controller.SwtData.Soils.SeDepth = frmSpeed.m_SeDepth;
             _controller.SwtData.Soils.SeSpeed = frmSpeed.m_SeSpeed;
             _controller.SwtData.Soils.LandType = frmSpeed.m_LandType;
             // Marks the soil values as set by hand rather than calculated.
             _controller.SwtData.Soils.isCustomed = true;
             refreshBasicInfo();
-
-            // Unlike most edit handlers, the snapshot is taken after the new soil values are
-            // written.
-            _controller.SaveOperate();
-            
         }
 
         private void tsmiAbout_Click(object sender, EventArgs e)
@@ -1473,10 +1481,10 @@ namespace WelsaRia
             path = ((ToolStripMenuItem)sender).Text;
             for (int i = 0; i < _openFileList.Count; ++i)
             {
-                // Matching uses the displayed name as a suffix, and the list is ordered newest
-                // first. If two folders hold files with the same name, the newer entry is the one
-                // opened.
-                if (_openFileList[i].EndsWith(path))
+                // Matching compares the displayed name with each entry's file name, and the list
+                // is ordered newest first. If two folders hold files with the same name, the newer
+                // entry is the one opened.
+                if (Path.GetFileName(_openFileList[i]) == path)
                 {
                     if (!File.Exists(_openFileList[i]))
                     {

@@ -153,5 +153,75 @@ namespace WelsaRia.Tests
                 Assert.Equal(4, ctl.SysConfig.ListWavePageCount);
             });
         }
+        /// <summary>在模态对话框的消息循环里，每 200 ms 把其中打开的对话框交给 answer；answer 返回 true 时停止</summary>
+        static Timer Answer(Func<Form, bool> answer)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is QUADANORMain));
+                if (dlg != null && answer(dlg)) timer.Stop();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void ClosingAndAnsweringYesStaysOpenWhenSaveAsIsCancelled()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                // 二进制 .SWT 经另存为保存：先答“是”，再取消另存为对话框
+                Answer(dlg =>
+                {
+                    bool isSaveAs = !dlg.GetType().Name.Contains("MessageBox");
+                    dlg.DialogResult = isSaveAs ? DialogResult.Cancel : DialogResult.Yes;
+                    return isSaveAs;
+                });
+                var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                typeof(QUADANORMain).GetMethod("QUADANORMain_FormClosing", Any).Invoke(form, new object[] { null, closing });
+                Assert.True(closing.Cancel);
+            });
+        }
+
+        [Fact]
+        public void UndoAfterTheSpeedDialogRestoresTheEarlierSoilValues()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                float seSpeed = ctl.SwtData.Soils.SeSpeed;
+                Answer(dlg =>
+                {
+                    dlg.Controls.Find("txtSeSpeed", true)[0].Text = "300";
+                    ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
+                    return true;
+                });
+                Click(form, "tsmiCalSpeed_Click");
+                Assert.Equal(300f, ctl.SwtData.Soils.SeSpeed);
+                Assert.True(Field<ToolStripMenuItem>(form, "tsmiUndo").Enabled);
+
+                Click(form, "tsmiUndo_Click");
+                ctl = Field<CSWTController>(form, "_controller");
+                Assert.Equal(seSpeed, ctl.SwtData.Soils.SeSpeed);
+                Assert.False(ctl.SwtData.Soils.isCustomed);
+            });
+        }
+
+        [Fact]
+        public void ARecentNameOpensItsOwnFileNotANewerOneEndingTheSame()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                string dir = TestFiles.NewDir();
+                string hole = TestFiles.WriteXml(Path.Combine(dir, "hole.SWMX"));
+                MethodInfo load = typeof(QUADANORMain).GetMethod("loadFile", Any);
+                load.Invoke(form, new object[] { hole });
+                load.Invoke(form, new object[] { TestFiles.WriteXml(Path.Combine(dir, "zk1hole.SWMX")) });
+
+                ToolStripItem item = Field<ToolStripMenuItem>(form, "tsmiRecentFiles").DropDownItems["hole.SWMX"];
+                typeof(QUADANORMain).GetMethod("openRecentFile", Any).Invoke(form, new object[] { item, EventArgs.Empty });
+                Assert.Equal(hole, Field<string>(form, "_curOpenFileName"));
+            });
+        }
     }
 }

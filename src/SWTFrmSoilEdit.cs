@@ -41,7 +41,11 @@ namespace WelsaRia
                 // The file name is the combo text plus ".bmp" in the soilgraph folder under the
                 // application base directory, the same place loadSketchList reads from.
                 Stream filestream = new FileStream(AppDomain.CurrentDomain.BaseDirectory+ "soilgraph\\" + cbSketchList.Text + ".bmp", FileMode.Open, FileAccess.Read);
-                picSketch.Image = Image.FromStream(filestream);
+                // GDI+ reads a stream image lazily, so the picture box gets a copy that outlives
+                // the closed stream.
+                Image image = Image.FromStream(filestream);
+                picSketch.Image = new Bitmap(image);
+                image.Dispose();
                 filestream.Close();
                 if (!_recentFiles.Contains(cbSketchList.Text))
                 {
@@ -392,14 +396,15 @@ namespace WelsaRia
 
         private void txtEndDepth_Validating(object sender, CancelEventArgs e)
         {
-            // An empty box gets back the depth shown when the layer was loaded.
-            if (string.IsNullOrEmpty(txtEndDepth.Text))
+            // An empty or unreadable box (for example a lone ".") gets back the depth shown when
+            // the layer was loaded.
+            float depth;
+            if (!float.TryParse(txtEndDepth.Text, out depth))
             {
                 txtEndDepth.Text = _curEndDepth.ToString();
                 return;
             }
 
-            float depth = float.Parse(txtEndDepth.Text);
             // For the last layer the entry is always reverted; the error is shown only when it
             // exceeds MaxDepth.
             if (_curSoilIdx == _controller.SoilCount - 1)
@@ -488,7 +493,14 @@ namespace WelsaRia
 
         private void txtSV_Validating(object sender, CancelEventArgs e)
         {
-            _controller.SwtData.Soils.Data[_curSoilIdx].Param.SwSpeed = Convert.ToSingle(txtSV.Text);
+            float speed;
+            // An empty or unreadable box gets back the stored velocity, which is kept.
+            if (!float.TryParse(txtSV.Text, out speed))
+            {
+                txtSV.Text = Math.Round(_controller.SwtData.Soils.Data[_curSoilIdx].Param.SwSpeed).ToString();
+                return;
+            }
+            _controller.SwtData.Soils.Data[_curSoilIdx].Param.SwSpeed = speed;
             _controller.CalSoilsVelocity();
             Text = Properties.Resources.String54 + string.Format("{0}m/s", Math.Round(_controller.SwtData.Soils.SeSpeed));
         }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -221,6 +222,37 @@ namespace WelsaRia.Tests
                 ToolStripItem item = Field<ToolStripMenuItem>(form, "tsmiRecentFiles").DropDownItems["hole.SWMX"];
                 typeof(QUADANORMain).GetMethod("openRecentFile", Any).Invoke(form, new object[] { item, EventArgs.Empty });
                 Assert.Equal(hole, Field<string>(form, "_curOpenFileName"));
+            });
+        }
+
+        [Fact]
+        public void SoilDialogKeepsTheOldValueWhenABoxHoldsNoNumber()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                // 对话框按程序的拼法（基目录 + "soilgraph"）列出示意图，测试宿主的基目录不带分隔符
+                Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "soilgraph");
+                object ctr = ctl;
+                using (var dlg = new SWTFrmSoilEdit(ref ctr))
+                {
+                    dlg.Show();
+                    Field<ListView>(dlg, "listView").Items[0].Selected = true;
+                    CSWTSoilParam soil = ctl.SwtData.Soils.Data[0].Param;
+                    float end = soil.EndDepth, speed = soil.SwSpeed;
+                    var endBox = Field<TextBox>(dlg, "txtEndDepth");
+                    var speedBox = Field<TextBox>(dlg, "txtSV");
+
+                    // 按键过滤允许只输入小数点；速度框可以清空
+                    endBox.Text = ".";
+                    typeof(SWTFrmSoilEdit).GetMethod("txtEndDepth_Validating", Any).Invoke(dlg, new object[] { null, new CancelEventArgs() });
+                    speedBox.Text = "";
+                    typeof(SWTFrmSoilEdit).GetMethod("txtSV_Validating", Any).Invoke(dlg, new object[] { null, new CancelEventArgs() });
+
+                    Assert.Equal(end, soil.EndDepth);
+                    Assert.Equal(end.ToString(), endBox.Text);
+                    Assert.Equal(speed, soil.SwSpeed);
+                    Assert.Equal(Math.Round(speed).ToString(), speedBox.Text);
+                }
             });
         }
     }

@@ -43,7 +43,13 @@ namespace WelsaRia
                 _drawImageXY = new Point(0, 0);
                 _startMove = new Point(0, 0);
                 // These are two separate bitmaps. Zoom and cut replace _curImage, while _image
-                // stays the source for rescaling and reset.
+                // stays the source for rescaling and reset. The images of an earlier load are
+                // released first.
+                if (_image != null)
+                {
+                    _image.Dispose();
+                    _curImage.Dispose();
+                }
                 _curImage = new Bitmap(openFileDialog.FileName);
                 _image = new Bitmap(openFileDialog.FileName);
                 if ((_curImage.Width != 150 || _curImage.Height != 100))
@@ -91,12 +97,18 @@ namespace WelsaRia
             // compound. For example, 300×200 at 0.95 gives 285×190, with fractions truncated.
             double tmpWidth = _image.Width * _zoomScale;
             double tmpHeight = _image.Height * _zoomScale;
+            // A side that truncates to zero pixels is not redrawn either.
+            if ((int)tmpWidth == 0 || (int)tmpHeight == 0)
+            {
+                return;
+            }
             Image image = new Bitmap((int)tmpWidth, (int)tmpHeight);
             Graphics graphics = Graphics.FromImage(image);
             Rectangle destRect = new Rectangle(0, 0, image.Width, image.Height);
             graphics.DrawImage((Image)_image, destRect);
             graphics.Dispose();
 
+            _curImage.Dispose();
             _curImage = image;
             picSketch.Refresh();
         }
@@ -169,6 +181,7 @@ namespace WelsaRia
             _zoomScale = 1;
             // This restores the original size. The pan offset is kept and gets re-clamped on the
             // next paint.
+            _curImage.Dispose();
             _curImage = (Image)_image.Clone();
             picSketch.Refresh();
         }
@@ -182,8 +195,10 @@ namespace WelsaRia
             var g = Graphics.FromImage(clipsketch);
             Rectangle destRect = new Rectangle(0, 0, clipsketch.Width, clipsketch.Height);
             g.DrawImage(_curImage, destRect, 0 - _drawImageXY.X, 0 - _drawImageXY.Y, 150, 100, GraphicsUnit.Pixel);
+            _curImage.Dispose();
             _curImage = (Image)clipsketch.Clone();
             g.Dispose();
+            clipsketch.Dispose();
             // The cropped image is exactly 150×100, so panning starts over at the origin.
             _drawImageXY = new Point(0, 0);
             _startMove = new Point(0, 0);

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -252,6 +253,26 @@ namespace WelsaRia.Tests
                     Assert.Equal(end.ToString(), endBox.Text);
                     Assert.Equal(speed, soil.SwSpeed);
                     Assert.Equal(Math.Round(speed).ToString(), speedBox.Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void ZoomingASketchFarDownKeepsTheLastDrawableSize()
+        {
+            EditTests.Sta(() =>
+            {
+                using (var dlg = new CSWTFrmAddSoil())
+                {
+                    // 150×100 的草图向下滚 99 步：比例约 0.0099，高度截为 0 像素
+                    typeof(CSWTFrmAddSoil).GetField("_image", Any).SetValue(dlg, new Bitmap(150, 100));
+                    typeof(CSWTFrmAddSoil).GetField("_curImage", Any).SetValue(dlg, new Bitmap(150, 100));
+                    MethodInfo wheel = typeof(CSWTFrmAddSoil).GetMethod("picSketch_MouseWheel", Any);
+                    for (int i = 0; i < 99; i++)
+                    {
+                        wheel.Invoke(dlg, new object[] { null, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
+                    }
+                    Assert.Equal(new Size(2, 1), Field<Image>(dlg, "_curImage").Size);
                 }
             });
         }

@@ -493,14 +493,7 @@ namespace WelsaRia
 
         private void txtSV_Validating(object sender, CancelEventArgs e)
         {
-            float speed;
-            // An empty or unreadable box gets back the stored velocity, which is kept.
-            if (!float.TryParse(txtSV.Text, out speed))
-            {
-                txtSV.Text = Math.Round(_controller.SwtData.Soils.Data[_curSoilIdx].Param.SwSpeed).ToString();
-                return;
-            }
-            _controller.SwtData.Soils.Data[_curSoilIdx].Param.SwSpeed = speed;
+            _controller.SwtData.Soils.Data[_curSoilIdx].Param.SwSpeed = Convert.ToSingle(txtSV.Text);
             _controller.CalSoilsVelocity();
             Text = Properties.Resources.String54 + string.Format("{0}m/s", Math.Round(_controller.SwtData.Soils.SeSpeed));
         }

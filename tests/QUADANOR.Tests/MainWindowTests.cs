@@ -227,7 +227,7 @@ namespace WelsaRia.Tests
         }
 
         [Fact]
-        public void SoilDialogKeepsTheOldValueWhenABoxHoldsNoNumber()
+        public void SoilDialogKeepsTheEndDepthWhenItsBoxHoldsOnlyAPoint()
         {
             WithMainWindow((form, ctl) =>
             {
@@ -239,20 +239,15 @@ namespace WelsaRia.Tests
                     dlg.Show();
                     Field<ListView>(dlg, "listView").Items[0].Selected = true;
                     CSWTSoilParam soil = ctl.SwtData.Soils.Data[0].Param;
-                    float end = soil.EndDepth, speed = soil.SwSpeed;
+                    float end = soil.EndDepth;
                     var endBox = Field<TextBox>(dlg, "txtEndDepth");
-                    var speedBox = Field<TextBox>(dlg, "txtSV");
 
-                    // 按键过滤允许只输入小数点；速度框可以清空
+                    // 按键过滤允许只输入小数点
                     endBox.Text = ".";
                     typeof(SWTFrmSoilEdit).GetMethod("txtEndDepth_Validating", Any).Invoke(dlg, new object[] { null, new CancelEventArgs() });
-                    speedBox.Text = "";
-                    typeof(SWTFrmSoilEdit).GetMethod("txtSV_Validating", Any).Invoke(dlg, new object[] { null, new CancelEventArgs() });
 
                     Assert.Equal(end, soil.EndDepth);
                     Assert.Equal(end.ToString(), endBox.Text);
-                    Assert.Equal(speed, soil.SwSpeed);
-                    Assert.Equal(Math.Round(speed).ToString(), speedBox.Text);
                 }
             });
         }

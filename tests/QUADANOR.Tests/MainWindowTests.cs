@@ -155,13 +155,16 @@ namespace WelsaRia.Tests
                 Assert.Equal(4, ctl.SysConfig.ListWavePageCount);
             });
         }
-        /// <summary>在模态对话框的消息循环里，每 200 ms 把其中打开的对话框交给 answer；answer 返回 true 时停止</summary>
+        /// <summary>
+        /// 在模态对话框的消息循环里，每 200 ms 把本线程打开的模态对话框交给 answer；answer 返回 true 时停止
+        /// （别的测试留下的窗体属于别的线程，不去碰）
+        /// </summary>
         static Timer Answer(Func<Form, bool> answer)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is QUADANORMain));
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !f.InvokeRequired);
                 if (dlg != null && answer(dlg)) timer.Stop();
             };
             timer.Start();

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -151,6 +153,125 @@ namespace WelsaRia.Tests
 
                 Click(form, "tsmiRedo_Click");
                 Assert.Equal(4, ctl.SysConfig.ListWavePageCount);
+            });
+        }
+        /// <summary>
+        /// 在模态对话框的消息循环里，每 200 ms 把本线程打开的模态对话框交给 answer；answer 返回 true 时停止
+        /// （别的测试留下的窗体属于别的线程，不去碰）
+        /// </summary>
+        static Timer Answer(Func<Form, bool> answer)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !f.InvokeRequired);
+                if (dlg != null && answer(dlg)) timer.Stop();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void ClosingAndAnsweringYesStaysOpenWhenSaveAsIsCancelled()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                // 二进制 .SWT 经另存为保存：先答“是”，再取消另存为对话框
+                Answer(dlg =>
+                {
+                    bool isSaveAs = !dlg.GetType().Name.Contains("MessageBox");
+                    dlg.DialogResult = isSaveAs ? DialogResult.Cancel : DialogResult.Yes;
+                    return isSaveAs;
+                });
+                var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                typeof(QUADANORMain).GetMethod("QUADANORMain_FormClosing", Any).Invoke(form, new object[] { null, closing });
+                Assert.True(closing.Cancel);
+            });
+        }
+
+        [Fact]
+        public void UndoAfterTheSpeedDialogRestoresTheEarlierSoilValues()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                float seSpeed = ctl.SwtData.Soils.SeSpeed;
+                Answer(dlg =>
+                {
+                    dlg.Controls.Find("txtSeSpeed", true)[0].Text = "300";
+                    ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
+                    return true;
+                });
+                Click(form, "tsmiCalSpeed_Click");
+                Assert.Equal(300f, ctl.SwtData.Soils.SeSpeed);
+                Assert.True(Field<ToolStripMenuItem>(form, "tsmiUndo").Enabled);
+
+                Click(form, "tsmiUndo_Click");
+                ctl = Field<CSWTController>(form, "_controller");
+                Assert.Equal(seSpeed, ctl.SwtData.Soils.SeSpeed);
+                Assert.False(ctl.SwtData.Soils.isCustomed);
+            });
+        }
+
+        [Fact]
+        public void ARecentNameOpensItsOwnFileNotANewerOneEndingTheSame()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                string dir = TestFiles.NewDir();
+                string hole = TestFiles.WriteXml(Path.Combine(dir, "hole.SWMX"));
+                MethodInfo load = typeof(QUADANORMain).GetMethod("loadFile", Any);
+                load.Invoke(form, new object[] { hole });
+                load.Invoke(form, new object[] { TestFiles.WriteXml(Path.Combine(dir, "zk1hole.SWMX")) });
+
+                ToolStripItem item = Field<ToolStripMenuItem>(form, "tsmiRecentFiles").DropDownItems["hole.SWMX"];
+                typeof(QUADANORMain).GetMethod("openRecentFile", Any).Invoke(form, new object[] { item, EventArgs.Empty });
+                Assert.Equal(hole, Field<string>(form, "_curOpenFileName"));
+            });
+        }
+
+        [Fact]
+        public void SoilDialogKeepsTheEndDepthWhenItsBoxHoldsOnlyAPoint()
+        {
+            WithMainWindow((form, ctl) =>
+            {
+                // 对话框按程序的拼法（基目录 + "soilgraph"）列出示意图，测试宿主的基目录不带分隔符
+                Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "soilgraph");
+                object ctr = ctl;
+                using (var dlg = new SWTFrmSoilEdit(ref ctr))
+                {
+                    dlg.Show();
+                    Field<ListView>(dlg, "listView").Items[0].Selected = true;
+                    CSWTSoilParam soil = ctl.SwtData.Soils.Data[0].Param;
+                    float end = soil.EndDepth;
+                    var endBox = Field<TextBox>(dlg, "txtEndDepth");
+
+                    // 按键过滤允许只输入小数点
+                    endBox.Text = ".";
+                    typeof(SWTFrmSoilEdit).GetMethod("txtEndDepth_Validating", Any).Invoke(dlg, new object[] { null, new CancelEventArgs() });
+
+                    Assert.Equal(end, soil.EndDepth);
+                    Assert.Equal(end.ToString(), endBox.Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void ZoomingASketchFarDownKeepsTheLastDrawableSize()
+        {
+            EditTests.Sta(() =>
+            {
+                using (var dlg = new CSWTFrmAddSoil())
+                {
+                    // 150×100 的草图向下滚 99 步：比例约 0.0099，高度截为 0 像素
+                    typeof(CSWTFrmAddSoil).GetField("_image", Any).SetValue(dlg, new Bitmap(150, 100));
+                    typeof(CSWTFrmAddSoil).GetField("_curImage", Any).SetValue(dlg, new Bitmap(150, 100));
+                    MethodInfo wheel = typeof(CSWTFrmAddSoil).GetMethod("picSketch_MouseWheel", Any);
+                    for (int i = 0; i < 99; i++)
+                    {
+                        wheel.Invoke(dlg, new object[] { null, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
+                    }
+                    Assert.Equal(new Size(2, 1), Field<Image>(dlg, "_curImage").Size);
+                }
             });
         }
     }

@@ -45,6 +45,7 @@ namespace WelsaRia.Tests
             // Mono 的预览要经打印机设置（CUPS，.ci/run 装有 PDF 打印机）
             CSWTFrmPrint frm = new CSWTFrmPrint(openSample());
             PrintDocument doc = null;
+            int startPage = -1;
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -52,11 +53,17 @@ namespace WelsaRia.Tests
                 if (dlg == null) return;
                 timer.Stop();
                 doc = dlg.Document;
+                // 预览中向下滚动一页：之后的打印仍从第一页开始
+                dlg.PrintPreviewControl.Refresh();
+                typeof(Control).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(dlg.PrintPreviewControl, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 10, -120) });
+                startPage = dlg.PrintPreviewControl.StartPage;
                 dlg.Close();
             };
             timer.Start();
             frm.PrintFunc(false);
 
+            Assert.Equal(1, startPage);
             // 预览窗口的文档再经预览打印控制器走一遍，得到其页数
             PreviewPrintController preview = new PreviewPrintController();
             doc.PrintController = preview;
@@ -275,36 +282,6 @@ namespace WelsaRia.Tests
             // 每页一个标题：柱状图、汇总图、源数据
             string[] titles = docxText(file).Split('\n').Where(l => l.StartsWith("新的标题")).ToArray();
             Assert.Equal(3, titles.Length);
-        }
-
-        [Fact]
-        public void Preview_WheelThenPrint_PrintsEveryPage()
-        {
-            // 预览中向下滚动一页，再打印：打印仍从第一页开始
-            CSWTFrmPrint frm = new CSWTFrmPrint(openSample());
-            PrintDocument doc = null;
-            int startPage = -1;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                PrintPreviewDialog dlg = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
-                if (dlg == null) return;
-                timer.Stop();
-                doc = dlg.Document;
-                dlg.PrintPreviewControl.Refresh();
-                typeof(Control).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(dlg.PrintPreviewControl, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 10, -120) });
-                startPage = dlg.PrintPreviewControl.StartPage;
-                dlg.Close();
-            };
-            timer.Start();
-            frm.PrintFunc(false);
-
-            Assert.Equal(1, startPage);
-            PreviewPrintController preview = new PreviewPrintController();
-            doc.PrintController = preview;
-            doc.Print();
-            Assert.Equal(5, preview.GetPreviewPageInfo().Length);
         }
 
         [Fact]

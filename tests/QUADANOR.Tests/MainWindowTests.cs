@@ -155,6 +155,7 @@ namespace WelsaRia.Tests
                 Assert.Equal(4, ctl.SysConfig.ListWavePageCount);
             });
         }
+
         /// <summary>
         /// 在模态对话框的消息循环里，每 200 ms 把本线程打开的模态对话框交给 answer；answer 返回 true 时停止
         /// （别的测试留下的窗体属于别的线程，不去碰）

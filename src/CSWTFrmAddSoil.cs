@@ -105,7 +105,7 @@ namespace WelsaRia
             Image image = new Bitmap((int)tmpWidth, (int)tmpHeight);
             Graphics graphics = Graphics.FromImage(image);
             Rectangle destRect = new Rectangle(0, 0, image.Width, image.Height);
-            graphics.DrawImage((Image)_image, destRect);
+            graphics.DrawImage(_image, destRect);
             graphics.Dispose();
 
             _curImage.Dispose();

@@ -80,7 +80,7 @@ namespace WelsaRia
         {
             // A checked row stores IsCal 0 and an unchecked row stores 1, matching how loadSoils
             // sets Checked.
-            _controller.SwtData.Soils.Data[e.Item.Index].Param.IsCal = e.Item.Checked ? (byte)0 : (byte)1;
+            _controller.SwtData.Soils.Data[e.Item.Index].Param.IsCal = e.Item.Checked ? 0 : 1;
             _controller.SwtData.CalLandType();
             Text = Properties.Resources.String42 + string.Format("{0}m/s", Math.Round(_controller.SwtData.Soils.SeSpeed));
 
@@ -292,7 +292,7 @@ namespace WelsaRia
             if (listView.Items.Count > 0)
             {
                 // Checkboxes are shown only when the first layer has IsCustom 1.
-                this.listView.CheckBoxes = (_controller.SwtData.Soils.Data[0].Param.IsCustom==(byte)1)? true : false;
+                this.listView.CheckBoxes = (_controller.SwtData.Soils.Data[0].Param.IsCustom==1)? true : false;
                 listView.Items[0].Selected = true;
                 listView.Items[0].BackColor = Color.FromArgb(51, 153, 254);
                 // Row 0 is highlighted, so the highlight tracker is reset to match.
@@ -307,7 +307,7 @@ namespace WelsaRia
             // Without the config file the recent list is left as it was, not cleared.
             if (!File.Exists(file)) return;
             StreamReader fileRead = new StreamReader(file);
-            string line = "";
+            string line;
             _recentFiles.Clear();
             while ((line = fileRead.ReadLine()) != null)
             {
@@ -476,8 +476,7 @@ namespace WelsaRia
         private void txtCapacity_Validating(object sender, CancelEventArgs e)
         {
             float capacity;
-            bool result = float.TryParse(txtCapacity.Text, out capacity);
-            if (!result)
+            if (!float.TryParse(txtCapacity.Text, out capacity))
             {
                 MessageBox.Show(Properties.Resources.String59,
                         Properties.Resources.String34,

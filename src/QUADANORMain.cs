@@ -23,7 +23,7 @@ namespace WelsaRia
         CSwtArgs _swtArgs = new CSwtArgs();
 
         private bool _isCorrectZeroFlow = false;
-        private bool blSplitFile = false;// 判断是否是分段操作，还是正常的保存功能
+        private bool _isSplitFile = false;// 判断是否是分段操作，还是正常的保存功能
         private bool _isSaved = false;// 保存或另存为是否已写出文件
         public QUADANORMain(String filename)
         {
@@ -144,7 +144,7 @@ namespace WelsaRia
 
             statusProgressBar.Visible = true;
             toolStripSpace.Visible = true;
-            int iprocess = 20;
+            int iprocess;
             // The save runs synchronously. Only its success or failure is passed on to the worker,
             // as the 20 or 3 sentinel.
             if (_controller.SaveFile(_curOpenFileName))
@@ -179,7 +179,7 @@ namespace WelsaRia
 
             statusProgressBar.Visible = true;
             toolStripSpace.Visible = true;
-            int iprocess = 20;
+            int iprocess;
             if (_controller.SaveFile(saveFileDialog1.FileName))
             {
                 iprocess = 20;
@@ -216,7 +216,7 @@ namespace WelsaRia
             Thread.Sleep(1000);
             statusProgressBar.Visible = false;
             toolStripSpace.Visible = false;
-            if (blSplitFile)
+            if (_isSplitFile)
             {
                 toolStripSpace.Text = Resources.String200;
             }
@@ -263,7 +263,7 @@ namespace WelsaRia
 
         private void bgwSaveStatus_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (blSplitFile)
+            if (_isSplitFile)
             {
                 if ((bool)e.Result)
                 {
@@ -279,7 +279,7 @@ namespace WelsaRia
                 timer1.Start();
                 // The split flag is cleared here so that the next ordinary save shows the save
                 // messages and not the split messages.
-                blSplitFile = false;
+                _isSplitFile = false;
                 return;
             }
             if ((bool)e.Result)
@@ -887,12 +887,12 @@ namespace WelsaRia
 
         private void tsmiViewCfg_Click(object sender, EventArgs e)
         {
-            Object swtData = _controller;
+            Object ctrl = _controller;
             // The snapshot is taken before the configuration dialog, whether or not it is
             // confirmed.
             _controller.SaveOperate();
             enabledCancel();
-            SWTFrmSysConfig frmCfg = new SWTFrmSysConfig(ref swtData);
+            SWTFrmSysConfig frmCfg = new SWTFrmSysConfig(ref ctrl);
             frmCfg.setIATime(swtListWave.getPerPixel);
             if (frmCfg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
@@ -1303,8 +1303,8 @@ namespace WelsaRia
 
         private void btnEditPrjInfo_Click(object sender, EventArgs e)
         {
-            Object ctrclass = _controller;
-            CSWTFrmEditPrjInfo editPrjInfo = new CSWTFrmEditPrjInfo(ref ctrclass);
+            Object ctrl = _controller;
+            CSWTFrmEditPrjInfo editPrjInfo = new CSWTFrmEditPrjInfo(ref ctrl);
             _controller.SaveOperate();
             enabledCancel();
             editPrjInfo.ShowDialog();
@@ -1314,17 +1314,17 @@ namespace WelsaRia
         private void loadFile(String filename)
         {
             _controller = new CSWTController(filename);
-            Object swtData = _controller;
+            Object ctrl = _controller;
             // The zero-offset flag is handed to the views before Reset so they are rebuilt with
             // it. Once the correction has run, every file opened later in this window is shown
             // with the flag set.
             swtListWave.setIsCorrectZeroFlow(_isCorrectZeroFlow);
             swtPointWave.setIsCorrectZeroFlow(_isCorrectZeroFlow);
 
-            swtListWave.Reset(ref swtData);
-            swtPointWave.Reset(ref swtData);
-            swtVelocityWave.Reset(ref swtData);
-            swtDataTable.Reset(ref swtData);
+            swtListWave.Reset(ref ctrl);
+            swtPointWave.Reset(ref ctrl);
+            swtVelocityWave.Reset(ref ctrl);
+            swtDataTable.Reset(ref ctrl);
 
             // A file that yields no data disables editing and returns before the recent-file list
             // is touched, so it is never recorded as recently opened.
@@ -1477,20 +1477,19 @@ namespace WelsaRia
 
         private void openRecentFile(Object sender, EventArgs e)
         {
-            String path = "";
-            path = ((ToolStripMenuItem)sender).Text;
+            String fileName = ((ToolStripMenuItem)sender).Text;
             for (int i = 0; i < _openFileList.Count; ++i)
             {
                 // Matching compares the displayed name with each entry's file name, and the list
                 // is ordered newest first. If two folders hold files with the same name, the newer
                 // entry is the one opened.
-                if (Path.GetFileName(_openFileList[i]) == path)
+                if (Path.GetFileName(_openFileList[i]) == fileName)
                 {
                     if (!File.Exists(_openFileList[i]))
                     {
                         MessageBox.Show(Resources.String191, Resources.String10, MessageBoxButtons.OK);
                         _openFileList.RemoveAt(i);
-                        tsmiRecentFiles.DropDownItems.RemoveByKey(path);
+                        tsmiRecentFiles.DropDownItems.RemoveByKey(fileName);
                         return;
                     }
                     _curOpenFileName = _openFileList[i];
@@ -1555,7 +1554,7 @@ namespace WelsaRia
         {
             // Undo and redo availability are pushed to both wave controls and the menu so all
             // three agree. A missing controller disables both.
-            bool enabled = true;
+            bool enabled;
             if (_controller == null || _controller.GetUndoOpCnt() == 0)
             { enabled = false; }
             else
@@ -1793,11 +1792,11 @@ namespace WelsaRia
         {
             // The flag must be set before the worker starts so the completion handler picks the
             // split messages.
-            blSplitFile = true;
+            _isSplitFile = true;
             toolStripSpace.Text = Resources.String200;
             statusProgressBar.Visible = true;
             toolStripSpace.Visible = true;
-            int iprocess = 20;
+            int iprocess;
             // Split results use the same 20 and 3 sentinels as a normal save.
             if (_controller.SplitSaveFile(_curOpenFileName))
             {
@@ -1827,7 +1826,7 @@ namespace WelsaRia
             // uncorrected samples.
             _controller.SaveOperate();
             enabledCancel();
-            float Average = 0;
+            float average;
             for (int i = 0; i < _controller.SwtData.Points.Count; i++)
             {
                 // Each point carries 9 channels. Sample 0 is left out of both the mean and the
@@ -1835,16 +1834,16 @@ namespace WelsaRia
                 // and 8, the mean is 5 and they become -3, -1, 1 and 3.
                 for (int j = 0; j < 9; j++)
                 {
-                    Average = 0;
+                    average = 0;
                     // Each term is divided by SampleLen - 1 as it is added. With SampleLen 1 the
                     // loop body never runs, so that division is never reached.
                     for (int k = 1; k < _controller.SampleLen; k++)
                     {
-                        Average += _controller.SwtData.Points[i].Data[j][k] / (_controller.SampleLen - 1);
+                        average += _controller.SwtData.Points[i].Data[j][k] / (_controller.SampleLen - 1);
                     }
                     for (int m = 1; m < _controller.SampleLen; m++)
                     {
-                        _controller.SwtData.Points[i].Data[j][m] -= Average;
+                        _controller.SwtData.Points[i].Data[j][m] -= average;
                     }
                 }
             }
@@ -1855,11 +1854,11 @@ namespace WelsaRia
 
             // All four views are rebuilt rather than repainted so they pick up the corrected data
             // and the zero-offset flag together.
-            Object swtData = _controller;
-            swtListWave.Reset(ref swtData);
-            swtPointWave.Reset(ref swtData);
-            swtVelocityWave.Reset(ref swtData);
-            swtDataTable.Reset(ref swtData);
+            Object ctrl = _controller;
+            swtListWave.Reset(ref ctrl);
+            swtPointWave.Reset(ref ctrl);
+            swtVelocityWave.Reset(ref ctrl);
+            swtDataTable.Reset(ref ctrl);
         }
 
         private void tsmiChinese_Click(object sender, EventArgs e)

@@ -66,28 +66,28 @@ namespace WelsaRia
                     // to 5 adds nothing to the document, but it still moves the progress bar.
                     switch (_dataSeq[_curPageIndex])
                     {
-                        case 1://竖向波速变化柱状图
+                        case CSWTReportPageSeq.vhistogram://竖向波速变化柱状图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String124);
                             insertVHistogram_Do1(document);
                             // A break follows every page, including the last one.
                             insertBreak(document, filename);
                             break;
-                        case 2://剪切波波形曲线图
+                        case CSWTReportPageSeq.waveListShear://剪切波波形曲线图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String125);
                             insertWaveListShear_Do1(document);
                             insertBreak(document, filename);
                             break;
-                        case 3://压缩波波形曲线图
+                        case CSWTReportPageSeq.waveListCompress://压缩波波形曲线图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String126);
                             insertWaveListCompress_Do1(document);
                             insertBreak(document, filename);
                             break;
-                        case 4://汇总图
+                        case CSWTReportPageSeq.summary://汇总图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String127);
                             insertSummary_Do1(document);
                             insertBreak(document, filename);
                             break;
-                        case 5://源数据
+                        case CSWTReportPageSeq.sourceData://源数据
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String128);
                             insertSourceData_Do1(document);
                             insertBreak(document, filename);
@@ -162,27 +162,27 @@ namespace WelsaRia
 
                     switch (_dataSeq[_curPageIndex])
                     {
-                        case 1://竖向波速变化柱状图
+                        case CSWTReportPageSeq.vhistogram://竖向波速变化柱状图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String124);
                             insertVHistogram_Do1_NewHeader(document);
                             insertBreak(document, filename);
                             break;
-                        case 2://剪切波波形曲线图
+                        case CSWTReportPageSeq.waveListShear://剪切波波形曲线图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String125);
                             insertWaveListShear_Do1_NewHeader(document);
                             insertBreak(document, filename);
                             break;
-                        case 3://压缩波波形曲线图
+                        case CSWTReportPageSeq.waveListCompress://压缩波波形曲线图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String126);
                             insertWaveListCompress_Do1_NewHeader(document);
                             insertBreak(document, filename);
                             break;
-                        case 4://汇总图
+                        case CSWTReportPageSeq.summary://汇总图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String127);
                             insertSummary_Do1_NewHeader(document);
                             insertBreak(document, filename);
                             break;
-                        case 5://源数据
+                        case CSWTReportPageSeq.sourceData://源数据
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String128);
                             insertSourceData_Do1_NewHeader(document);
                             insertBreak(document, filename);
@@ -253,27 +253,27 @@ namespace WelsaRia
 
                     switch (_dataSeq[_curPageIndex])
                     {
-                        case 1://竖向波速变化柱状图
+                        case CSWTReportPageSeq.vhistogram://竖向波速变化柱状图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String124);
                             insertVHistogram_Do1(document);
                             insertBreak(document, filename);
                             break;
-                        case 2://剪切波波形曲线图
+                        case CSWTReportPageSeq.waveListShear://剪切波波形曲线图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String125);
                             insertWaveListShear_Do1(document);
                             insertBreak(document, filename);
                             break;
-                        case 3://压缩波波形曲线图
+                        case CSWTReportPageSeq.waveListCompress://压缩波波形曲线图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String126);
                             insertWaveListCompress_Do1(document);
                             insertBreak(document, filename);
                             break;
-                        case 4://汇总图
+                        case CSWTReportPageSeq.summary://汇总图
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String127);
                             insertSummary_Do1(document);
                             insertBreak(document, filename);
                             break;
-                        case 5://源数据
+                        case CSWTReportPageSeq.sourceData://源数据
                             insertTitle(document, LayoutArgs.Title.Text + strPostfix + Properties.Resources.String128);
                             insertSourceData_Do1(document);
                             insertBreak(document, filename);
@@ -362,79 +362,79 @@ namespace WelsaRia
             // fallback is left to Word.
             string font = "宋体";
             int curRow = 0;
-            var collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String91);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            var paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String91);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String92);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String92);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
             curRow++;
 
-            collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String93);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String93);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String94);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String94);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.Tester);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.Tester);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
             curRow++;
 
-            collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String95);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String95);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String96);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String96);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
-            collExcel.Append("QUADANOR");
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph.Append("QUADANOR");
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
             // Layer velocities must be recalculated before drawing, because the histogram draws
             // the computed values.
@@ -506,118 +506,118 @@ namespace WelsaRia
 
             string font = "宋体";
             int curRow = 0;
-            var collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String91);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            var paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String91);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String130);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String130);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[4].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String93);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[4].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String93);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[5].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[5].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
             curRow++;
 
-            collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String131);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String131);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
             // Elevation is printed with two decimals, so 12.5 shows as "12.50".
-            collExcel.Append(String.Format("{0:F2}", _controller.SwtData.Config.HoleInfo.topElevation));
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph.Append(String.Format("{0:F2}", _controller.SwtData.Config.HoleInfo.topElevation));
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String132);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String132);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
             // Concatenating with an empty string turns the layer count into text for Append.
-            collExcel.Append("" + _controller.SoilCount);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph.Append("" + _controller.SoilCount);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[4].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String133);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[4].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String133);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[5].Paragraphs[0];
+            paragraph = t.Rows[curRow].Cells[5].Paragraphs[0];
             // Water level uses the same two-decimal format as elevation.
-            collExcel.Append(String.Format("{0:F2}", _controller.SwtData.Config.HoleInfo.StableWaterLevel));
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph.Append(String.Format("{0:F2}", _controller.SwtData.Config.HoleInfo.StableWaterLevel));
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
             curRow++;
 
-            collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String134);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String134);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String135);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String135);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String136);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String136);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
-            collExcel.Append("QUADANOR");
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph.Append("QUADANOR");
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[4].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String137);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[4].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String137);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[5].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[5].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
             // The recalculation happens after the table text and before drawing, so only the chart
             // depends on it.
@@ -643,11 +643,8 @@ namespace WelsaRia
         {
             CSWTReportLayout layout = LayoutArgs.Layout;
 
-            int width_image = 0;
-            int height_image = 0;
-
-            int MarginLeft = LayoutArgs.MarginLeft;
-            int MarginTop = LayoutArgs.MarginTop;
+            int width_image;
+            int height_image;
 
             int TitleHeight = layout.TitleHeight;
 
@@ -743,73 +740,73 @@ namespace WelsaRia
             int curRow = 0;
             // On this page the label cells get no alignment setting; only the value cells are
             // centered.
-            var collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String91);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
+            var paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String91);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String92);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String92);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
             curRow++;
 
-            collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String93);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
+            paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String93);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String94);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String94);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.JobInfo.Tester);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.JobInfo.Tester);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
             curRow++;
 
-            collExcel = t.Rows[curRow].Cells[0].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String95);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
+            paragraph = t.Rows[curRow].Cells[0].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String95);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
 
-            collExcel = t.Rows[curRow].Cells[1].Paragraphs[0];
-            collExcel.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[1].Paragraphs[0];
+            paragraph.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
-            collExcel = t.Rows[curRow].Cells[2].Paragraphs[0];
-            collExcel.Append(Properties.Resources.String96);
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
+            paragraph = t.Rows[curRow].Cells[2].Paragraphs[0];
+            paragraph.Append(Properties.Resources.String96);
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
 
-            collExcel = t.Rows[curRow].Cells[3].Paragraphs[0];
-            collExcel.Append("QUADANOR");
-            collExcel.Font(font);
-            collExcel.FontSize(layout.BodySize);
-            collExcel.Alignment = Xceed.Document.NET.Alignment.center;
+            paragraph = t.Rows[curRow].Cells[3].Paragraphs[0];
+            paragraph.Append("QUADANOR");
+            paragraph.Font(font);
+            paragraph.FontSize(layout.BodySize);
+            paragraph.Alignment = Xceed.Document.NET.Alignment.center;
 
             // No velocity recalculation is done here; the wave curves are drawn from the current
             // data.

@@ -22,7 +22,7 @@ namespace WelsaRia
             // for date, test company, tester, borehole and instrument. Row 3 hosts the soil table
             // and row 4 holds the summary row. The structure otherwise follows
             // insertSummary_Do1_NewHeader.
-            CSWTReportLayout _layout = LayoutArgs.Layout;
+            CSWTReportLayout layout = LayoutArgs.Layout;
 
             //先插入表格1
             int rowCount1 = 5;  //行数
@@ -44,15 +44,13 @@ namespace WelsaRia
             t1.SetTableCellMargin(TableCellMarginType.right, 0);
             
             //指定行的高度
-            double areaHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             // Usable width between the side margins. The nested tables divide it evenly so they
             // fill the merged cells.
             double AreaWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
-            int fontsize1 = (int)LayoutArgs.Title.Size;
             // Row height is twice the body font size scaled by _factor7, shared by all three
             // tables so their rows line up.
-            double cellHeight = _layout.BodySize * 2 * _factor7;
+            double cellHeight = layout.BodySize * 2 * _factor7;
 
             for (int i = 0; i < rowCount1; i++)
             {
@@ -68,85 +66,85 @@ namespace WelsaRia
 
             //第一行
             int currentRow = 0;
-            Paragraph p2ItemA = t1.Rows[currentRow].Cells[0].Paragraphs[0];
-            p2ItemA.Append(Properties.Resources.String91);
-            p2ItemA.Font(font);
-            p2ItemA.FontSize(_layout.BodySize);
-            p2ItemA.Alignment = Alignment.center;
+            Paragraph projectLabel = t1.Rows[currentRow].Cells[0].Paragraphs[0];
+            projectLabel.Append(Properties.Resources.String91);
+            projectLabel.Font(font);
+            projectLabel.FontSize(layout.BodySize);
+            projectLabel.Alignment = Alignment.center;
 
-            Paragraph p2ItemB = t1.Rows[currentRow].Cells[1].Paragraphs[0];            
-            p2ItemB.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            p2ItemB.Font(font);
-            p2ItemB.FontSize(_layout.BodySize);
-            p2ItemB.Alignment = Alignment.center;
+            Paragraph projectValue = t1.Rows[currentRow].Cells[1].Paragraphs[0];            
+            projectValue.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(font);
+            projectValue.FontSize(layout.BodySize);
+            projectValue.Alignment = Alignment.center;
 
-            Paragraph p2ItemC = t1.Rows[currentRow].Cells[2].Paragraphs[0];
-            p2ItemC.Append(Resources.String92);
-            p2ItemC.Font(font);
-            p2ItemC.FontSize(_layout.BodySize);
-            p2ItemC.Alignment = Alignment.center;
+            Paragraph dateLabel = t1.Rows[currentRow].Cells[2].Paragraphs[0];
+            dateLabel.Append(Resources.String92);
+            dateLabel.Font(font);
+            dateLabel.FontSize(layout.BodySize);
+            dateLabel.Alignment = Alignment.center;
 
-            Paragraph p2ItemD = t1.Rows[currentRow].Cells[3].Paragraphs[0];
+            Paragraph dateValue = t1.Rows[currentRow].Cells[3].Paragraphs[0];
             // TestTime is appended as stored, with no date formatting applied here.
-            p2ItemD.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            p2ItemD.Font(font);
-            p2ItemD.FontSize(_layout.BodySize);
-            p2ItemD.Alignment = Alignment.center;
+            dateValue.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            dateValue.Font(font);
+            dateValue.FontSize(layout.BodySize);
+            dateValue.Alignment = Alignment.center;
 
             currentRow++;
 
             //第二行
-            Paragraph p3ItemA = t1.Rows[currentRow].Cells[0].Paragraphs[0];
-            p3ItemA.Append(Resources.String93);
-            p3ItemA.Font(font);
-            p3ItemA.FontSize(_layout.BodySize);
-            p3ItemA.Alignment = Alignment.center;
+            Paragraph companyLabel = t1.Rows[currentRow].Cells[0].Paragraphs[0];
+            companyLabel.Append(Resources.String93);
+            companyLabel.Font(font);
+            companyLabel.FontSize(layout.BodySize);
+            companyLabel.Alignment = Alignment.center;
 
-            Paragraph p3ItemB = t1.Rows[currentRow].Cells[1].Paragraphs[0];
-            p3ItemB.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            p3ItemB.Font(font);
-            p3ItemB.FontSize(_layout.BodySize);
-            p3ItemB.Alignment = Alignment.center;
+            Paragraph companyValue = t1.Rows[currentRow].Cells[1].Paragraphs[0];
+            companyValue.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(font);
+            companyValue.FontSize(layout.BodySize);
+            companyValue.Alignment = Alignment.center;
 
-            Paragraph p3ItemC = t1.Rows[currentRow].Cells[2].Paragraphs[0];
-            p3ItemC.Append(Resources.String94);
-            p3ItemC.Font(font);
-            p3ItemC.FontSize(_layout.BodySize);
-            p3ItemC.Alignment = Alignment.center;
+            Paragraph testerLabel = t1.Rows[currentRow].Cells[2].Paragraphs[0];
+            testerLabel.Append(Resources.String94);
+            testerLabel.Font(font);
+            testerLabel.FontSize(layout.BodySize);
+            testerLabel.Alignment = Alignment.center;
 
-            Paragraph p3ItemD = t1.Rows[currentRow].Cells[3].Paragraphs[0];
-            p3ItemD.Append(_controller.SwtData.Config.JobInfo.Tester);
-            p3ItemD.Font(font);
-            p3ItemD.FontSize(_layout.BodySize);
-            p3ItemD.Alignment = Alignment.center;
+            Paragraph testerValue = t1.Rows[currentRow].Cells[3].Paragraphs[0];
+            testerValue.Append(_controller.SwtData.Config.JobInfo.Tester);
+            testerValue.Font(font);
+            testerValue.FontSize(layout.BodySize);
+            testerValue.Alignment = Alignment.center;
 
             currentRow++;
 
             //第三行
-            Paragraph p4ItemA = t1.Rows[currentRow].Cells[0].Paragraphs[0];
-            p4ItemA.Append(Resources.String95);
-            p4ItemA.Font(font);
-            p4ItemA.FontSize(_layout.BodySize);
-            p4ItemA.Alignment = Alignment.center;
+            Paragraph holeLabel = t1.Rows[currentRow].Cells[0].Paragraphs[0];
+            holeLabel.Append(Resources.String95);
+            holeLabel.Font(font);
+            holeLabel.FontSize(layout.BodySize);
+            holeLabel.Alignment = Alignment.center;
 
-            Paragraph p4ItemB = t1.Rows[currentRow].Cells[1].Paragraphs[0];
-            p4ItemB.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            p4ItemB.Font(font);
-            p4ItemB.FontSize(_layout.BodySize);
-            p4ItemB.Alignment = Alignment.center;
+            Paragraph holeValue = t1.Rows[currentRow].Cells[1].Paragraphs[0];
+            holeValue.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(font);
+            holeValue.FontSize(layout.BodySize);
+            holeValue.Alignment = Alignment.center;
 
-            Paragraph p4ItemC = t1.Rows[currentRow].Cells[2].Paragraphs[0];
-            p4ItemC.Append(Resources.String96);
-            p4ItemC.Font(font);
-            p4ItemC.FontSize(_layout.BodySize);
-            p4ItemC.Alignment = Alignment.center;
+            Paragraph deviceLabel = t1.Rows[currentRow].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Resources.String96);
+            deviceLabel.Font(font);
+            deviceLabel.FontSize(layout.BodySize);
+            deviceLabel.Alignment = Alignment.center;
 
-            Paragraph p4ItemD = t1.Rows[currentRow].Cells[3].Paragraphs[0];
+            Paragraph deviceValue = t1.Rows[currentRow].Cells[3].Paragraphs[0];
             // Fixed instrument model text; it is not taken from the configuration.
-            p4ItemD.Append("QUADANOR");
-            p4ItemD.Font(font);
-            p4ItemD.FontSize(_layout.BodySize);
-            p4ItemD.Alignment = Alignment.center;
+            deviceValue.Append("QUADANOR");
+            deviceValue.Font(font);
+            deviceValue.FontSize(layout.BodySize);
+            deviceValue.Alignment = Alignment.center;
 
             //合并表格为一行            
             t1.Rows[rowCount1 - 1].MergeCells(0, colCount1 - 1);
@@ -197,19 +195,19 @@ namespace WelsaRia
             // unformatted.
             item2A.Append(Resources.String112+_controller.SwtData.Soils.SeDepth.ToString("f2"));
             item2A.Font(font);
-            item2A.FontSize(_layout.BodySize);
+            item2A.FontSize(layout.BodySize);
             item2A.Alignment = Alignment.center;
 
             Paragraph item2B = t2.Rows[currentRow].Cells[1].Paragraphs[0];            
             item2B.Append(Resources.String113+_controller.SwtData.Soils.LandType);
             item2B.Font(font);
-            item2B.FontSize(_layout.BodySize);
+            item2B.FontSize(layout.BodySize);
             item2B.Alignment = Alignment.center;
 
             Paragraph item2C = t2.Rows[currentRow].Cells[2].Paragraphs[0];
             item2C.Append("Vse="+_controller.SwtData.Soils.SeSpeed.ToString("F2"));
             item2C.Font(font);
-            item2C.FontSize(_layout.BodySize);
+            item2C.FontSize(layout.BodySize);
             item2C.Alignment = Alignment.center;
 
             //插入table3
@@ -283,7 +281,7 @@ namespace WelsaRia
                 Paragraph p = t3.Rows[0].Cells[col].Paragraphs[0];
                 p.Append(seqname);
                 p.Font(font);
-                p.FontSize(_layout.BodySize);
+                p.FontSize(layout.BodySize);
                 p.Alignment = Alignment.center;
             }
 
@@ -297,7 +295,7 @@ namespace WelsaRia
                     Paragraph p = t3.Rows[row].Cells[col].Paragraphs[0];
                     p.Append(value);
                     p.Font(font);
-                    p.FontSize(_layout.BodySize);
+                    p.FontSize(layout.BodySize);
                     p.Alignment = Alignment.center;
                 }
             }

@@ -19,7 +19,7 @@ namespace WelsaRia
             // row 3 is merged to host the per-layer soil table and row 4 is merged to host the
             // equivalent depth, site class and Vse row. Both nested tables are inserted into
             // merged cells, so the merges must come before the inserts.
-            CSWTReportLayout _layout = LayoutArgs.Layout;
+            CSWTReportLayout layout = LayoutArgs.Layout;
 
             //先插入表格1
             int rowCount1 = 5;  //行数
@@ -43,15 +43,13 @@ namespace WelsaRia
             t1.SetTableCellMargin(TableCellMarginType.right, 0);
 
             //指定行的高度
-            double areaHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             // Usable text width between the side margins. The nested tables split it evenly among
             // their columns, so they fill the merged cell.
             double AreaWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
-            int fontsize1 = (int)LayoutArgs.Title.Size;
             // Each row is twice the body font size scaled by _factor7. The same height is used for
             // every row of all three tables, so headers and data rows line up.
-            double cellHeight = _layout.BodySize * 2 * _factor7;
+            double cellHeight = layout.BodySize * 2 * _factor7;
 
             for (int i = 0; i < rowCount1; i++)
             {
@@ -69,123 +67,123 @@ namespace WelsaRia
             int currentRow = 0;
             // Row 0 alternates a label and a value: project name, borehole number, test company. A
             // null value passed to Append is not guarded here.
-            Paragraph p2ItemA = t1.Rows[currentRow].Cells[0].Paragraphs[0];
-            p2ItemA.Append(Properties.Resources.String91);
-            p2ItemA.Font(font);
-            p2ItemA.FontSize(_layout.BodySize);
-            p2ItemA.Alignment = Alignment.center;
+            Paragraph projectLabel = t1.Rows[currentRow].Cells[0].Paragraphs[0];
+            projectLabel.Append(Properties.Resources.String91);
+            projectLabel.Font(font);
+            projectLabel.FontSize(layout.BodySize);
+            projectLabel.Alignment = Alignment.center;
 
-            Paragraph p2ItemB = t1.Rows[currentRow].Cells[1].Paragraphs[0];
-            p2ItemB.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            p2ItemB.Font(font);
-            p2ItemB.FontSize(_layout.BodySize);
-            p2ItemB.Alignment = Alignment.center;
+            Paragraph projectValue = t1.Rows[currentRow].Cells[1].Paragraphs[0];
+            projectValue.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(font);
+            projectValue.FontSize(layout.BodySize);
+            projectValue.Alignment = Alignment.center;
 
-            Paragraph p2ItemC = t1.Rows[currentRow].Cells[2].Paragraphs[0];
-            p2ItemC.Append(Resources.String130);
-            p2ItemC.Font(font);
-            p2ItemC.FontSize(_layout.BodySize);
-            p2ItemC.Alignment = Alignment.center;
+            Paragraph holeLabel = t1.Rows[currentRow].Cells[2].Paragraphs[0];
+            holeLabel.Append(Resources.String130);
+            holeLabel.Font(font);
+            holeLabel.FontSize(layout.BodySize);
+            holeLabel.Alignment = Alignment.center;
 
-            Paragraph p2ItemD = t1.Rows[currentRow].Cells[3].Paragraphs[0];
-            p2ItemD.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            p2ItemD.Font(font);
-            p2ItemD.FontSize(_layout.BodySize);
-            p2ItemD.Alignment = Alignment.center;
+            Paragraph holeValue = t1.Rows[currentRow].Cells[3].Paragraphs[0];
+            holeValue.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(font);
+            holeValue.FontSize(layout.BodySize);
+            holeValue.Alignment = Alignment.center;
 
-            Paragraph p2ItemE = t1.Rows[currentRow].Cells[4].Paragraphs[0];
-            p2ItemE.Append(Resources.String93);
-            p2ItemE.Font(font);
-            p2ItemE.FontSize(_layout.BodySize);
-            p2ItemE.Alignment = Alignment.center;
+            Paragraph companyLabel = t1.Rows[currentRow].Cells[4].Paragraphs[0];
+            companyLabel.Append(Resources.String93);
+            companyLabel.Font(font);
+            companyLabel.FontSize(layout.BodySize);
+            companyLabel.Alignment = Alignment.center;
 
-            Paragraph p2ItemF = t1.Rows[currentRow].Cells[5].Paragraphs[0];
-            p2ItemF.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            p2ItemF.Font(font);
-            p2ItemF.FontSize(_layout.BodySize);
-            p2ItemF.Alignment = Alignment.center;
+            Paragraph companyValue = t1.Rows[currentRow].Cells[5].Paragraphs[0];
+            companyValue.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(font);
+            companyValue.FontSize(layout.BodySize);
+            companyValue.Alignment = Alignment.center;
             currentRow++;
 
             //第二行
 
-            Paragraph p3ItemA = t1.Rows[currentRow].Cells[0].Paragraphs[0];
-            p3ItemA.Append(Resources.String131);
-            p3ItemA.Font(font);
-            p3ItemA.FontSize(_layout.BodySize);
-            p3ItemA.Alignment = Alignment.center;
+            Paragraph elevationLabel = t1.Rows[currentRow].Cells[0].Paragraphs[0];
+            elevationLabel.Append(Resources.String131);
+            elevationLabel.Font(font);
+            elevationLabel.FontSize(layout.BodySize);
+            elevationLabel.Alignment = Alignment.center;
 
-            Paragraph p3ItemB = t1.Rows[currentRow].Cells[1].Paragraphs[0];
+            Paragraph elevationValue = t1.Rows[currentRow].Cells[1].Paragraphs[0];
             // Elevation and stable water level are printed with two decimals, e.g. 12.3 becomes
             // "12.30".
-            p3ItemB.Append(_controller.SwtData.Config.HoleInfo.topElevation.ToString("F2"));
-            p3ItemB.Font(font);
-            p3ItemB.FontSize(_layout.BodySize);
-            p3ItemB.Alignment = Alignment.center;
+            elevationValue.Append(_controller.SwtData.Config.HoleInfo.topElevation.ToString("F2"));
+            elevationValue.Font(font);
+            elevationValue.FontSize(layout.BodySize);
+            elevationValue.Alignment = Alignment.center;
 
-            Paragraph p3ItemC = t1.Rows[currentRow].Cells[2].Paragraphs[0];
-            p3ItemC.Append(Resources.String132);
-            p3ItemC.Font(font);
-            p3ItemC.FontSize(_layout.BodySize);
-            p3ItemC.Alignment = Alignment.center;
+            Paragraph layerCountLabel = t1.Rows[currentRow].Cells[2].Paragraphs[0];
+            layerCountLabel.Append(Resources.String132);
+            layerCountLabel.Font(font);
+            layerCountLabel.FontSize(layout.BodySize);
+            layerCountLabel.Alignment = Alignment.center;
 
-            Paragraph p3ItemD = t1.Rows[currentRow].Cells[3].Paragraphs[0];
+            Paragraph layerCountValue = t1.Rows[currentRow].Cells[3].Paragraphs[0];
             // Row 1 shows the layer count. The same SoilCount also sizes the soil table below, so
             // this cell always matches the number of data rows.
-            p3ItemD.Append(_controller.SoilCount.ToString());
-            p3ItemD.Font(font);
-            p3ItemD.FontSize(_layout.BodySize);
-            p3ItemD.Alignment = Alignment.center;
+            layerCountValue.Append(_controller.SoilCount.ToString());
+            layerCountValue.Font(font);
+            layerCountValue.FontSize(layout.BodySize);
+            layerCountValue.Alignment = Alignment.center;
 
-            Paragraph p3ItemE = t1.Rows[currentRow].Cells[4].Paragraphs[0];
-            p3ItemE.Append(Resources.String133);
-            p3ItemE.Font(font);
-            p3ItemE.FontSize(_layout.BodySize);
-            p3ItemE.Alignment = Alignment.center;
+            Paragraph waterLevelLabel = t1.Rows[currentRow].Cells[4].Paragraphs[0];
+            waterLevelLabel.Append(Resources.String133);
+            waterLevelLabel.Font(font);
+            waterLevelLabel.FontSize(layout.BodySize);
+            waterLevelLabel.Alignment = Alignment.center;
 
-            Paragraph p3ItemF = t1.Rows[currentRow].Cells[5].Paragraphs[0];
-            p3ItemF.Append(_controller.SwtData.Config.HoleInfo.StableWaterLevel.ToString("F2"));
-            p3ItemF.Font(font);
-            p3ItemF.FontSize(_layout.BodySize);
-            p3ItemF.Alignment = Alignment.center;
+            Paragraph waterLevelValue = t1.Rows[currentRow].Cells[5].Paragraphs[0];
+            waterLevelValue.Append(_controller.SwtData.Config.HoleInfo.StableWaterLevel.ToString("F2"));
+            waterLevelValue.Font(font);
+            waterLevelValue.FontSize(layout.BodySize);
+            waterLevelValue.Alignment = Alignment.center;
             currentRow++;
 
             //第三行
-            Paragraph p4ItemA = t1.Rows[currentRow].Cells[0].Paragraphs[0];
-            p4ItemA.Append(Resources.String134);
-            p4ItemA.Font(font);
-            p4ItemA.FontSize(_layout.BodySize);
-            p4ItemA.Alignment = Alignment.center;
+            Paragraph unitLabel = t1.Rows[currentRow].Cells[0].Paragraphs[0];
+            unitLabel.Append(Resources.String134);
+            unitLabel.Font(font);
+            unitLabel.FontSize(layout.BodySize);
+            unitLabel.Alignment = Alignment.center;
 
-            Paragraph p4ItemB = t1.Rows[currentRow].Cells[1].Paragraphs[0];
-            p4ItemB.Append(Resources.String135);
-            p4ItemB.Font(font);
-            p4ItemB.FontSize(_layout.BodySize);
-            p4ItemB.Alignment = Alignment.center;
+            Paragraph unitValue = t1.Rows[currentRow].Cells[1].Paragraphs[0];
+            unitValue.Append(Resources.String135);
+            unitValue.Font(font);
+            unitValue.FontSize(layout.BodySize);
+            unitValue.Alignment = Alignment.center;
 
-            Paragraph p4ItemC = t1.Rows[currentRow].Cells[2].Paragraphs[0];
-            p4ItemC.Append(Resources.String136);
-            p4ItemC.Font(font);
-            p4ItemC.FontSize(_layout.BodySize);
-            p4ItemC.Alignment = Alignment.center;
+            Paragraph deviceLabel = t1.Rows[currentRow].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Resources.String136);
+            deviceLabel.Font(font);
+            deviceLabel.FontSize(layout.BodySize);
+            deviceLabel.Alignment = Alignment.center;
 
-            Paragraph p4ItemD = t1.Rows[currentRow].Cells[3].Paragraphs[0];
+            Paragraph deviceValue = t1.Rows[currentRow].Cells[3].Paragraphs[0];
             // Fixed instrument model text; it is not read from the configuration.
-            p4ItemD.Append("QUADANOR");
-            p4ItemD.Font(font);
-            p4ItemD.FontSize(_layout.BodySize);
-            p4ItemD.Alignment = Alignment.center;
+            deviceValue.Append("QUADANOR");
+            deviceValue.Font(font);
+            deviceValue.FontSize(layout.BodySize);
+            deviceValue.Alignment = Alignment.center;
 
-            Paragraph p4ItemE = t1.Rows[currentRow].Cells[4].Paragraphs[0];
-            p4ItemE.Append(Resources.String137);
-            p4ItemE.Font(font);
-            p4ItemE.FontSize(_layout.BodySize);
-            p4ItemE.Alignment = Alignment.center;
+            Paragraph timeLabel = t1.Rows[currentRow].Cells[4].Paragraphs[0];
+            timeLabel.Append(Resources.String137);
+            timeLabel.Font(font);
+            timeLabel.FontSize(layout.BodySize);
+            timeLabel.Alignment = Alignment.center;
 
-            Paragraph p4ItemF = t1.Rows[currentRow].Cells[5].Paragraphs[0];
-            p4ItemF.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            p4ItemF.Font(font);
-            p4ItemF.FontSize(_layout.BodySize);
-            p4ItemF.Alignment = Alignment.center;
+            Paragraph timeValue = t1.Rows[currentRow].Cells[5].Paragraphs[0];
+            timeValue.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            timeValue.Font(font);
+            timeValue.FontSize(layout.BodySize);
+            timeValue.Alignment = Alignment.center;
             //合并表格为一行            
             t1.Rows[rowCount1 - 1].MergeCells(0, colCount1 - 1);
             // Removes the five extra paragraphs left by the merge. The index stays 1 each time
@@ -242,19 +240,19 @@ namespace WelsaRia
             // class string is appended as it is.
             item2A.Append(Resources.String112 + _controller.SwtData.Soils.SeDepth.ToString("f2"));
             item2A.Font(font);
-            item2A.FontSize(_layout.BodySize);
+            item2A.FontSize(layout.BodySize);
             item2A.Alignment = Alignment.center;
 
             Paragraph item2B = t2.Rows[currentRow].Cells[1].Paragraphs[0];
             item2B.Append(Resources.String113 + _controller.SwtData.Soils.LandType);
             item2B.Font(font);
-            item2B.FontSize(_layout.BodySize);
+            item2B.FontSize(layout.BodySize);
             item2B.Alignment = Alignment.center;
 
             Paragraph item2C = t2.Rows[currentRow].Cells[2].Paragraphs[0];
             item2C.Append("Vse=" + _controller.SwtData.Soils.SeSpeed.ToString("F2"));
             item2C.Font(font);
-            item2C.FontSize(_layout.BodySize);
+            item2C.FontSize(layout.BodySize);
             item2C.Alignment = Alignment.center;
 
             //插入table3
@@ -334,7 +332,7 @@ namespace WelsaRia
                 Paragraph p = t3.Rows[0].Cells[col].Paragraphs[0];
                 p.Append(seqname);
                 p.Font(font);
-                p.FontSize(_layout.BodySize);
+                p.FontSize(layout.BodySize);
                 p.Alignment = Alignment.center;
             }
 
@@ -349,7 +347,7 @@ namespace WelsaRia
                     Paragraph p = t3.Rows[row].Cells[col].Paragraphs[0];
                     p.Append(value);
                     p.Font(font);
-                    p.FontSize(_layout.BodySize);
+                    p.FontSize(layout.BodySize);
                     p.Alignment = Alignment.center;
                 }
             }

@@ -81,137 +81,137 @@ namespace WelsaRia
             //写入文字说明信息；
             string fontName = "宋体";
             int rowsCur = 0;   //第0行
-            Paragraph t1 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t1.Append(Properties.Resources.String91); //检测项目
-            t1.Font(fontName);
-            t1.FontSize(layout.BodySize);
-            t1.Alignment = Alignment.center;
+            Paragraph projectLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            projectLabel.Append(Properties.Resources.String91); //检测项目
+            projectLabel.Font(fontName);
+            projectLabel.FontSize(layout.BodySize);
+            projectLabel.Alignment = Alignment.center;
 
-            Paragraph t2 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
-            t2.Append(this._controller.SwtData.Config.JobInfo.PrjName);
-            t2.Font(fontName);
-            t2.FontSize(layout.BodySize);
-            t2.Alignment = Alignment.center;
+            Paragraph projectValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            projectValue.Append(this._controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(fontName);
+            projectValue.FontSize(layout.BodySize);
+            projectValue.Alignment = Alignment.center;
 
-            Paragraph t5 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
-            t5.Append(Properties.Resources.String130); //检测孔号
-            t5.Font(fontName);
-            t5.FontSize(layout.BodySize);
-            t5.Alignment = Alignment.center;
+            Paragraph holeLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            holeLabel.Append(Properties.Resources.String130); //检测孔号
+            holeLabel.Font(fontName);
+            holeLabel.FontSize(layout.BodySize);
+            holeLabel.Alignment = Alignment.center;
 
-            Paragraph t6 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
-            t6.Append(this._controller.SwtData.Config.HoleInfo.HoleNum);
-            t6.Font(fontName);
-            t6.FontSize(layout.BodySize);
-            t6.Alignment = Alignment.center;
+            Paragraph holeValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            holeValue.Append(this._controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(fontName);
+            holeValue.FontSize(layout.BodySize);
+            holeValue.Alignment = Alignment.center;
 
-            Paragraph t3 = t.Rows[rowsCur].Cells[4].Paragraphs[0];
-            t3.Append(Properties.Resources.String93); //检测单位
-            t3.Font(fontName);
-            t3.FontSize(layout.BodySize);
-            t3.Alignment = Alignment.center;
+            Paragraph companyLabel = t.Rows[rowsCur].Cells[4].Paragraphs[0];
+            companyLabel.Append(Properties.Resources.String93); //检测单位
+            companyLabel.Font(fontName);
+            companyLabel.FontSize(layout.BodySize);
+            companyLabel.Alignment = Alignment.center;
 
-            Paragraph t4 = t.Rows[rowsCur].Cells[5].Paragraphs[0];
-            t4.Append(this._controller.SwtData.Config.JobInfo.TestCompany);
-            t4.Font(fontName);
-            t4.FontSize(layout.BodySize);
-            t4.Alignment = Alignment.center;
+            Paragraph companyValue = t.Rows[rowsCur].Cells[5].Paragraphs[0];
+            companyValue.Append(this._controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(fontName);
+            companyValue.FontSize(layout.BodySize);
+            companyValue.Alignment = Alignment.center;
             rowsCur++;   //第1行
 
-            Paragraph t17 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t17.Append(Properties.Resources.String131); //孔口标高
-            t17.Font(fontName);
-            t17.FontSize(layout.BodySize);
-            t17.Alignment = Alignment.center;
+            Paragraph elevationLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            elevationLabel.Append(Properties.Resources.String131); //孔口标高
+            elevationLabel.Font(fontName);
+            elevationLabel.FontSize(layout.BodySize);
+            elevationLabel.Alignment = Alignment.center;
 
-            Paragraph t18 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            Paragraph elevationValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
             // Elevation is written with two decimals. The stable water level below uses the same
             // format, so the two numbers line up in the table.
-            t18.Append(string.Format("{0:F2}", this._controller.SwtData.Config.HoleInfo.topElevation)); 
-            t18.Font(fontName);
-            t18.FontSize(layout.BodySize);
-            t18.Alignment = Alignment.center;
+            elevationValue.Append(string.Format("{0:F2}", this._controller.SwtData.Config.HoleInfo.topElevation)); 
+            elevationValue.Font(fontName);
+            elevationValue.FontSize(layout.BodySize);
+            elevationValue.Alignment = Alignment.center;
 
-            Paragraph t19 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
-            t19.Append(Properties.Resources.String132);//土层数
-            t19.Font(fontName);
-            t19.FontSize(layout.BodySize);
-            t19.Alignment = Alignment.center;
+            Paragraph layerCountLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            layerCountLabel.Append(Properties.Resources.String132);//土层数
+            layerCountLabel.Font(fontName);
+            layerCountLabel.FontSize(layout.BodySize);
+            layerCountLabel.Alignment = Alignment.center;
 
-            Paragraph t20 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            Paragraph layerCountValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
             // The soil layer count comes from the controller rather than from the hole
             // configuration.
-            t20.Append(this._controller.SoilCount.ToString());
-            t20.Font(fontName);
-            t20.FontSize(layout.BodySize);
-            t20.Alignment = Alignment.center;
+            layerCountValue.Append(this._controller.SoilCount.ToString());
+            layerCountValue.Font(fontName);
+            layerCountValue.FontSize(layout.BodySize);
+            layerCountValue.Alignment = Alignment.center;
 
-            Paragraph t21 = t.Rows[rowsCur].Cells[4].Paragraphs[0];
-            t21.Append(Properties.Resources.String133);//稳定水位（m）
-            t21.Font(fontName);
-            t21.FontSize(layout.BodySize);
-            t21.Alignment = Alignment.center;
+            Paragraph waterLevelLabel = t.Rows[rowsCur].Cells[4].Paragraphs[0];
+            waterLevelLabel.Append(Properties.Resources.String133);//稳定水位（m）
+            waterLevelLabel.Font(fontName);
+            waterLevelLabel.FontSize(layout.BodySize);
+            waterLevelLabel.Alignment = Alignment.center;
 
-            Paragraph t22 = t.Rows[rowsCur].Cells[5].Paragraphs[0];
-            t22.Append(string.Format("{0:F2}", _controller.SwtData.Config.HoleInfo.StableWaterLevel));
-            t22.Font(fontName);
-            t22.FontSize(layout.BodySize);
-            t22.Alignment = Alignment.center;
+            Paragraph waterLevelValue = t.Rows[rowsCur].Cells[5].Paragraphs[0];
+            waterLevelValue.Append(string.Format("{0:F2}", _controller.SwtData.Config.HoleInfo.StableWaterLevel));
+            waterLevelValue.Font(fontName);
+            waterLevelValue.FontSize(layout.BodySize);
+            waterLevelValue.Alignment = Alignment.center;
 
             rowsCur++;   //第2行
 
-            Paragraph t23 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t23.Append(Properties.Resources.String134); //测试单位
-            t23.Font(fontName);
-            t23.FontSize(layout.BodySize);
-            t23.Alignment = Alignment.center;
+            Paragraph unitLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            unitLabel.Append(Properties.Resources.String134); //测试单位
+            unitLabel.Font(fontName);
+            unitLabel.FontSize(layout.BodySize);
+            unitLabel.Alignment = Alignment.center;
 
-            Paragraph t24 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
-            t24.Append(Properties.Resources.String135);
-            t24.Font(fontName);
-            t24.FontSize(layout.BodySize);
-            t24.Alignment = Alignment.center;
+            Paragraph unitValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            unitValue.Append(Properties.Resources.String135);
+            unitValue.Font(fontName);
+            unitValue.FontSize(layout.BodySize);
+            unitValue.Alignment = Alignment.center;
 
-            Paragraph t25 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
-            t25.Append(Properties.Resources.String136); //测试仪型号
-            t25.Font(fontName);
-            t25.FontSize(layout.BodySize);
-            t25.Alignment = Alignment.center;
+            Paragraph deviceLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Properties.Resources.String136); //测试仪型号
+            deviceLabel.Font(fontName);
+            deviceLabel.FontSize(layout.BodySize);
+            deviceLabel.Alignment = Alignment.center;
 
-            Paragraph t26 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
-            t26.Append("QUADANOR");  //测试仪型号
-            t26.Font(fontName);
-            t26.FontSize(layout.BodySize);
-            t26.Alignment = Alignment.center;
+            Paragraph deviceValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            deviceValue.Append("QUADANOR");  //测试仪型号
+            deviceValue.Font(fontName);
+            deviceValue.FontSize(layout.BodySize);
+            deviceValue.Alignment = Alignment.center;
 
-            Paragraph t27 = t.Rows[rowsCur].Cells[4].Paragraphs[0];
-            t27.Append(Properties.Resources.String137); //检测时间
-            t27.Font(fontName);
-            t27.FontSize(layout.BodySize);
-            t27.Alignment = Alignment.center;
+            Paragraph timeLabel = t.Rows[rowsCur].Cells[4].Paragraphs[0];
+            timeLabel.Append(Properties.Resources.String137); //检测时间
+            timeLabel.Font(fontName);
+            timeLabel.FontSize(layout.BodySize);
+            timeLabel.Alignment = Alignment.center;
 
-            Paragraph t28 = t.Rows[rowsCur].Cells[5].Paragraphs[0];
-            t28.Append(this._controller.SwtData.Config.JobInfo.TestTime);
-            t28.Font(fontName);
-            t28.FontSize(layout.BodySize);
-            t28.Alignment = Alignment.center;
+            Paragraph timeValue = t.Rows[rowsCur].Cells[5].Paragraphs[0];
+            timeValue.Append(this._controller.SwtData.Config.JobInfo.TestTime);
+            timeValue.Font(fontName);
+            timeValue.FontSize(layout.BodySize);
+            timeValue.Alignment = Alignment.center;
 
             // The curve is first drawn into a metafile on disk. AddImage then reads that same
             // path, so the drawing call must finish and close the file before AddImage runs.
-            string templateBase = createEmfPath("emf");
-            drawWaveListShear_Np1(templateBase);
+            string emfPath = createEmfPath("emf");
+            drawWaveListShear_Np1(emfPath);
 
-            Paragraph t41 = t.Rows[rows - 1].Cells[0].Paragraphs[0];
+            Paragraph pictureParagraph = t.Rows[rows - 1].Cells[0].Paragraphs[0];
 
-            Xceed.Document.NET.Image inImg = document.AddImage(templateBase);
+            Xceed.Document.NET.Image image = document.AddImage(emfPath);
             // The width is the usable page width, truncated to an int. The picture spans all six
             // merged columns.
             int width = (int)surplusWidth;
             // The picture is made 2 units shorter than its row, so it stays inside the cell
             // height. In the example, 588 - 2 = 586.
-            int heigth1 = (int)surplusHeight - 2;
+            int pictureHeight = (int)surplusHeight - 2;
             // CreatePicture takes height first, then width.
-            t41.AppendPicture(inImg.CreatePicture(heigth1, width));   //创建图片，高度宽度
+            pictureParagraph.AppendPicture(image.CreatePicture(pictureHeight, width));   //创建图片，高度宽度
          }
 
         /// <summary>
@@ -222,10 +222,6 @@ namespace WelsaRia
         private void drawWaveListShear_Np1(string fileName)
         {
             CSWTReportLayout layout = this.LayoutArgs.Layout;
-            int offsetX = LayoutArgs.MarginLeft;
-            int offsetY = LayoutArgs.MarginTop;
-            int titleHeight = layout.TitleHeight;  //标题高度
-            int rowHeight = layout.RowHeight;   //行距
 
             // The width is one unit wider than the report width, so a frame line drawn on the
             // right edge still falls inside the picture.
@@ -313,96 +309,96 @@ namespace WelsaRia
             //写入文字说明信息；
             string fontName = "宋体";
             int rowsCur = 0;   //第0行
-            Paragraph t1 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t1.Append(Properties.Resources.String91); //检测项目
-            t1.Font(fontName);
-            t1.FontSize(layout.BodySize);
-            t1.Alignment = Alignment.center;
+            Paragraph projectLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            projectLabel.Append(Properties.Resources.String91); //检测项目
+            projectLabel.Font(fontName);
+            projectLabel.FontSize(layout.BodySize);
+            projectLabel.Alignment = Alignment.center;
 
-            Paragraph t2 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
-            t2.Append(this._controller.SwtData.Config.JobInfo.PrjName);
-            t2.Font(fontName);
-            t2.FontSize(layout.BodySize);
-            t2.Alignment = Alignment.center;
+            Paragraph projectValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            projectValue.Append(this._controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(fontName);
+            projectValue.FontSize(layout.BodySize);
+            projectValue.Alignment = Alignment.center;
 
-            Paragraph t5 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            Paragraph dateLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
             // In this layout the test date sits in the first row beside the project name, where
             // the 6-column layout puts the hole number.
-            t5.Append(Properties.Resources.String92);  //检测日期
-            t5.Font(fontName);
-            t5.FontSize(layout.BodySize);
-            t5.Alignment = Alignment.center;
+            dateLabel.Append(Properties.Resources.String92);  //检测日期
+            dateLabel.Font(fontName);
+            dateLabel.FontSize(layout.BodySize);
+            dateLabel.Alignment = Alignment.center;
 
 
-            Paragraph t6 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
-            t6.Append(this._controller.SwtData.Config.JobInfo.TestTime);
-            t6.Font(fontName);
-            t6.FontSize(layout.BodySize);
-            t6.Alignment = Alignment.center;
+            Paragraph dateValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            dateValue.Append(this._controller.SwtData.Config.JobInfo.TestTime);
+            dateValue.Font(fontName);
+            dateValue.FontSize(layout.BodySize);
+            dateValue.Alignment = Alignment.center;
             rowsCur++; //第1行
 
-            Paragraph t3 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t3.Append(Properties.Resources.String93);  //检测单位
-            t3.Font(fontName);
-            t3.FontSize(layout.BodySize);
-            t3.Alignment = Alignment.center;
+            Paragraph companyLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            companyLabel.Append(Properties.Resources.String93);  //检测单位
+            companyLabel.Font(fontName);
+            companyLabel.FontSize(layout.BodySize);
+            companyLabel.Alignment = Alignment.center;
 
-            Paragraph t4 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
-            t4.Append(this._controller.SwtData.Config.JobInfo.TestCompany);
-            t4.Font(fontName);
-            t4.FontSize(layout.BodySize);
-            t4.Alignment = Alignment.center;
+            Paragraph companyValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            companyValue.Append(this._controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(fontName);
+            companyValue.FontSize(layout.BodySize);
+            companyValue.Alignment = Alignment.center;
 
-            Paragraph t7 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
-            t7.Append(Properties.Resources.String94);  //检测人员
-            t7.Font(fontName);
-            t7.FontSize(layout.BodySize);
-            t7.Alignment = Alignment.center;
+            Paragraph testerLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            testerLabel.Append(Properties.Resources.String94);  //检测人员
+            testerLabel.Font(fontName);
+            testerLabel.FontSize(layout.BodySize);
+            testerLabel.Alignment = Alignment.center;
 
-            Paragraph t8 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
-            t8.Append(this._controller.SwtData.Config.JobInfo.Tester);
-            t8.Font(fontName);
-            t8.FontSize(layout.BodySize);
-            t8.Alignment = Alignment.center;
+            Paragraph testerValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            testerValue.Append(this._controller.SwtData.Config.JobInfo.Tester);
+            testerValue.Font(fontName);
+            testerValue.FontSize(layout.BodySize);
+            testerValue.Alignment = Alignment.center;
 
             rowsCur++; //第2行
 
-            Paragraph t17 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t17.Append(Properties.Resources.String95);   //检测孔号
-            t17.Font(fontName);
-            t17.FontSize(layout.BodySize);
-            t17.Alignment = Alignment.center;
+            Paragraph holeLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            holeLabel.Append(Properties.Resources.String95);   //检测孔号
+            holeLabel.Font(fontName);
+            holeLabel.FontSize(layout.BodySize);
+            holeLabel.Alignment = Alignment.center;
 
-            Paragraph t18 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
-            t18.Append(this._controller.SwtData.Config.HoleInfo.HoleNum);
-            t18.Font(fontName);
-            t18.FontSize(layout.BodySize);
-            t18.Alignment = Alignment.center;
+            Paragraph holeValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            holeValue.Append(this._controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(fontName);
+            holeValue.FontSize(layout.BodySize);
+            holeValue.Alignment = Alignment.center;
 
-            Paragraph t19 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
-            t19.Append(Properties.Resources.String96);//检测设备
-            t19.Font(fontName);
-            t19.FontSize(layout.BodySize);
-            t19.Alignment = Alignment.center;
+            Paragraph deviceLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Properties.Resources.String96);//检测设备
+            deviceLabel.Font(fontName);
+            deviceLabel.FontSize(layout.BodySize);
+            deviceLabel.Alignment = Alignment.center;
 
-            Paragraph t20 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            Paragraph deviceValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
             // The instrument model is a fixed string, not a configured value.
-            t20.Append("QUADANOR");
-            t20.Font(fontName);
-            t20.FontSize(layout.BodySize);
-            t20.Alignment = Alignment.center;
+            deviceValue.Append("QUADANOR");
+            deviceValue.Font(fontName);
+            deviceValue.FontSize(layout.BodySize);
+            deviceValue.Alignment = Alignment.center;
 
             // The metafile must be fully written before AddImage reads it from the same path.
-            string templateBase = createEmfPath("emf");
-            drawWaveListCompress_Np1(templateBase);
+            string emfPath = createEmfPath("emf");
+            drawWaveListCompress_Np1(emfPath);
 
-            Paragraph t41 = t.Rows[rows - 1].Cells[0].Paragraphs[0];
+            Paragraph pictureParagraph = t.Rows[rows - 1].Cells[0].Paragraphs[0];
 
-            Xceed.Document.NET.Image inImg = document.AddImage(templateBase);
+            Xceed.Document.NET.Image image = document.AddImage(emfPath);
             int width = (int)surplusWidth;
             // The picture is 2 units shorter than the merged row, as in the other layouts.
-            int heigth1 = (int)surplusHeight - 2;
-            t41.AppendPicture(inImg.CreatePicture(heigth1, width));   //创建图片，高度宽度
+            int pictureHeight = (int)surplusHeight - 2;
+            pictureParagraph.AppendPicture(image.CreatePicture(pictureHeight, width));   //创建图片，高度宽度
         }
 
         /// <summary>
@@ -456,127 +452,127 @@ namespace WelsaRia
             //写入文字说明信息；
             string fontName = "宋体";
             int rowsCur = 0;   //第0行
-            Paragraph t1 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t1.Append(Properties.Resources.String91); //检测项目
-            t1.Font(fontName);
-            t1.FontSize(layout.BodySize);
-            t1.Alignment = Alignment.center;
+            Paragraph projectLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            projectLabel.Append(Properties.Resources.String91); //检测项目
+            projectLabel.Font(fontName);
+            projectLabel.FontSize(layout.BodySize);
+            projectLabel.Alignment = Alignment.center;
 
-            Paragraph t2 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
-            t2.Append(this._controller.SwtData.Config.JobInfo.PrjName);
-            t2.Font(fontName);
-            t2.FontSize(layout.BodySize);
-            t2.Alignment = Alignment.center;
+            Paragraph projectValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            projectValue.Append(this._controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(fontName);
+            projectValue.FontSize(layout.BodySize);
+            projectValue.Alignment = Alignment.center;
 
-            Paragraph t5 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
-            t5.Append(Properties.Resources.String130); //检测孔号
-            t5.Font(fontName);
-            t5.FontSize(layout.BodySize);
-            t5.Alignment = Alignment.center;
+            Paragraph holeLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            holeLabel.Append(Properties.Resources.String130); //检测孔号
+            holeLabel.Font(fontName);
+            holeLabel.FontSize(layout.BodySize);
+            holeLabel.Alignment = Alignment.center;
 
-            Paragraph t6 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
-            t6.Append(this._controller.SwtData.Config.HoleInfo.HoleNum);
-            t6.Font(fontName);
-            t6.FontSize(layout.BodySize);
-            t6.Alignment = Alignment.center;
+            Paragraph holeValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            holeValue.Append(this._controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(fontName);
+            holeValue.FontSize(layout.BodySize);
+            holeValue.Alignment = Alignment.center;
 
-            Paragraph t3 = t.Rows[rowsCur].Cells[4].Paragraphs[0];
-            t3.Append(Properties.Resources.String93); //检测单位
-            t3.Font(fontName);
-            t3.FontSize(layout.BodySize);
-            t3.Alignment = Alignment.center;
+            Paragraph companyLabel = t.Rows[rowsCur].Cells[4].Paragraphs[0];
+            companyLabel.Append(Properties.Resources.String93); //检测单位
+            companyLabel.Font(fontName);
+            companyLabel.FontSize(layout.BodySize);
+            companyLabel.Alignment = Alignment.center;
 
-            Paragraph t4 = t.Rows[rowsCur].Cells[5].Paragraphs[0];
-            t4.Append(this._controller.SwtData.Config.JobInfo.TestCompany);
-            t4.Font(fontName);
-            t4.FontSize(layout.BodySize);
-            t4.Alignment = Alignment.center;
+            Paragraph companyValue = t.Rows[rowsCur].Cells[5].Paragraphs[0];
+            companyValue.Append(this._controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(fontName);
+            companyValue.FontSize(layout.BodySize);
+            companyValue.Alignment = Alignment.center;
             rowsCur++;   //第1行
 
-            Paragraph t17 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t17.Append(Properties.Resources.String131); //孔口标高
-            t17.Font(fontName);
-            t17.FontSize(layout.BodySize);
-            t17.Alignment = Alignment.center;
+            Paragraph elevationLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            elevationLabel.Append(Properties.Resources.String131); //孔口标高
+            elevationLabel.Font(fontName);
+            elevationLabel.FontSize(layout.BodySize);
+            elevationLabel.Alignment = Alignment.center;
 
-            Paragraph t18 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
-            t18.Append(string.Format("{0:F2}", this._controller.SwtData.Config.HoleInfo.topElevation)); 
-            t18.Font(fontName);
-            t18.FontSize(layout.BodySize);
-            t18.Alignment = Alignment.center;
+            Paragraph elevationValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            elevationValue.Append(string.Format("{0:F2}", this._controller.SwtData.Config.HoleInfo.topElevation)); 
+            elevationValue.Font(fontName);
+            elevationValue.FontSize(layout.BodySize);
+            elevationValue.Alignment = Alignment.center;
 
-            Paragraph t19 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
-            t19.Append(Properties.Resources.String132);//土层数
-            t19.Font(fontName);
-            t19.FontSize(layout.BodySize);
-            t19.Alignment = Alignment.center;
+            Paragraph layerCountLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            layerCountLabel.Append(Properties.Resources.String132);//土层数
+            layerCountLabel.Font(fontName);
+            layerCountLabel.FontSize(layout.BodySize);
+            layerCountLabel.Alignment = Alignment.center;
 
-            Paragraph t20 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
-            t20.Append(this._controller.SoilCount.ToString());
-            t20.Font(fontName);
-            t20.FontSize(layout.BodySize);
-            t20.Alignment = Alignment.center;
+            Paragraph layerCountValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            layerCountValue.Append(this._controller.SoilCount.ToString());
+            layerCountValue.Font(fontName);
+            layerCountValue.FontSize(layout.BodySize);
+            layerCountValue.Alignment = Alignment.center;
 
-            Paragraph t21 = t.Rows[rowsCur].Cells[4].Paragraphs[0];
-            t21.Append(Properties.Resources.String133);//稳定水位（m）
-            t21.Font(fontName);
-            t21.FontSize(layout.BodySize);
-            t21.Alignment = Alignment.center;
+            Paragraph waterLevelLabel = t.Rows[rowsCur].Cells[4].Paragraphs[0];
+            waterLevelLabel.Append(Properties.Resources.String133);//稳定水位（m）
+            waterLevelLabel.Font(fontName);
+            waterLevelLabel.FontSize(layout.BodySize);
+            waterLevelLabel.Alignment = Alignment.center;
 
-            Paragraph t22 = t.Rows[rowsCur].Cells[5].Paragraphs[0];
-            t22.Append(string.Format("{0:F2}", _controller.SwtData.Config.HoleInfo.StableWaterLevel));
-            t22.Font(fontName);
-            t22.FontSize(layout.BodySize);
-            t22.Alignment = Alignment.center;
+            Paragraph waterLevelValue = t.Rows[rowsCur].Cells[5].Paragraphs[0];
+            waterLevelValue.Append(string.Format("{0:F2}", _controller.SwtData.Config.HoleInfo.StableWaterLevel));
+            waterLevelValue.Font(fontName);
+            waterLevelValue.FontSize(layout.BodySize);
+            waterLevelValue.Alignment = Alignment.center;
 
             rowsCur++;   //第2行
 
-            Paragraph t23 = t.Rows[rowsCur].Cells[0].Paragraphs[0];
-            t23.Append(Properties.Resources.String134); //测试单位
-            t23.Font(fontName);
-            t23.FontSize(layout.BodySize);
-            t23.Alignment = Alignment.center;
+            Paragraph unitLabel = t.Rows[rowsCur].Cells[0].Paragraphs[0];
+            unitLabel.Append(Properties.Resources.String134); //测试单位
+            unitLabel.Font(fontName);
+            unitLabel.FontSize(layout.BodySize);
+            unitLabel.Alignment = Alignment.center;
 
-            Paragraph t24 = t.Rows[rowsCur].Cells[1].Paragraphs[0];
-            t24.Append(Properties.Resources.String135);
-            t24.Font(fontName);
-            t24.FontSize(layout.BodySize);
-            t24.Alignment = Alignment.center;
+            Paragraph unitValue = t.Rows[rowsCur].Cells[1].Paragraphs[0];
+            unitValue.Append(Properties.Resources.String135);
+            unitValue.Font(fontName);
+            unitValue.FontSize(layout.BodySize);
+            unitValue.Alignment = Alignment.center;
 
-            Paragraph t25 = t.Rows[rowsCur].Cells[2].Paragraphs[0];
-            t25.Append(Properties.Resources.String136); //测试仪型号
-            t25.Font(fontName);
-            t25.FontSize(layout.BodySize);
-            t25.Alignment = Alignment.center;
+            Paragraph deviceLabel = t.Rows[rowsCur].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Properties.Resources.String136); //测试仪型号
+            deviceLabel.Font(fontName);
+            deviceLabel.FontSize(layout.BodySize);
+            deviceLabel.Alignment = Alignment.center;
 
-            Paragraph t26 = t.Rows[rowsCur].Cells[3].Paragraphs[0];
-            t26.Append("QUADANOR");  //测试仪型号
-            t26.Font(fontName);
-            t26.FontSize(layout.BodySize);
-            t26.Alignment = Alignment.center;
+            Paragraph deviceValue = t.Rows[rowsCur].Cells[3].Paragraphs[0];
+            deviceValue.Append("QUADANOR");  //测试仪型号
+            deviceValue.Font(fontName);
+            deviceValue.FontSize(layout.BodySize);
+            deviceValue.Alignment = Alignment.center;
 
-            Paragraph t27 = t.Rows[rowsCur].Cells[4].Paragraphs[0];
-            t27.Append(Properties.Resources.String137); //检测时间
-            t27.Font(fontName);
-            t27.FontSize(layout.BodySize);
-            t27.Alignment = Alignment.center;
+            Paragraph timeLabel = t.Rows[rowsCur].Cells[4].Paragraphs[0];
+            timeLabel.Append(Properties.Resources.String137); //检测时间
+            timeLabel.Font(fontName);
+            timeLabel.FontSize(layout.BodySize);
+            timeLabel.Alignment = Alignment.center;
 
-            Paragraph t28 = t.Rows[rowsCur].Cells[5].Paragraphs[0];
-            t28.Append(this._controller.SwtData.Config.JobInfo.TestTime);
-            t28.Font(fontName);
-            t28.FontSize(layout.BodySize);
-            t28.Alignment = Alignment.center;
+            Paragraph timeValue = t.Rows[rowsCur].Cells[5].Paragraphs[0];
+            timeValue.Append(this._controller.SwtData.Config.JobInfo.TestTime);
+            timeValue.Font(fontName);
+            timeValue.FontSize(layout.BodySize);
+            timeValue.Alignment = Alignment.center;
 
             // The file is written by the compression drawing routine before the document reads it.
-            string templateBase = createEmfPath("emf");
-            drawWaveListCompress_Np1(templateBase);
+            string emfPath = createEmfPath("emf");
+            drawWaveListCompress_Np1(emfPath);
 
-            Paragraph t41 = t.Rows[rows - 1].Cells[0].Paragraphs[0];
+            Paragraph pictureParagraph = t.Rows[rows - 1].Cells[0].Paragraphs[0];
 
-            Xceed.Document.NET.Image inImg = document.AddImage(templateBase);
+            Xceed.Document.NET.Image image = document.AddImage(emfPath);
             int width = (int)surplusWidth;
-            int heigth1 = (int)surplusHeight - 2;
-            t41.AppendPicture(inImg.CreatePicture(heigth1, width));   //创建图片，高度宽度
+            int pictureHeight = (int)surplusHeight - 2;
+            pictureParagraph.AppendPicture(image.CreatePicture(pictureHeight, width));   //创建图片，高度宽度
         }
 
         /// <summary>
@@ -586,10 +582,6 @@ namespace WelsaRia
         private void drawWaveListCompress_Np1(string fileName)
         {
             CSWTReportLayout layout = this.LayoutArgs.Layout;
-            int offsetX = LayoutArgs.MarginLeft;
-            int offsetY = LayoutArgs.MarginTop;
-            int titleHeight = layout.TitleHeight;  //标题高度
-            int rowHeight = layout.RowHeight;   //行距
 
             int width = layout.ReportWidth + 1;
             // The title and three text rows are removed, matching the header table, and the result

@@ -37,15 +37,13 @@ namespace WelsaRia
             t.SetBorder(TableBorderType.Right, myBorder);
             t.SetTableCellMargin(TableCellMarginType.left, 0);
             t.SetTableCellMargin(TableCellMarginType.right, 0);
-            double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
-            double tableHeaderHeight = LayoutArgs.Title.Size;
             // Row height is twice the body font size, scaled by _factor7 into the table's height
             // units.
-            double tableHeight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _factor7;
             for (int i = 0; i < row; i++)
             {
-                t.Rows[i].Height = tableHeight;
+                t.Rows[i].Height = rowHeight;
                 for (int j = 0; j < column; j++)
                 {
                     t.Rows[i].Cells[j].VerticalAlignment = VerticalAlignment.Center;
@@ -112,17 +110,17 @@ namespace WelsaRia
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
-                int i2 = 2;
-                int i1 =_controller.PointsCount;
-                if (i2 == 2)
+                int halfCount = 2;
+                int dataRowCount =_controller.PointsCount;
+                if (halfCount == 2)
                 {
                     // Points are split over two side-by-side halves, so this rounds up. For
                     // example, 7 points need 4 data rows and 8 points also need 4.
-                    i1 = (_controller.PointsCount + 1) / 2;
+                    dataRowCount = (_controller.PointsCount + 1) / 2;
                 }
                 // The extra row is the header row of the nested table, so the outer row is as tall
                 // as all nested rows together.
-                t.Rows[row - 1].Height = (i1 +1)* tableHeight;
+                t.Rows[row - 1].Height = (dataRowCount +1)* rowHeight;
                 List<int> list = new List<int>();
                 // Code 21 is always the first column of each half. The optional codes follow in
                 // this fixed order, which is also the left-to-right column order in the report.
@@ -140,13 +138,12 @@ namespace WelsaRia
                 if (LayoutArgs.DataSummary.ShowPVelocity)
                     list.Add(12);
                 int srcColumn = list.Count;
-                int srcRow = i1 + 1; ;
-                int dstRow = srcRow;
+                int dstRow = dataRowCount + 1;
                 // Each half repeats the same column set. For example, 4 selected codes give 8
                 // columns, each pageWidth / 8 wide.
-                int dstColumn = list.Count * i2;
+                int dstColumn = list.Count * halfCount;
                 // 创建列数
-                Table t2 = ((InsertBeforeOrAfter)t.Rows[row - 1].Cells[0].Paragraphs[0]).InsertTableBeforeSelf(dstRow, dstColumn);
+                Table t2 = t.Rows[row - 1].Cells[0].Paragraphs[0].InsertTableBeforeSelf(dstRow, dstColumn);
                 Border myBorder1 = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
                 t2.SetBorder (TableBorderType.InsideH, myBorder1); 
                 t2.SetBorder (TableBorderType.InsideV, myBorder1); 
@@ -154,15 +151,15 @@ namespace WelsaRia
                 t2.SetTableCellMargin(TableCellMarginType.top, 0);
                 t2.SetTableCellMargin(TableCellMarginType.left, 0);
                 t2.SetTableCellMargin(TableCellMarginType.right, 0);
-                double w1 = pageWidth / dstColumn;
+                double columnWidth = pageWidth / dstColumn;
                 for (int i = 0; i < dstColumn; i++)
                 {
-                    t2.SetColumnWidth(i, w1, true);
+                    t2.SetColumnWidth(i, columnWidth, true);
                 }
                 
                 for (int i = 0; i < dstRow; i++)
                 {
-                    t2.Rows[i].Height = tableHeight;
+                    t2.Rows[i].Height = rowHeight;
                     for (int j = 0; j < dstColumn; j++)
                     {
                         t2.Rows[i].Cells[j].VerticalAlignment = VerticalAlignment.Center;
@@ -170,30 +167,30 @@ namespace WelsaRia
                 }
                 // Writes the header names once for the left half and once more, shifted by
                 // list.Count columns, for the right half.
-                for (int i2_index = 0; i2_index < i2; i2_index++)
+                for (int halfIndex = 0; halfIndex < halfCount; halfIndex++)
                 {
                     for (int j_index = 0; j_index < srcColumn; j_index++)
                     {
                         string headerName = GetSeqName(list[j_index]);
-                        Paragraph para = t2.Rows[0].Cells[j_index + list.Count * i2_index].Paragraphs[0];
+                        Paragraph para = t2.Rows[0].Cells[j_index + list.Count * halfIndex].Paragraphs[0];
                         para.Append(headerName); para.Font(fontName); para.FontSize(layout.BodySize); para.Alignment = Alignment.center;
                     }
                 }
                 CSWTData swtData = _controller.SwtData;
-                for (int i_index = 0; i_index < i1; i_index++)
+                for (int dataRowIndex = 0; dataRowIndex < dataRowCount; dataRowIndex++)
                 {
-                    for (int i2_index = 0; i2_index < i2; i2_index++)
+                    for (int halfIndex = 0; halfIndex < halfCount; halfIndex++)
                     {
                         // Points are filled row by row across both halves: row 0 holds points 0
                         // and 1, row 1 holds points 2 and 3. With an odd count, the right half of
                         // the last row stays empty because of the break below.
-                        int siteIndex = i_index * i2 + i2_index;
+                        int siteIndex = dataRowIndex * halfCount + halfIndex;
                         if (siteIndex >= _controller.PointsCount)
                             break;
                         for (int j_index = 0; j_index < srcColumn; j_index++)
                         {
                             string cellValue = GetCSWTDataValue(swtData, list[j_index], siteIndex);
-                            Paragraph para = t2.Rows[i_index + 1].Cells[j_index + list.Count * i2_index].Paragraphs[0];
+                            Paragraph para = t2.Rows[dataRowIndex + 1].Cells[j_index + list.Count * halfIndex].Paragraphs[0];
                             para.Append(cellValue); para.Font(fontName); para.FontSize(layout.BodySize); para.Alignment = Alignment.center;
                         }
                     }
@@ -221,13 +218,11 @@ namespace WelsaRia
             t.SetBorder(TableBorderType.Right, myBorder);
             t.SetTableCellMargin(TableCellMarginType.left, 0);
             t.SetTableCellMargin(TableCellMarginType.right, 0);
-            double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
-            double tableHeaderHeight = LayoutArgs.Title.Size;
-            double tableHeight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _factor7;
             for (int i = 0; i < row; i++)
             {
-                t.Rows[i].Height = tableHeight;
+                t.Rows[i].Height = rowHeight;
                 for (int j = 0; j < column; j++)
                 {
                     t.Rows[i].Cells[j].VerticalAlignment = VerticalAlignment.Center;
@@ -326,15 +321,15 @@ namespace WelsaRia
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
                 t.Rows[row - 1].Cells[0].RemoveParagraphAt(1);
-                int i2 = 2;
-                int i1 =_controller.PointsCount;
-                if (i2 == 2)
+                int halfCount = 2;
+                int dataRowCount =_controller.PointsCount;
+                if (halfCount == 2)
                 {
                     // Same two-halves split as in insertSourceData_Do1: (PointsCount + 1) / 2 data
                     // rows plus one header row.
-                    i1 = (_controller.PointsCount + 1) / 2;
+                    dataRowCount = (_controller.PointsCount + 1) / 2;
                 }
-                t.Rows[row - 1].Height = (i1 +1)* tableHeight;
+                t.Rows[row - 1].Height = (dataRowCount +1)* rowHeight;
                 List<int> list = new List<int>();
                 list.Add(21);
                 if (LayoutArgs.DataSummary.ShowSTime)
@@ -350,11 +345,10 @@ namespace WelsaRia
                 if (LayoutArgs.DataSummary.ShowPVelocity)
                     list.Add(12);
                 int srcColumn = list.Count;
-                int srcRow = i1 + 1; ;
-                int dstRow = srcRow;
-                int dstColumn = list.Count * i2;
+                int dstRow = dataRowCount + 1;
+                int dstColumn = list.Count * halfCount;
                 // 创建列数
-                Table t2 = ((InsertBeforeOrAfter)t.Rows[row - 1].Cells[0].Paragraphs[0]).InsertTableBeforeSelf(dstRow, dstColumn);
+                Table t2 = t.Rows[row - 1].Cells[0].Paragraphs[0].InsertTableBeforeSelf(dstRow, dstColumn);
                 Border myBorder1 = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
                 t2.SetBorder (TableBorderType.InsideH, myBorder1); 
                 t2.SetBorder (TableBorderType.InsideV, myBorder1); 
@@ -362,43 +356,43 @@ namespace WelsaRia
                 t2.SetTableCellMargin(TableCellMarginType.top, 0);
                 t2.SetTableCellMargin(TableCellMarginType.left, 0);
                 t2.SetTableCellMargin(TableCellMarginType.right, 0);
-                double w1 = pageWidth / dstColumn;
+                double columnWidth = pageWidth / dstColumn;
                 for (int i = 0; i < dstColumn; i++)
                 {
-                    t2.SetColumnWidth(i, w1, true);
+                    t2.SetColumnWidth(i, columnWidth, true);
                 }
                 
                 for (int i = 0; i < dstRow; i++)
                 {
-                    t2.Rows[i].Height = tableHeight;
+                    t2.Rows[i].Height = rowHeight;
                     for (int j = 0; j < dstColumn; j++)
                     {
                         t2.Rows[i].Cells[j].VerticalAlignment = VerticalAlignment.Center;
                     }
                 }
-                for (int i2_index = 0; i2_index < i2; i2_index++)
+                for (int halfIndex = 0; halfIndex < halfCount; halfIndex++)
                 {
                     for (int j_index = 0; j_index < srcColumn; j_index++)
                     {
                         string headerName = GetSeqName(list[j_index]);
-                        Paragraph para = t2.Rows[0].Cells[j_index + list.Count * i2_index].Paragraphs[0];
+                        Paragraph para = t2.Rows[0].Cells[j_index + list.Count * halfIndex].Paragraphs[0];
                         para.Append(headerName); para.Font(fontName); para.FontSize(layout.BodySize); para.Alignment = Alignment.center;
                     }
                 }
                 CSWTData swtData = _controller.SwtData;
-                for (int i_index = 0; i_index < i1; i_index++)
+                for (int dataRowIndex = 0; dataRowIndex < dataRowCount; dataRowIndex++)
                 {
-                    for (int i2_index = 0; i2_index < i2; i2_index++)
+                    for (int halfIndex = 0; halfIndex < halfCount; halfIndex++)
                     {
                         // Row-major fill across the two halves, with an empty right half on an odd
                         // point count.
-                        int siteIndex = i_index * i2 + i2_index;
+                        int siteIndex = dataRowIndex * halfCount + halfIndex;
                         if (siteIndex >= _controller.PointsCount)
                             break;
                         for (int j_index = 0; j_index < srcColumn; j_index++)
                         {
                             string cellValue = GetCSWTDataValue(swtData, list[j_index], siteIndex);
-                            Paragraph para = t2.Rows[i_index + 1].Cells[j_index + list.Count * i2_index].Paragraphs[0];
+                            Paragraph para = t2.Rows[dataRowIndex + 1].Cells[j_index + list.Count * halfIndex].Paragraphs[0];
                             para.Append(cellValue); para.Font(fontName); para.FontSize(layout.BodySize); para.Alignment = Alignment.center;
                         }
                     }
@@ -439,29 +433,29 @@ namespace WelsaRia
                     // at 0.
                     switch (_dataSeq[_curPageIndex])
                     {
-                        case 1:
+                        case CSWTReportPageSeq.vhistogram:
                             // The page title is the resource prefix followed by the 1-based page
                             // number.
                             this.insertTitle(document,WelsaRia.Properties.Resources.String138 +(++_curPageIndex));
                             this.insertVHistogram_Do1(document);
                             this.insertBreak(document, filename);
                             break;
-                        case 2:
+                        case CSWTReportPageSeq.waveListShear:
                             this.insertTitle(document, WelsaRia.Properties.Resources.String138 + (++_curPageIndex));
                             this.insertWaveListShear_Do2(document);
                             this.insertBreak(document, filename);
                             break;
-                        case 3:
+                        case CSWTReportPageSeq.waveListCompress:
                             this.insertTitle(document, WelsaRia.Properties.Resources.String138 + (++_curPageIndex));
                             this.insertWaveListCompress_Do2(document);
                             this.insertBreak(document, filename);
                             break;
-                        case 4:
+                        case CSWTReportPageSeq.summary:
                             this.insertTitle(document, WelsaRia.Properties.Resources.String138 + (++_curPageIndex));
                             this.insertSummary_Do2(document);
                             this.insertBreak(document, filename);
                             break;
-                        case 5:
+                        case CSWTReportPageSeq.sourceData:
                             this.insertTitle(document, WelsaRia.Properties.Resources.String138 + (++_curPageIndex));
                             this.insertSourceData_Do2(document);
                             this.insertBreak(document, filename);
@@ -523,20 +517,20 @@ namespace WelsaRia
             // Room for the page title is subtracted twice before the remainder is given to the
             // picture row.
             pageHeight -= tableHeaderHeight * 2;
-            double tableHeight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _factor7;
             for (int i = 0; i < row - 1; i++)
             {
-                t.Rows[i].Height = tableHeight;
+                t.Rows[i].Height = rowHeight;
                 for (int j = 0; j < column; j++)
                 {
                     t.Rows[i].Cells[j].VerticalAlignment = VerticalAlignment.Center;
                 }
             }
             // The height is converted with _factor7 first, so it is in the same units as
-            // tableHeight before the info rows are subtracted.
+            // rowHeight before the info rows are subtracted.
             pageHeight *= _factor7;
             // The picture row receives whatever height is left after the three info rows.
-            pageHeight = pageHeight - ((row -1)* tableHeight);
+            pageHeight = pageHeight - ((row -1)* rowHeight);
             t.Rows[row-1].Height = pageHeight; 
             // Two merged cells leave two paragraphs, and the loop removes the second, leaving
             // paragraph 0 for the picture.
@@ -581,12 +575,12 @@ namespace WelsaRia
             drawWaveListShear_Np1(emfPath);
             Paragraph p = t.Rows[row - 1].Cells[0].Paragraphs[0];
             // 插入图片
-            Image i1 = document.AddImage(emfPath);
-            int w1 = (int)(pageWidth * _factor7);
-            int h1 = (int)(pageHeight);
+            Image image = document.AddImage(emfPath);
+            int pictureWidth = (int)(pageWidth * _factor7);
+            int pictureHeight = (int)(pageHeight);
             // CreatePicture takes height first, then width. The picture is as wide as the scaled
             // text width and as tall as the remaining row height.
-            p.AppendPicture(i1.CreatePicture((float)h1, (float)w1));
+            p.AppendPicture(image.CreatePicture(pictureHeight, pictureWidth));
         }
     }
 }

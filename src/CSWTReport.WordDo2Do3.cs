@@ -110,12 +110,12 @@ namespace WelsaRia
 
             // The chart is drawn to a file first and then read back by AddImage. Drawing must
             // finish before the picture is added.
-            string pngPath = createEmfPath("emf");
-            drawWaveListCompress_Np1(pngPath);
+            string emfPath = createEmfPath("emf");
+            drawWaveListCompress_Np1(emfPath);
 
-            Xceed.Document.NET.Paragraph pp4 = table.Rows[rows - 1].Cells[0].Paragraphs[0];
+            Xceed.Document.NET.Paragraph pictureParagraph = table.Rows[rows - 1].Cells[0].Paragraphs[0];
             // Add Image to the Word document. 
-            Xceed.Document.NET.Image jpg = document.AddImage(pngPath);
+            Xceed.Document.NET.Image image = document.AddImage(emfPath);
             // The picture width uses the scaled usable page width. The height is the
             // already-scaled leftover row height, so the chart fills its row.
             int cx, cy;
@@ -123,7 +123,7 @@ namespace WelsaRia
             cy = (int)docHeight;
 
             // Adds the Image to the Paragraph by creating a Picture based of the Image and inserting it into the Paragraph.
-            pp4.AppendPicture(jpg.CreatePicture(cy, cx));
+            pictureParagraph.AppendPicture(image.CreatePicture(cy, cx));
         }
 
         /// <summary>
@@ -146,13 +146,10 @@ namespace WelsaRia
             table.SetTableCellMargin(TableCellMarginType.left, 2);
             table.SetTableCellMargin(TableCellMarginType.right, 2);
 
-            double docHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             double docWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
             // Unlike the chart page, no height is subtracted here. The table grows with the layer
             // count rather than being fitted to the page.
-            double titleHeight = LayoutArgs.Title.Size;
-
             double rowSize = L.BodySize * 2 * _factor7;
 
             for (int ri = 0; ri < rows; ri++)
@@ -222,11 +219,11 @@ namespace WelsaRia
             p2_3.FontSize(L.BodySize);
 
             index++;
-            Xceed.Document.NET.Paragraph pp3 = table.Rows[index].Cells[0].Paragraphs[0];
-            pp3.Append(Resources.String140);
-            pp3.Font(fn);
-            pp3.FontSize(L.BodySize);
-            pp3.Alignment = Alignment.center;
+            Xceed.Document.NET.Paragraph captionParagraph = table.Rows[index].Cells[0].Paragraphs[0];
+            captionParagraph.Append(Resources.String140);
+            captionParagraph.Font(fn);
+            captionParagraph.FontSize(L.BodySize);
+            captionParagraph.Alignment = Alignment.center;
             // Merging happens after the caption text is appended to cell 0, so the caption is
             // kept. The extra paragraphs brought in by the merge are then removed.
             table.Rows[index].MergeCells(0, cols - 1);
@@ -276,39 +273,39 @@ namespace WelsaRia
             int rowCount1 = _controller.SoilCount + 1, colCount1 = showDataList.Count;
             // The nested table goes before the merged cell's only remaining paragraph, so it sits
             // inside the last row of the outer table.
-            Xceed.Document.NET.Table table9 = table.Rows[rows - 1].Cells[0].Paragraphs[0].InsertTableBeforeSelf(rowCount1, colCount1);
+            Xceed.Document.NET.Table dataTable = table.Rows[rows - 1].Cells[0].Paragraphs[0].InsertTableBeforeSelf(rowCount1, colCount1);
             border = new Xceed.Document.NET.Border(Xceed.Document.NET.BorderStyle.Tcbs_single, Xceed.Document.NET.BorderSize.two, 0, System.Drawing.Color.Black);
-            table9.SetBorder(Xceed.Document.NET.TableBorderType.InsideH, border);
-            table9.SetBorder(Xceed.Document.NET.TableBorderType.InsideV, border);
-            table9.SetTableCellMargin(TableCellMarginType.bottom, 0);
-            table9.SetTableCellMargin(TableCellMarginType.top, 0);
-            table9.SetTableCellMargin(TableCellMarginType.left, 0);
-            table9.SetTableCellMargin(TableCellMarginType.right, 0);
+            dataTable.SetBorder(Xceed.Document.NET.TableBorderType.InsideH, border);
+            dataTable.SetBorder(Xceed.Document.NET.TableBorderType.InsideV, border);
+            dataTable.SetTableCellMargin(TableCellMarginType.bottom, 0);
+            dataTable.SetTableCellMargin(TableCellMarginType.top, 0);
+            dataTable.SetTableCellMargin(TableCellMarginType.left, 0);
+            dataTable.SetTableCellMargin(TableCellMarginType.right, 0);
 
             // Columns share the usable width equally, multiplied by 20 into the units passed to
             // SetColumnWidth. A width of 450 over 6 columns gives 75 * 20 = 1500.
             double width = docWidth / colCount1 * 20.0;
             for (int ci = 0; ci < colCount1; ci++)
             {
-                table9.SetColumnWidth(ci, width, true);
+                dataTable.SetColumnWidth(ci, width, true);
             }
             for (int ri = 0; ri < rowCount1; ri++)
             {
-                table9.Rows[ri].Height = rowSize;
+                dataTable.Rows[ri].Height = rowSize;
                 for (int ci = 0; ci < colCount1; ci++)
                 {
-                    table9.Rows[ri].Cells[ci].VerticalAlignment = VerticalAlignment.Center;
+                    dataTable.Rows[ri].Cells[ci].VerticalAlignment = VerticalAlignment.Center;
                 }
             }
 
             for (int ci = 0; ci < colCount1; ci++)
             {
                 string name = GetSeqName(showDataList[ci]);
-                Xceed.Document.NET.Paragraph pp11 = table9.Rows[0].Cells[ci].Paragraphs[0];
-                pp11.Append(name);
-                pp11.Font(fn);
-                pp11.FontSize(L.BodySize);
-                pp11.Alignment = Alignment.center;
+                Xceed.Document.NET.Paragraph headerParagraph = dataTable.Rows[0].Cells[ci].Paragraphs[0];
+                headerParagraph.Append(name);
+                headerParagraph.Font(fn);
+                headerParagraph.FontSize(L.BodySize);
+                headerParagraph.Alignment = Alignment.center;
             }
 
             CSWTData swtData = _controller.SwtData;
@@ -317,11 +314,11 @@ namespace WelsaRia
                 for (int ci = 0; ci < colCount1; ci++)
                 {
                     string text = GetCSWTDataValue(swtData, showDataList[ci], ri - 1);
-                    Xceed.Document.NET.Paragraph pp12 = table9.Rows[ri].Cells[ci].Paragraphs[0];
-                    pp12.Append(text);
-                    pp12.Font(fn);
-                    pp12.FontSize(L.BodySize);
-                    pp12.Alignment = Alignment.center;
+                    Xceed.Document.NET.Paragraph valueParagraph = dataTable.Rows[ri].Cells[ci].Paragraphs[0];
+                    valueParagraph.Append(text);
+                    valueParagraph.Font(fn);
+                    valueParagraph.FontSize(L.BodySize);
+                    valueParagraph.Alignment = Alignment.center;
                 }
             }
         }
@@ -346,10 +343,7 @@ namespace WelsaRia
             table.SetTableCellMargin(TableCellMarginType.left, 2);
             table.SetTableCellMargin(TableCellMarginType.right, 2);
 
-            double docHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             double docWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
-
-            double titleHeight = LayoutArgs.Title.Size;
 
             double rowSize = L.BodySize * 2 * _factor7;
 
@@ -420,11 +414,11 @@ namespace WelsaRia
             p2_3.FontSize(L.BodySize);
 
             index++;
-            Xceed.Document.NET.Paragraph pp3 = table.Rows[index].Cells[0].Paragraphs[0];
-            pp3.Append(Resources.String141);
-            pp3.Font(fn);
-            pp3.FontSize(L.BodySize);
-            pp3.Alignment = Alignment.center;
+            Xceed.Document.NET.Paragraph captionParagraph = table.Rows[index].Cells[0].Paragraphs[0];
+            captionParagraph.Append(Resources.String141);
+            captionParagraph.Font(fn);
+            captionParagraph.FontSize(L.BodySize);
+            captionParagraph.Alignment = Alignment.center;
             table.Rows[index].MergeCells(0, cols - 1);
             // 删除多出的段落
             for (int ci = 0; ci < cols - 1; ci++)
@@ -485,28 +479,28 @@ namespace WelsaRia
             // Total columns are the chosen codes times the group count. Cell index ci + Count * si
             // addresses column ci of group si.
             int rowCount1 = rowCount + 1, colCount1 = showDataList.Count * sn;
-            Xceed.Document.NET.Table table9 = table.Rows[rows - 1].Cells[0].Paragraphs[0].InsertTableBeforeSelf(rowCount1, colCount1);
+            Xceed.Document.NET.Table dataTable = table.Rows[rows - 1].Cells[0].Paragraphs[0].InsertTableBeforeSelf(rowCount1, colCount1);
             border = new Xceed.Document.NET.Border(Xceed.Document.NET.BorderStyle.Tcbs_single, Xceed.Document.NET.BorderSize.two, 0, System.Drawing.Color.Black);
-            table9.SetBorder(Xceed.Document.NET.TableBorderType.InsideH, border);
-            table9.SetBorder(Xceed.Document.NET.TableBorderType.InsideV, border);
-            table9.SetTableCellMargin(TableCellMarginType.bottom, 0);
-            table9.SetTableCellMargin(TableCellMarginType.top, 0);
-            table9.SetTableCellMargin(TableCellMarginType.left, 0);
-            table9.SetTableCellMargin(TableCellMarginType.right, 0);
+            dataTable.SetBorder(Xceed.Document.NET.TableBorderType.InsideH, border);
+            dataTable.SetBorder(Xceed.Document.NET.TableBorderType.InsideV, border);
+            dataTable.SetTableCellMargin(TableCellMarginType.bottom, 0);
+            dataTable.SetTableCellMargin(TableCellMarginType.top, 0);
+            dataTable.SetTableCellMargin(TableCellMarginType.left, 0);
+            dataTable.SetTableCellMargin(TableCellMarginType.right, 0);
 
             // Equal share of the usable width in the units SetColumnWidth takes. A width of 450
             // over 3 columns gives 150 * 20 = 3000.
             double width = docWidth / colCount1 * 20.0;
             for (int ci = 0; ci < colCount1; ci++)
             {
-                table9.SetColumnWidth(ci, width, true);
+                dataTable.SetColumnWidth(ci, width, true);
             }
             for (int ri = 0; ri < rowCount1; ri++)
             {
-                table9.Rows[ri].Height = rowSize;
+                dataTable.Rows[ri].Height = rowSize;
                 for (int ci = 0; ci < colCount1; ci++)
                 {
-                    table9.Rows[ri].Cells[ci].VerticalAlignment = VerticalAlignment.Center;
+                    dataTable.Rows[ri].Cells[ci].VerticalAlignment = VerticalAlignment.Center;
                 }
             }
 
@@ -515,11 +509,11 @@ namespace WelsaRia
                 for (int ci = 0; ci < colCount; ci++)
                 {
                     string name = GetSeqName(showDataList[ci]);
-                    Xceed.Document.NET.Paragraph pp11 = table9.Rows[0].Cells[ci + showDataList.Count * si].Paragraphs[0];
-                    pp11.Append(name);
-                    pp11.Font(fn);
-                    pp11.FontSize(L.BodySize);
-                    pp11.Alignment = Alignment.center;
+                    Xceed.Document.NET.Paragraph headerParagraph = dataTable.Rows[0].Cells[ci + showDataList.Count * si].Paragraphs[0];
+                    headerParagraph.Append(name);
+                    headerParagraph.Font(fn);
+                    headerParagraph.FontSize(L.BodySize);
+                    headerParagraph.Alignment = Alignment.center;
                 }
             }
 
@@ -538,11 +532,11 @@ namespace WelsaRia
                     for (int ci = 0; ci < colCount; ci++)
                     {
                         string text = GetCSWTDataValue(swtData, showDataList[ci], pn);
-                        Xceed.Document.NET.Paragraph pp12 = table9.Rows[ri + 1].Cells[ci + showDataList.Count * si].Paragraphs[0];
-                        pp12.Append(text);
-                        pp12.Font(fn);
-                        pp12.FontSize(L.BodySize);
-                        pp12.Alignment = Alignment.center;
+                        Xceed.Document.NET.Paragraph valueParagraph = dataTable.Rows[ri + 1].Cells[ci + showDataList.Count * si].Paragraphs[0];
+                        valueParagraph.Append(text);
+                        valueParagraph.Font(fn);
+                        valueParagraph.FontSize(L.BodySize);
+                        valueParagraph.Alignment = Alignment.center;
                     }
                 }
             }

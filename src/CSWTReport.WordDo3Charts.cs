@@ -15,19 +15,19 @@ namespace WelsaRia
         private void insertVHistogram_Do3(DocX document)
         {
             //准备数据
-            CSWTReportLayout lor = LayoutArgs.Layout;
+            CSWTReportLayout layout = LayoutArgs.Layout;
             // Three text rows of label/value pairs plus one merged row for the chart.
             int rowCount = 4;//行数
             // Columns alternate label, value, label, value.
             int colCount = 4;//每行格子数，文字+内容
-            Border bod = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
+            Border border = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
             Table tbl = document.InsertTable(rowCount, colCount);
-            tbl.SetBorder(TableBorderType.InsideH, bod);
-            tbl.SetBorder(TableBorderType.InsideV, bod);
-            tbl.SetBorder(TableBorderType.Top, bod);
-            tbl.SetBorder(TableBorderType.Bottom, bod);
-            tbl.SetBorder(TableBorderType.Left, bod);
-            tbl.SetBorder(TableBorderType.Right, bod);
+            tbl.SetBorder(TableBorderType.InsideH, border);
+            tbl.SetBorder(TableBorderType.InsideV, border);
+            tbl.SetBorder(TableBorderType.Top, border);
+            tbl.SetBorder(TableBorderType.Bottom, border);
+            tbl.SetBorder(TableBorderType.Left, border);
+            tbl.SetBorder(TableBorderType.Right, border);
             // Narrow left and right cell margins leave more room for label and value text in the
             // four columns.
             tbl.SetTableCellMargin(TableCellMarginType.left, 2);
@@ -41,7 +41,7 @@ namespace WelsaRia
 
             // Each text row is twice the body font size, scaled into the same units as the row
             // heights. This keeps one line of text with padding above and below.
-            double aLineHeight = lor.BodySize * 2 * _factor7;
+            double aLineHeight = layout.BodySize * 2 * _factor7;
             // Only the first rowCount-1 rows are text rows. The last row is sized and merged
             // separately below.
             for (int i = 0; i < rowCount-1; i++)
@@ -71,76 +71,76 @@ namespace WelsaRia
             
             // All header text uses the same font and the layout body size, so row heights computed
             // from BodySize fit the text.
-            string fnt = "宋体";
-            int ss = 0;
+            string fontName = "宋体";
+            int rowIndex = 0;
             // The header is filled row by row. The even columns hold a resource label and the odd
             // columns hold its value: project and test time, then company and tester, then hole
             // number and instrument.
-            Paragraph para1 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para1.Append(Resources.String91);
-            para1.Font(fnt);
-            para1.FontSize(lor.BodySize);
-            Paragraph para2 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para2.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            para2.Font(fnt);
-            para2.FontSize(lor.BodySize);
-            Paragraph para3 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para3.Append(Resources.String92);
-            para3.Font(fnt);
-            para3.FontSize(lor.BodySize);
-            Paragraph para4 = tbl.Rows[ss].Cells[3].Paragraphs[0];
-            para4.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            para4.Font(fnt);
-            para4.FontSize(lor.BodySize);
-            ss++;
-            Paragraph para5 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para5.Append(Resources.String93);
-            para5.Font(fnt);
-            para5.FontSize(lor.BodySize);
-            Paragraph para6 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para6.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            para6.Font(fnt);
-            para6.FontSize(lor.BodySize);
-            Paragraph para7 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para7.Append(Resources.String94);
-            para7.Font(fnt);
-            para7.FontSize(lor.BodySize);
-            Paragraph para8 = tbl.Rows[ss].Cells[3].Paragraphs[0];
-            para8.Append(_controller.SwtData.Config.JobInfo.Tester);
-            para8.Font(fnt);
-            para8.FontSize(lor.BodySize);
-            ss++;
-            Paragraph para9 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para9.Append(Resources.String95);
-            para9.Font(fnt);
-            para9.FontSize(lor.BodySize);
-            Paragraph para10 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para10.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            para10.Font(fnt);
-            para10.FontSize(lor.BodySize);
-            Paragraph para11 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para11.Append(Resources.String96);
-            para11.Font(fnt);
-            para11.FontSize(lor.BodySize);
-            Paragraph para12 = tbl.Rows[ss].Cells[3].Paragraphs[0];
+            Paragraph projectLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            projectLabel.Append(Resources.String91);
+            projectLabel.Font(fontName);
+            projectLabel.FontSize(layout.BodySize);
+            Paragraph projectValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            projectValue.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(fontName);
+            projectValue.FontSize(layout.BodySize);
+            Paragraph dateLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            dateLabel.Append(Resources.String92);
+            dateLabel.Font(fontName);
+            dateLabel.FontSize(layout.BodySize);
+            Paragraph dateValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
+            dateValue.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            dateValue.Font(fontName);
+            dateValue.FontSize(layout.BodySize);
+            rowIndex++;
+            Paragraph companyLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            companyLabel.Append(Resources.String93);
+            companyLabel.Font(fontName);
+            companyLabel.FontSize(layout.BodySize);
+            Paragraph companyValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            companyValue.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(fontName);
+            companyValue.FontSize(layout.BodySize);
+            Paragraph testerLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            testerLabel.Append(Resources.String94);
+            testerLabel.Font(fontName);
+            testerLabel.FontSize(layout.BodySize);
+            Paragraph testerValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
+            testerValue.Append(_controller.SwtData.Config.JobInfo.Tester);
+            testerValue.Font(fontName);
+            testerValue.FontSize(layout.BodySize);
+            rowIndex++;
+            Paragraph holeLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            holeLabel.Append(Resources.String95);
+            holeLabel.Font(fontName);
+            holeLabel.FontSize(layout.BodySize);
+            Paragraph holeValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            holeValue.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(fontName);
+            holeValue.FontSize(layout.BodySize);
+            Paragraph deviceLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Resources.String96);
+            deviceLabel.Font(fontName);
+            deviceLabel.FontSize(layout.BodySize);
+            Paragraph deviceValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
             // The instrument value is a fixed text, not read from the job data.
-            para12.Append("QUADANOR");
-            para12.Font(fnt);
-            para12.FontSize(lor.BodySize);
+            deviceValue.Append("QUADANOR");
+            deviceValue.Font(fontName);
+            deviceValue.FontSize(layout.BodySize);
 
             string imagePath;
             imagePath = createEmfPath("emf");
             // The chart file must be completely written before document.AddImage reads it, so the
             // draw call, which disposes the metafile, has to come first.
             drawVHistogram_Np3(imagePath);
-            Paragraph para13 = tbl.Rows[rowCount-1].Cells[0].Paragraphs[0];
+            Paragraph pictureParagraph = tbl.Rows[rowCount-1].Cells[0].Paragraphs[0];
             Image img = document.AddImage(imagePath);
-            int im = (int)(wTotal*_factor7);
-            int ih = (int)hTotal;
-            // CreatePicture takes height first and width second, so ih comes before im. The
-            // picture fills the merged last row: its height is the remainder left in hTotal, and
-            // its width is the text width between the margins scaled by _factor7.
-            para13.AppendPicture(img.CreatePicture(ih, im));
+            int pictureWidth = (int)(wTotal*_factor7);
+            int pictureHeight = (int)hTotal;
+            // CreatePicture takes height first and width second, so pictureHeight comes before
+            // pictureWidth. The picture fills the merged last row: its height is the remainder left
+            // in hTotal, and its width is the text width between the margins scaled by _factor7.
+            pictureParagraph.AppendPicture(img.CreatePicture(pictureHeight, pictureWidth));
         }
         
         /// <summary>
@@ -149,16 +149,12 @@ namespace WelsaRia
         /// <param name="fileName">emf路径</param>
         private void drawVHistogram_Np3(string fileName)
         {
-            CSWTReportLayout lor = LayoutArgs.Layout;
-            int x0 = LayoutArgs.MarginLeft;
-            int y0 = LayoutArgs.MarginTop;
-            int title = lor.TitleHeight;
-            int hrow = lor.RowHeight;
-            int w = lor.ReportWidth+1;
+            CSWTReportLayout layout = LayoutArgs.Layout;
+            int w = layout.ReportWidth+1;
             // The chart height leaves out the title and the three text rows of the report layout,
             // matching the table that sits above the picture in the document. The result is then
             // scaled by _adjust.
-            int h = lor.ReportHeight - lor.TitleHeight - lor.RowHeight * 3;
+            int h = layout.ReportHeight - layout.TitleHeight - layout.RowHeight * 3;
             h = (int)(h * _adjust);
             Bitmap bmp = new Bitmap(w, h, DrawingImag.PixelFormat.Format24bppRgb);
             Graphics g0 = Graphics.FromImage(bmp);//创建位图
@@ -189,19 +185,19 @@ namespace WelsaRia
         private void insertWaveListShear_Do3(DocX document)
         {
             //准备数据
-            CSWTReportLayout lor = LayoutArgs.Layout;
+            CSWTReportLayout layout = LayoutArgs.Layout;
             int rowCount = 4;//行数
             int colCount = 4;//每行格子数，文字+内容
-            Border bod = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
+            Border border = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
             // Same table layout as the histogram page. Only the chart drawn into the last row
             // differs.
             Table tbl = document.InsertTable(rowCount, colCount);
-            tbl.SetBorder(TableBorderType.InsideH, bod);
-            tbl.SetBorder(TableBorderType.InsideV, bod);
-            tbl.SetBorder(TableBorderType.Top, bod);
-            tbl.SetBorder(TableBorderType.Bottom, bod);
-            tbl.SetBorder(TableBorderType.Left, bod);
-            tbl.SetBorder(TableBorderType.Right, bod);
+            tbl.SetBorder(TableBorderType.InsideH, border);
+            tbl.SetBorder(TableBorderType.InsideV, border);
+            tbl.SetBorder(TableBorderType.Top, border);
+            tbl.SetBorder(TableBorderType.Bottom, border);
+            tbl.SetBorder(TableBorderType.Left, border);
+            tbl.SetBorder(TableBorderType.Right, border);
             tbl.SetTableCellMargin(TableCellMarginType.left, 2);
             tbl.SetTableCellMargin(TableCellMarginType.right, 2);
 
@@ -209,7 +205,7 @@ namespace WelsaRia
             double wTotal = document.PageWidth - document.MarginLeft - document.MarginRight;
             hTotal -= (LayoutArgs.Title.Size * 2);
 
-            double aLineHeight = lor.BodySize * 2 * _factor7;
+            double aLineHeight = layout.BodySize * 2 * _factor7;
             for (int i = 0; i < rowCount - 1; i++)
             {
                 tbl.Rows[i].Height = aLineHeight;
@@ -227,83 +223,79 @@ namespace WelsaRia
             for (int ii = 0; ii < colCount - 1; ii++)
             { tbl.Rows[rowCount - 1].Cells[0].RemoveParagraphAt(1); }
             
-            string fnt = "宋体";
-            int ss = 0;
-            Paragraph para1 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para1.Append(Resources.String91);
-            para1.Font(fnt);
-            para1.FontSize(lor.BodySize);
-            Paragraph para2 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para2.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            para2.Font(fnt);
-            para2.FontSize(lor.BodySize);
-            Paragraph para3 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para3.Append(Resources.String92);
-            para3.Font(fnt);
-            para3.FontSize(lor.BodySize);
-            Paragraph para4 = tbl.Rows[ss].Cells[3].Paragraphs[0];
-            para4.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            para4.Font(fnt);
-            para4.FontSize(lor.BodySize);
-            ss++;
-            Paragraph para5 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para5.Append(Resources.String93);
-            para5.Font(fnt);
-            para5.FontSize(lor.BodySize);
-            Paragraph para6 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para6.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            para6.Font(fnt);
-            para6.FontSize(lor.BodySize);
-            Paragraph para7 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para7.Append(Resources.String94);
-            para7.Font(fnt);
-            para7.FontSize(lor.BodySize);
-            Paragraph para8 = tbl.Rows[ss].Cells[3].Paragraphs[0];
-            para8.Append(_controller.SwtData.Config.JobInfo.Tester);
-            para8.Font(fnt);
-            para8.FontSize(lor.BodySize);
-            ss++;
-            Paragraph para9 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para9.Append(Resources.String95);
-            para9.Font(fnt);
-            para9.FontSize(lor.BodySize);
-            Paragraph para10 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para10.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            para10.Font(fnt);
-            para10.FontSize(lor.BodySize);
-            Paragraph para11 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para11.Append(Resources.String96);
-            para11.Font(fnt);
-            para11.FontSize(lor.BodySize);
-            Paragraph para12 = tbl.Rows[ss].Cells[3].Paragraphs[0];
-            para12.Append("QUADANOR");
-            para12.Font(fnt);
-            para12.FontSize(lor.BodySize);
+            string fontName = "宋体";
+            int rowIndex = 0;
+            Paragraph projectLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            projectLabel.Append(Resources.String91);
+            projectLabel.Font(fontName);
+            projectLabel.FontSize(layout.BodySize);
+            Paragraph projectValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            projectValue.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(fontName);
+            projectValue.FontSize(layout.BodySize);
+            Paragraph dateLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            dateLabel.Append(Resources.String92);
+            dateLabel.Font(fontName);
+            dateLabel.FontSize(layout.BodySize);
+            Paragraph dateValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
+            dateValue.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            dateValue.Font(fontName);
+            dateValue.FontSize(layout.BodySize);
+            rowIndex++;
+            Paragraph companyLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            companyLabel.Append(Resources.String93);
+            companyLabel.Font(fontName);
+            companyLabel.FontSize(layout.BodySize);
+            Paragraph companyValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            companyValue.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(fontName);
+            companyValue.FontSize(layout.BodySize);
+            Paragraph testerLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            testerLabel.Append(Resources.String94);
+            testerLabel.Font(fontName);
+            testerLabel.FontSize(layout.BodySize);
+            Paragraph testerValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
+            testerValue.Append(_controller.SwtData.Config.JobInfo.Tester);
+            testerValue.Font(fontName);
+            testerValue.FontSize(layout.BodySize);
+            rowIndex++;
+            Paragraph holeLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            holeLabel.Append(Resources.String95);
+            holeLabel.Font(fontName);
+            holeLabel.FontSize(layout.BodySize);
+            Paragraph holeValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            holeValue.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(fontName);
+            holeValue.FontSize(layout.BodySize);
+            Paragraph deviceLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Resources.String96);
+            deviceLabel.Font(fontName);
+            deviceLabel.FontSize(layout.BodySize);
+            Paragraph deviceValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
+            deviceValue.Append("QUADANOR");
+            deviceValue.Font(fontName);
+            deviceValue.FontSize(layout.BodySize);
 
             string imagePath;
             imagePath = createEmfPath("emf");
             // The shear-wave chart must be fully written and its file closed before AddImage reads
             // it.
             drawWaveListShear_Np3(imagePath);
-            Paragraph para13 = tbl.Rows[rowCount - 1].Cells[0].Paragraphs[0];
+            Paragraph pictureParagraph = tbl.Rows[rowCount - 1].Cells[0].Paragraphs[0];
             Image img = document.AddImage(imagePath);
-            int im = (int)(wTotal*_factor7);
-            int ih = (int)hTotal;
+            int pictureWidth = (int)(wTotal*_factor7);
+            int pictureHeight = (int)hTotal;
             // The height argument comes first, then the width.
-            para13.AppendPicture(img.CreatePicture(ih, im));
+            pictureParagraph.AppendPicture(img.CreatePicture(pictureHeight, pictureWidth));
         }
         
         private void drawWaveListShear_Np3(string fileName)
         {
-            CSWTReportLayout lor = LayoutArgs.Layout;
-            int x0 = LayoutArgs.MarginLeft;
-            int y0 = LayoutArgs.MarginTop;
-            int title = lor.TitleHeight;
-            int hrow = lor.RowHeight;
-            int w = lor.ReportWidth+1;
+            CSWTReportLayout layout = LayoutArgs.Layout;
+            int w = layout.ReportWidth+1;
             // Same chart size as the histogram: the report height less the title and three text
             // rows, scaled by _adjust.
-            int h = lor.ReportHeight - lor.TitleHeight - lor.RowHeight * 3;
+            int h = layout.ReportHeight - layout.TitleHeight - layout.RowHeight * 3;
             h = (int)(h * _adjust);
             Bitmap bmp = new Bitmap(w, h, DrawingImag.PixelFormat.Format24bppRgb);
             Graphics g0 = Graphics.FromImage(bmp);//创建位图
@@ -330,18 +322,18 @@ namespace WelsaRia
         private void insertWaveListCompress_Do3(DocX document)
         {
             //准备数据
-            CSWTReportLayout lor = LayoutArgs.Layout;
+            CSWTReportLayout layout = LayoutArgs.Layout;
             int rowCount = 4;//行数
             int colCount = 4;//每行格子数，文字+内容
-            Border bod = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
+            Border border = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
             // Same table layout again. Only the compression-wave chart differs.
             Table tbl = document.InsertTable(rowCount, colCount);
-            tbl.SetBorder(TableBorderType.InsideH, bod);
-            tbl.SetBorder(TableBorderType.InsideV, bod);
-            tbl.SetBorder(TableBorderType.Top, bod);
-            tbl.SetBorder(TableBorderType.Bottom, bod);
-            tbl.SetBorder(TableBorderType.Left, bod);
-            tbl.SetBorder(TableBorderType.Right, bod);
+            tbl.SetBorder(TableBorderType.InsideH, border);
+            tbl.SetBorder(TableBorderType.InsideV, border);
+            tbl.SetBorder(TableBorderType.Top, border);
+            tbl.SetBorder(TableBorderType.Bottom, border);
+            tbl.SetBorder(TableBorderType.Left, border);
+            tbl.SetBorder(TableBorderType.Right, border);
             tbl.SetTableCellMargin(TableCellMarginType.left, 2);
             tbl.SetTableCellMargin(TableCellMarginType.right, 2);
 
@@ -349,7 +341,7 @@ namespace WelsaRia
             double wTotal = document.PageWidth - document.MarginLeft - document.MarginRight;
             hTotal -= (LayoutArgs.Title.Size * 2);
 
-            double aLineHeight = lor.BodySize * 2 * _factor7;
+            double aLineHeight = layout.BodySize * 2 * _factor7;
             for (int i = 0; i < rowCount - 1; i++)
             {
                 tbl.Rows[i].Height = aLineHeight;
@@ -367,81 +359,77 @@ namespace WelsaRia
             for (int ii = 0; ii < colCount - 1; ii++)
             { tbl.Rows[rowCount - 1].Cells[0].RemoveParagraphAt(1); }
             
-            string fnt = "宋体";
-            int ss = 0;
-            Paragraph para1 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para1.Append(Resources.String91);
-            para1.Font(fnt);
-            para1.FontSize(lor.BodySize);
-            Paragraph para2 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para2.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            para2.Font(fnt);
-            para2.FontSize(lor.BodySize);
-            Paragraph para3 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para3.Append(Resources.String92);
-            para3.Font(fnt);
-            para3.FontSize(lor.BodySize);
-            Paragraph para4 = tbl.Rows[ss].Cells[3].Paragraphs[0];
-            para4.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            para4.Font(fnt);
-            para4.FontSize(lor.BodySize);
-            ss++;
-            Paragraph para5 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para5.Append(Resources.String93);
-            para5.Font(fnt);
-            para5.FontSize(lor.BodySize);
-            Paragraph para6 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para6.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            para6.Font(fnt);
-            para6.FontSize(lor.BodySize);
-            Paragraph para7 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para7.Append(Resources.String94);
-            para7.Font(fnt);
-            para7.FontSize(lor.BodySize);
-            Paragraph para8 = tbl.Rows[ss].Cells[3].Paragraphs[0];
-            para8.Append(_controller.SwtData.Config.JobInfo.Tester);
-            para8.Font(fnt);
-            para8.FontSize(lor.BodySize);
-            ss++;
-            Paragraph para9 = tbl.Rows[ss].Cells[0].Paragraphs[0];
-            para9.Append(Resources.String95);
-            para9.Font(fnt);
-            para9.FontSize(lor.BodySize);
-            Paragraph para10 = tbl.Rows[ss].Cells[1].Paragraphs[0];
-            para10.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            para10.Font(fnt);
-            para10.FontSize(lor.BodySize);
-            Paragraph para11 = tbl.Rows[ss].Cells[2].Paragraphs[0];
-            para11.Append(Resources.String96);
-            para11.Font(fnt);
-            para11.FontSize(lor.BodySize);
-            Paragraph para12 = tbl.Rows[ss].Cells[3].Paragraphs[0];
-            para12.Append("QUADANOR");
-            para12.Font(fnt);
-            para12.FontSize(lor.BodySize);
+            string fontName = "宋体";
+            int rowIndex = 0;
+            Paragraph projectLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            projectLabel.Append(Resources.String91);
+            projectLabel.Font(fontName);
+            projectLabel.FontSize(layout.BodySize);
+            Paragraph projectValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            projectValue.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(fontName);
+            projectValue.FontSize(layout.BodySize);
+            Paragraph dateLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            dateLabel.Append(Resources.String92);
+            dateLabel.Font(fontName);
+            dateLabel.FontSize(layout.BodySize);
+            Paragraph dateValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
+            dateValue.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            dateValue.Font(fontName);
+            dateValue.FontSize(layout.BodySize);
+            rowIndex++;
+            Paragraph companyLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            companyLabel.Append(Resources.String93);
+            companyLabel.Font(fontName);
+            companyLabel.FontSize(layout.BodySize);
+            Paragraph companyValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            companyValue.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(fontName);
+            companyValue.FontSize(layout.BodySize);
+            Paragraph testerLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            testerLabel.Append(Resources.String94);
+            testerLabel.Font(fontName);
+            testerLabel.FontSize(layout.BodySize);
+            Paragraph testerValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
+            testerValue.Append(_controller.SwtData.Config.JobInfo.Tester);
+            testerValue.Font(fontName);
+            testerValue.FontSize(layout.BodySize);
+            rowIndex++;
+            Paragraph holeLabel = tbl.Rows[rowIndex].Cells[0].Paragraphs[0];
+            holeLabel.Append(Resources.String95);
+            holeLabel.Font(fontName);
+            holeLabel.FontSize(layout.BodySize);
+            Paragraph holeValue = tbl.Rows[rowIndex].Cells[1].Paragraphs[0];
+            holeValue.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(fontName);
+            holeValue.FontSize(layout.BodySize);
+            Paragraph deviceLabel = tbl.Rows[rowIndex].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Resources.String96);
+            deviceLabel.Font(fontName);
+            deviceLabel.FontSize(layout.BodySize);
+            Paragraph deviceValue = tbl.Rows[rowIndex].Cells[3].Paragraphs[0];
+            deviceValue.Append("QUADANOR");
+            deviceValue.Font(fontName);
+            deviceValue.FontSize(layout.BodySize);
 
             string imagePath;
             imagePath = createEmfPath("emf");
             // The compression chart file must exist and be closed before it is added.
             drawWaveListCompress_Np3(imagePath);
-            Paragraph para13 = tbl.Rows[rowCount-1].Cells[0].Paragraphs[0];
+            Paragraph pictureParagraph = tbl.Rows[rowCount-1].Cells[0].Paragraphs[0];
             Image img = document.AddImage(imagePath);
-            int im = (int)(wTotal*_factor7);
-            int ih = (int)hTotal;
+            int pictureWidth = (int)(wTotal*_factor7);
+            int pictureHeight = (int)hTotal;
             // The height argument comes first, then the width.
-            para13.AppendPicture(img.CreatePicture(ih, im));
+            pictureParagraph.AppendPicture(img.CreatePicture(pictureHeight, pictureWidth));
         }
         
         private void drawWaveListCompress_Np3(string fileName)
         {
-            CSWTReportLayout lor = LayoutArgs.Layout;
-            int x0 = LayoutArgs.MarginLeft;
-            int y0 = LayoutArgs.MarginTop;
-            int title = lor.TitleHeight;
-            int hrow = lor.RowHeight;
-            int w = lor.ReportWidth+1;
+            CSWTReportLayout layout = LayoutArgs.Layout;
+            int w = layout.ReportWidth+1;
             // Chart height excludes the title and three text rows, then is scaled by _adjust.
-            int h = lor.ReportHeight - lor.TitleHeight - lor.RowHeight * 3;
+            int h = layout.ReportHeight - layout.TitleHeight - layout.RowHeight * 3;
             h = (int)(h * _adjust);
             Bitmap bmp = new Bitmap(w, h, DrawingImag.PixelFormat.Format24bppRgb);
             Graphics g0 = Graphics.FromImage(bmp);//创建位图

@@ -138,7 +138,7 @@ namespace WelsaRia
                 else
                 {
                     //为了能全屏显示PrintPrev的form
-                    Form prevDlg = (Form)_printPrevDlg;
+                    Form prevDlg = _printPrevDlg;
                     prevDlg.WindowState = FormWindowState.Maximized;
                     prevDlg.MinimizeBox = true;
                     _printPrevDlg.PrintPreviewControl.Zoom = _zoom;
@@ -167,7 +167,7 @@ namespace WelsaRia
 
         private void insertSummary_Do3(DocX document)
         {
-            CSWTReportLayout _layout = LayoutArgs.Layout;
+            CSWTReportLayout layout = LayoutArgs.Layout;
 
             //总的行列数
             int rows = 5;
@@ -187,14 +187,10 @@ namespace WelsaRia
             SummaryTable.SetTableCellMargin(TableCellMarginType.right, 2);
 
             //计算页面可用高度和宽度
-            double height = document.PageHeight - document.MarginTop - document.MarginBottom;
-            double wight = document.PageWidth - document.MarginLeft - document.MarginRight;
-
-            //获取设定标题大小
-            float titleSize = LayoutArgs.Title.Size;
+            double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
             //每行的行高
-            double rowHeight = _layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _factor7;
 
             //设置前五行格式
             for (int i = 0; i < rows; i++)
@@ -209,60 +205,60 @@ namespace WelsaRia
 
             //第一行
             int rowIndex = 0;
-            Paragraph paraph = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
-            paraph.Append(Resources.String91);
-            paraph.Font(fontName);
-            paraph.FontSize(_layout.BodySize);
-            Paragraph paraph2 = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
-            paraph2.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            paraph2.Font(fontName);
-            paraph2.FontSize(_layout.BodySize);
-            Paragraph paraph3 = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
-            paraph3.Append(Resources.String92);
-            paraph3.Font(fontName);
-            paraph3.FontSize(_layout.BodySize);
-            Paragraph paraph4 = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
-            paraph4.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            paraph4.Font(fontName);
-            paraph4.FontSize(_layout.BodySize);
+            Paragraph projectLabel = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
+            projectLabel.Append(Resources.String91);
+            projectLabel.Font(fontName);
+            projectLabel.FontSize(layout.BodySize);
+            Paragraph projectValue = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
+            projectValue.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(fontName);
+            projectValue.FontSize(layout.BodySize);
+            Paragraph dateLabel = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
+            dateLabel.Append(Resources.String92);
+            dateLabel.Font(fontName);
+            dateLabel.FontSize(layout.BodySize);
+            Paragraph dateValue = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
+            dateValue.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            dateValue.Font(fontName);
+            dateValue.FontSize(layout.BodySize);
 
             //第二行
             rowIndex++;
-            Paragraph paraph5 = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
-            paraph5.Append(Resources.String93);
-            paraph5.Font(fontName);
-            paraph5.FontSize(_layout.BodySize);
-            Paragraph paraph6 = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
-            paraph6.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            paraph6.Font(fontName);
-            paraph6.FontSize(_layout.BodySize);
-            Paragraph paraph7 = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
-            paraph7.Append(Resources.String94);
-            paraph7.Font(fontName);
-            paraph7.FontSize(_layout.BodySize);
-            Paragraph paraph8 = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
-            paraph8.Append(_controller.SwtData.Config.JobInfo.Tester);
-            paraph8.Font(fontName);
-            paraph8.FontSize(_layout.BodySize);
+            Paragraph companyLabel = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
+            companyLabel.Append(Resources.String93);
+            companyLabel.Font(fontName);
+            companyLabel.FontSize(layout.BodySize);
+            Paragraph companyValue = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
+            companyValue.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(fontName);
+            companyValue.FontSize(layout.BodySize);
+            Paragraph testerLabel = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
+            testerLabel.Append(Resources.String94);
+            testerLabel.Font(fontName);
+            testerLabel.FontSize(layout.BodySize);
+            Paragraph testerValue = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
+            testerValue.Append(_controller.SwtData.Config.JobInfo.Tester);
+            testerValue.Font(fontName);
+            testerValue.FontSize(layout.BodySize);
 
             //第三行
             rowIndex++;
-            Paragraph paraph9 = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
-            paraph9.Append(Resources.String95);
-            paraph9.Font(fontName);
-            paraph9.FontSize(_layout.BodySize);
-            Paragraph paraph10 = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
-            paraph10.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            paraph10.Font(fontName);
-            paraph10.FontSize(_layout.BodySize);
-            Paragraph paraph11 = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
-            paraph11.Append(Resources.String96);
-            paraph11.Font(fontName);
-            paraph11.FontSize(_layout.BodySize);
-            Paragraph paraph12 = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
-            paraph12.Append("QUADANOR");
-            paraph12.Font(fontName);
-            paraph12.FontSize(_layout.BodySize);
+            Paragraph holeLabel = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
+            holeLabel.Append(Resources.String95);
+            holeLabel.Font(fontName);
+            holeLabel.FontSize(layout.BodySize);
+            Paragraph holeValue = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
+            holeValue.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(fontName);
+            holeValue.FontSize(layout.BodySize);
+            Paragraph deviceLabel = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Resources.String96);
+            deviceLabel.Font(fontName);
+            deviceLabel.FontSize(layout.BodySize);
+            Paragraph deviceValue = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
+            deviceValue.Append("QUADANOR");
+            deviceValue.Font(fontName);
+            deviceValue.FontSize(layout.BodySize);
 
             //合并最后一行
             SummaryTable.Rows[rows - 1].MergeCells(0, cols - 1);
@@ -285,9 +281,9 @@ namespace WelsaRia
             SummaryTable_mini.SetTableCellMargin(TableCellMarginType.left, 0);
             SummaryTable_mini.SetTableCellMargin(TableCellMarginType.right, 0);
             //设定小表宽度和高度
-            double widthOf3Css_mini = wight / 3 * 20;
+            double miniColumnWidth = pageWidth / 3 * 20;
             for (int i = 0; i < 3; i++)
-                SummaryTable_mini.SetColumnWidth(i, widthOf3Css_mini, true);
+                SummaryTable_mini.SetColumnWidth(i, miniColumnWidth, true);
             for (int j = 0; j < 1; j++)
             {
                 SummaryTable_mini.Rows[j].Height = rowHeight;
@@ -296,21 +292,21 @@ namespace WelsaRia
             }
 
             //设定小表文字格式
-            Paragraph paraph13 = SummaryTable_mini.Rows[0].Cells[0].Paragraphs[0];
-            paraph13.Append(Resources.String112 + _controller.SwtData.Soils.SeDepth.ToString("f2"));
-            paraph13.Font(fontName);
-            paraph13.FontSize(_layout.BodySize);
-            paraph13.Alignment = Alignment.center;
-            Paragraph paraph14 = SummaryTable_mini.Rows[0].Cells[1].Paragraphs[0];
-            paraph14.Append(Resources.String113 + _controller.SwtData.Soils.LandType);
-            paraph14.Font(fontName);
-            paraph14.FontSize(_layout.BodySize);
-            paraph14.Alignment = Alignment.center;
-            Paragraph paraph15 = SummaryTable_mini.Rows[0].Cells[2].Paragraphs[0];
-            paraph15.Append("Vse=" + _controller.SwtData.Soils.SeSpeed.ToString("F2"));
-            paraph15.Font(fontName);
-            paraph15.FontSize(_layout.BodySize);
-            paraph15.Alignment = Alignment.center;
+            Paragraph depthItem = SummaryTable_mini.Rows[0].Cells[0].Paragraphs[0];
+            depthItem.Append(Resources.String112 + _controller.SwtData.Soils.SeDepth.ToString("f2"));
+            depthItem.Font(fontName);
+            depthItem.FontSize(layout.BodySize);
+            depthItem.Alignment = Alignment.center;
+            Paragraph siteClassItem = SummaryTable_mini.Rows[0].Cells[1].Paragraphs[0];
+            siteClassItem.Append(Resources.String113 + _controller.SwtData.Soils.LandType);
+            siteClassItem.Font(fontName);
+            siteClassItem.FontSize(layout.BodySize);
+            siteClassItem.Alignment = Alignment.center;
+            Paragraph vseItem = SummaryTable_mini.Rows[0].Cells[2].Paragraphs[0];
+            vseItem.Append("Vse=" + _controller.SwtData.Soils.SeSpeed.ToString("F2"));
+            vseItem.Font(fontName);
+            vseItem.FontSize(layout.BodySize);
+            vseItem.Alignment = Alignment.center;
 
             //倒数第二行（为最初填充数据）
             int rowIndex2 = rows - 2;
@@ -358,7 +354,7 @@ namespace WelsaRia
             SummaryTable2.SetTableCellMargin(TableCellMarginType.right, 0);
 
             //自适应列宽
-            double widthOfCols = wight / cols2 * 20;
+            double widthOfCols = pageWidth / cols2 * 20;
             for (int m = 0; m < cols2; m++)
                 SummaryTable2.SetColumnWidth(m, widthOfCols, true);
 
@@ -377,7 +373,7 @@ namespace WelsaRia
                 Paragraph paraph_2_0 = SummaryTable2.Rows[0].Cells[j].Paragraphs[0];
                 paraph_2_0.Append(seqName);
                 paraph_2_0.Font(fontName);
-                paraph_2_0.FontSize(_layout.BodySize);
+                paraph_2_0.FontSize(layout.BodySize);
                 paraph_2_0.Alignment = Alignment.center;
             }
 
@@ -392,7 +388,7 @@ namespace WelsaRia
                     Paragraph paraph_2_1 = SummaryTable2.Rows[m].Cells[j].Paragraphs[0];
                     paraph_2_1.Append(digitValue);
                     paraph_2_1.Font(fontName);
-                    paraph_2_1.FontSize(_layout.BodySize);
+                    paraph_2_1.FontSize(layout.BodySize);
                     paraph_2_1.Alignment = Alignment.center;
                 }
             }
@@ -400,7 +396,7 @@ namespace WelsaRia
 
         private void insertSourceData_Do3(DocX document)
         {
-            CSWTReportLayout _layout = LayoutArgs.Layout;
+            CSWTReportLayout layout = LayoutArgs.Layout;
 
             //总的行列数
             int rows = 4;
@@ -419,14 +415,10 @@ namespace WelsaRia
             SummaryTable.SetTableCellMargin(TableCellMarginType.right, 2);
 
             //计算页面可用高度和宽度
-            double height = document.PageHeight - document.MarginTop - document.MarginBottom;
-            double wight = document.PageWidth - document.MarginLeft - document.MarginRight;
-
-            //获取设定标题大小
-            float titleSize = LayoutArgs.Title.Size;
+            double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
             //每行的行高
-            double rowHeight = _layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _factor7;
 
             //设置各行的行高和对齐格式
             for (int i = 0; i < rows; i++)
@@ -440,60 +432,60 @@ namespace WelsaRia
             string fontName = "宋体";
             //第一行
             int rowIndex = 0;
-            Paragraph paraph = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
-            paraph.Append(Resources.String91);
-            paraph.Font(fontName);
-            paraph.FontSize(_layout.BodySize);
-            Paragraph paraph2 = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
-            paraph2.Append(_controller.SwtData.Config.JobInfo.PrjName);
-            paraph2.Font(fontName);
-            paraph2.FontSize(_layout.BodySize);
-            Paragraph paraph3 = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
-            paraph3.Append(Resources.String92);
-            paraph3.Font(fontName);
-            paraph3.FontSize(_layout.BodySize);
-            Paragraph paraph4 = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
-            paraph4.Append(_controller.SwtData.Config.JobInfo.TestTime);
-            paraph4.Font(fontName);
-            paraph4.FontSize(_layout.BodySize);
+            Paragraph projectLabel = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
+            projectLabel.Append(Resources.String91);
+            projectLabel.Font(fontName);
+            projectLabel.FontSize(layout.BodySize);
+            Paragraph projectValue = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
+            projectValue.Append(_controller.SwtData.Config.JobInfo.PrjName);
+            projectValue.Font(fontName);
+            projectValue.FontSize(layout.BodySize);
+            Paragraph dateLabel = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
+            dateLabel.Append(Resources.String92);
+            dateLabel.Font(fontName);
+            dateLabel.FontSize(layout.BodySize);
+            Paragraph dateValue = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
+            dateValue.Append(_controller.SwtData.Config.JobInfo.TestTime);
+            dateValue.Font(fontName);
+            dateValue.FontSize(layout.BodySize);
 
             //第二行
             rowIndex++;
-            Paragraph paraph5 = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
-            paraph5.Append(Resources.String93);
-            paraph5.Font(fontName);
-            paraph5.FontSize(_layout.BodySize);
-            Paragraph paraph6 = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
-            paraph6.Append(_controller.SwtData.Config.JobInfo.TestCompany);
-            paraph6.Font(fontName);
-            paraph6.FontSize(_layout.BodySize);
-            Paragraph paraph7 = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
-            paraph7.Append(Resources.String94);
-            paraph7.Font(fontName);
-            paraph7.FontSize(_layout.BodySize);
-            Paragraph paraph8 = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
-            paraph8.Append(_controller.SwtData.Config.JobInfo.Tester);
-            paraph8.Font(fontName);
-            paraph8.FontSize(_layout.BodySize);
+            Paragraph companyLabel = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
+            companyLabel.Append(Resources.String93);
+            companyLabel.Font(fontName);
+            companyLabel.FontSize(layout.BodySize);
+            Paragraph companyValue = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
+            companyValue.Append(_controller.SwtData.Config.JobInfo.TestCompany);
+            companyValue.Font(fontName);
+            companyValue.FontSize(layout.BodySize);
+            Paragraph testerLabel = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
+            testerLabel.Append(Resources.String94);
+            testerLabel.Font(fontName);
+            testerLabel.FontSize(layout.BodySize);
+            Paragraph testerValue = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
+            testerValue.Append(_controller.SwtData.Config.JobInfo.Tester);
+            testerValue.Font(fontName);
+            testerValue.FontSize(layout.BodySize);
 
             //第三行
             rowIndex++;
-            Paragraph paraph9 = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
-            paraph9.Append(Resources.String95);
-            paraph9.Font(fontName);
-            paraph9.FontSize(_layout.BodySize);
-            Paragraph paraph10 = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
-            paraph10.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
-            paraph10.Font(fontName);
-            paraph10.FontSize(_layout.BodySize);
-            Paragraph paraph11 = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
-            paraph11.Append(Resources.String96);
-            paraph11.Font(fontName);
-            paraph11.FontSize(_layout.BodySize);
-            Paragraph paraph12 = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
-            paraph12.Append("QUADANOR");
-            paraph12.Font(fontName);
-            paraph12.FontSize(_layout.BodySize);
+            Paragraph holeLabel = SummaryTable.Rows[rowIndex].Cells[0].Paragraphs[0];
+            holeLabel.Append(Resources.String95);
+            holeLabel.Font(fontName);
+            holeLabel.FontSize(layout.BodySize);
+            Paragraph holeValue = SummaryTable.Rows[rowIndex].Cells[1].Paragraphs[0];
+            holeValue.Append(_controller.SwtData.Config.HoleInfo.HoleNum);
+            holeValue.Font(fontName);
+            holeValue.FontSize(layout.BodySize);
+            Paragraph deviceLabel = SummaryTable.Rows[rowIndex].Cells[2].Paragraphs[0];
+            deviceLabel.Append(Resources.String96);
+            deviceLabel.Font(fontName);
+            deviceLabel.FontSize(layout.BodySize);
+            Paragraph deviceValue = SummaryTable.Rows[rowIndex].Cells[3].Paragraphs[0];
+            deviceValue.Append("QUADANOR");
+            deviceValue.Font(fontName);
+            deviceValue.FontSize(layout.BodySize);
 
             //合并最后一行
             SummaryTable.Rows[rows - 1].MergeCells(0, cols - 1);
@@ -506,10 +498,10 @@ namespace WelsaRia
             //计算要插入的表格的行列数
             int rowStartList = 1; //要插入的表格的起始行
             // The data is laid out in two side-by-side blocks of the same columns. Because
-            // colStartList is fixed at 2, the condition below is always taken.
-            int colStartList = 2; //要插入的表格的起始列
+            // blockCount is fixed at 2, the condition below is always taken.
+            int blockCount = 2; //要插入的表格的起始列
             int rows2 = _controller.PointsCount;
-            if (colStartList == 2)
+            if (blockCount == 2)
                 rows2 = (_controller.PointsCount + 1) / 2;
             //将最后一行的行高调整达到最大
             SummaryTable.Rows[rows - 1].Height = (rows2 + 1) * rowHeight;
@@ -538,7 +530,7 @@ namespace WelsaRia
             rows2 = rows2 + rowStartList;
             // Each block repeats all selected columns. With 3 columns per block the table has 6
             // columns.
-            int cols2 = seqColumns.Count * colStartList;
+            int cols2 = seqColumns.Count * blockCount;
 
             //设定表格样式
             Xceed.Document.NET.Table SummaryTable2 = SummaryTable.Rows[rows - 1].Cells[0].Paragraphs[0].InsertTableBeforeSelf(rows2, cols2);
@@ -552,7 +544,7 @@ namespace WelsaRia
             SummaryTable2.SetTableCellMargin(TableCellMarginType.right, 0);
 
             //自适应列宽
-            double widthOfCols = wight / cols2 * 20;
+            double widthOfCols = pageWidth / cols2 * 20;
             for (int i = 0; i < cols2; i++)
                 SummaryTable2.SetColumnWidth(i, widthOfCols, true);
 
@@ -565,7 +557,7 @@ namespace WelsaRia
             }
 
             //设定数据表头名称
-            for (int i = 0; i < colStartList; i++)
+            for (int i = 0; i < blockCount; i++)
             {
                 for (int j = 0; j < colsOf1Row; j++)
                 {
@@ -575,7 +567,7 @@ namespace WelsaRia
                     Paragraph paraph_2_0 = SummaryTable2.Rows[0].Cells[j + seqColumns.Count * i].Paragraphs[0];
                     paraph_2_0.Append(seqName);
                     paraph_2_0.Font(fontName);
-                    paraph_2_0.FontSize(_layout.BodySize);
+                    paraph_2_0.FontSize(layout.BodySize);
                     paraph_2_0.Alignment = Alignment.center;
                 }
             }
@@ -584,14 +576,14 @@ namespace WelsaRia
             CSWTData swtData = _controller.SwtData;
             for (int i = 0; i < rows2 - rowStartList; i++)
             {
-                for (int j = 0; j < colStartList; j++)
+                for (int j = 0; j < blockCount; j++)
                 {// 比如01 11 21，02 12 22......
 
                     // Table row i holds points 2i and 2i+1, so row 3 shows points 6 and 7.
-                    var tempI = i * colStartList + j;
+                    var pointIndex = i * blockCount + j;
                     // With an odd point count the right half of the last row has no point, and it
                     // stays empty.
-                    if (tempI >= _controller.PointsCount)
+                    if (pointIndex >= _controller.PointsCount)
                     {
                         //说明后面的数据没有了，因此对应的行单元格不需要继续填充
                         break;
@@ -600,12 +592,12 @@ namespace WelsaRia
                     for (int k = 0; k < colsOf1Row; k++)
                     {
                         //得到数据字符串
-                        string digitValue = GetCSWTDataValue(swtData, seqColumns[k], tempI);
+                        string digitValue = GetCSWTDataValue(swtData, seqColumns[k], pointIndex);
                         //添加到表格
                         Paragraph paraph_2_1 = SummaryTable2.Rows[i + rowStartList].Cells[k + seqColumns.Count * j].Paragraphs[0];
                         paraph_2_1.Append(digitValue);
                         paraph_2_1.Font(fontName);
-                        paraph_2_1.FontSize(_layout.BodySize);
+                        paraph_2_1.FontSize(layout.BodySize);
                         paraph_2_1.Alignment = Alignment.center;
                     }
                 }
@@ -701,8 +693,6 @@ namespace WelsaRia
 
         private void insertTitle(DocX document, string title)
         {
-            int paragraphsCount = document.Paragraphs.Count;
-
             Paragraph paragraph = document.InsertParagraph(title);
             paragraph.Font("宋体");
             // Without layout settings the title falls back to size 20.

@@ -432,13 +432,13 @@ namespace WelsaRia
                                 if (!_canShow)
                                     return;
 
-                                int xIndex = 6;
+                                int tickLength = 6;
                                 float curHei = _zoneHeight / 2;
-                                float depth = _pointIdxOffset;
+                                float depth;
                                 grap.DrawLine(pen, width - 1, 0, width - 1, height);
                                 for (int i = 0; i < _pagePointCount; i++)
                                 {
-                                    grap.DrawLine(pen, width - xIndex, curHei, width, curHei);
+                                    grap.DrawLine(pen, width - tickLength, curHei, width, curHei);
                                     // Stops at the last point when the page is taller than the
                                     // remaining list.
                                     if (i + _pointIdxOffset >= _controller.PointsCount)
@@ -490,7 +490,7 @@ namespace WelsaRia
             _endTime = _controller.GetXAxisScale(ref _startTime);
             _msPerPixel = (_endTime - _startTime) / this.pictureBoxGraph.Width;
 
-            float curHei = 0;
+            float curHei;
             using (SolidBrush sb = new SolidBrush(this.CurPointBackColor))
             {
                 using (Pen pen = new Pen(_coordinateLineColor, 1.0f))
@@ -527,9 +527,8 @@ namespace WelsaRia
         {
             int width = this.pictureBoxGraph.Width;
 
-            int height = this.pictureBoxGraph.Height;
-            Pen pDown = new Pen(Color.FromArgb(_gridLineColorAlpha, _coordinateLineColor));
-            float velodityPos = -1;
+            Pen wavePen = new Pen(Color.FromArgb(_gridLineColorAlpha, _coordinateLineColor));
+            float velocityPos;
 
             CSWTPointData curPointData = _controller.SwtData.Points[pointIdx];
 
@@ -548,36 +547,36 @@ namespace WelsaRia
                 amend = 0;
             }
 
-            float iateTime = _controller.SampleInteval;
-            float delayTime, x, x1, y, y1;
+            float sampleInterval = _controller.SampleInteval;
+            float delayTime, x, y;
             // Baseline of the row, at its vertical centre. For example, point 5 with offset 3 and
             // a zone height of 50 gives (2 + 0.5) * 50 = 125.
             float posY = (float)((pointIdx - _pointIdxOffset + 0.5) * _zoneHeight);
 
             //hor line  
-            pDown.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-            grap.DrawLine(pDown, 0, posY, width, posY);
-            pDown.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+            wavePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            grap.DrawLine(wavePen, 0, posY, width, posY);
+            wavePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
             float n;
             //draw wave
-            if ((int)_controller.WaveType == (int)EWaveType.Shear)
+            if (_controller.WaveType == EWaveType.Shear)
             {
                 delayTime = curPointData.SwDelayTime;
-                pDown.Color = _xWaveColor;
+                wavePen.Color = _xWaveColor;
 
                 #region x
                 // The trace starts at the point's delay plus its own shift, measured from the axis
                 // start, in pixels. Channel groups are picked by CurDirection plus 0, 3 or 6.
-                x = x1 = (delayTime + curPointData.MoveLRCounter[_controller.CurDirection + 0] - _startTime) / _msPerPixel;
+                x = (delayTime + curPointData.MoveLRCounter[_controller.CurDirection + 0] - _startTime) / _msPerPixel;
                 // Screen Y grows downward, so the sample is subtracted to plot positive values
                 // above the baseline.
-                y = y1 = posY - curPointData.Data[_controller.CurDirection + 0][0] * _controller.SysConfig.WaveMultipleUnit * amend;
+                y = posY - curPointData.Data[_controller.CurDirection + 0][0] * _controller.SysConfig.WaveMultipleUnit * amend;
                 // The lead-in baseline and the vertical step up to the first sample are drawn only
                 // when the trace starts inside the box.
                 if (x > 0)
                 {
-                    grap.DrawLine(pDown, 0, posY, x, posY);
-                    grap.DrawLine(pDown, x, posY, x, y);
+                    grap.DrawLine(wavePen, 0, posY, x, posY);
+                    grap.DrawLine(wavePen, x, posY, x, y);
                 }
                 List<PointF> list = new List<PointF>();
                 list.Add(new PointF(x, y));
@@ -586,7 +585,7 @@ namespace WelsaRia
                 {
                     // Each sample advances by one sample interval in pixels. For example, 0.1 ms
                     // at 0.05 ms per pixel is a 2 px step.
-                    x = x + iateTime / _msPerPixel;
+                    x = x + sampleInterval / _msPerPixel;
                     y = posY - curPointData.Data[_controller.CurDirection + 0][i] * _controller.SysConfig.WaveMultipleUnit * amend + n;
                     list.Add(new PointF(x, y));
                     // The first sample past the right edge is still added, so the polyline reaches
@@ -597,24 +596,24 @@ namespace WelsaRia
                     }
                 }
                    
-                grap.DrawLines(pDown, list.ToArray());
+                grap.DrawLines(wavePen, list.ToArray());
                 // When the trace ends before the right edge, it drops back to the baseline and the
                 // baseline continues to the edge.
                 if (x < width)
                 {
-                    grap.DrawLine(pDown, x, y, x, posY);
-                    grap.DrawLine(pDown, x, posY, width, posY);
+                    grap.DrawLine(wavePen, x, y, x, posY);
+                    grap.DrawLine(wavePen, x, posY, width, posY);
                 }
                 #endregion
 
                 #region y
-                pDown.Color = _yWaveColor;
-                x = x1 = (delayTime + curPointData.MoveLRCounter[_controller.CurDirection + 3] - _startTime) / _msPerPixel;
-                y = y1 = posY - curPointData.Data[_controller.CurDirection + 3][0] * _controller.SysConfig.WaveMultipleUnit * amend;
+                wavePen.Color = _yWaveColor;
+                x = (delayTime + curPointData.MoveLRCounter[_controller.CurDirection + 3] - _startTime) / _msPerPixel;
+                y = posY - curPointData.Data[_controller.CurDirection + 3][0] * _controller.SysConfig.WaveMultipleUnit * amend;
                 if (x > 0)
                 {
-                    grap.DrawLine(pDown, 0, posY, x, posY);
-                    grap.DrawLine(pDown, x, posY, x, y);
+                    grap.DrawLine(wavePen, 0, posY, x, posY);
+                    grap.DrawLine(wavePen, x, posY, x, y);
                 }
                     
 
@@ -623,37 +622,37 @@ namespace WelsaRia
                 n = 0;
                 for (int i = 1; i < _controller.SampleLen; i++)
                 {
-                    x = x + iateTime / _msPerPixel;
+                    x = x + sampleInterval / _msPerPixel;
                     y = posY - curPointData.Data[_controller.CurDirection + 3][i] * _controller.SysConfig.WaveMultipleUnit * amend + n;
                     list.Add(new PointF(x, y));
                     if (x > width)
                         break;
                 }
 
-                grap.DrawLines(pDown, list.ToArray());
+                grap.DrawLines(wavePen, list.ToArray());
                 if (x < width)
                 {
-                    grap.DrawLine(pDown, x, y, x, posY);
-                    grap.DrawLine(pDown, x, posY, width, posY);
+                    grap.DrawLine(wavePen, x, y, x, posY);
+                    grap.DrawLine(wavePen, x, posY, width, posY);
                 }
                 #endregion
                 // X position of the picked arrival marker. A time at or before the axis start
                 // gives 0 or less, and then the marker is not drawn.
-                velodityPos = (curPointData.SwTime - _startTime) / _msPerPixel;
+                velocityPos = (curPointData.SwTime - _startTime) / _msPerPixel;
 
             }
             else
             {
                 delayTime = curPointData.PwDelayTime;
-                pDown.Color = _zWaveColor;
+                wavePen.Color = _zWaveColor;
 
                 #region z
-                x = x1 = (delayTime + curPointData.MoveLRCounter[_controller.CurDirection + 6] - _startTime) / _msPerPixel;
-                y = y1 = posY - curPointData.Data[_controller.CurDirection + 6][0] * _controller.SysConfig.WaveMultipleUnit * amend;
+                x = (delayTime + curPointData.MoveLRCounter[_controller.CurDirection + 6] - _startTime) / _msPerPixel;
+                y = posY - curPointData.Data[_controller.CurDirection + 6][0] * _controller.SysConfig.WaveMultipleUnit * amend;
                 if (x > 0)
                 {
-                    grap.DrawLine(pDown, 0, posY, x, posY);
-                    grap.DrawLine(pDown, x, posY, x, y);
+                    grap.DrawLine(wavePen, 0, posY, x, posY);
+                    grap.DrawLine(wavePen, x, posY, x, y);
                 }
 
                 List<PointF> list = new List<PointF>();
@@ -661,37 +660,37 @@ namespace WelsaRia
                 n = 0;
                 for (int i = 1; i < _controller.SampleLen; i++)
                 {
-                    x = x + iateTime / _msPerPixel;
+                    x = x + sampleInterval / _msPerPixel;
                     y = posY - curPointData.Data[_controller.CurDirection + 6][i] * _controller.SysConfig.WaveMultipleUnit * amend + n;
                     list.Add(new PointF(x, y));
                     if (x > width)
                         break;
                 }
                     
-                grap.DrawLines(pDown, list.ToArray());
+                grap.DrawLines(wavePen, list.ToArray());
                 if (x < width)
                 {
-                    grap.DrawLine(pDown, x, y, x, posY);
-                    grap.DrawLine(pDown, x, posY, width, posY);
+                    grap.DrawLine(wavePen, x, y, x, posY);
+                    grap.DrawLine(wavePen, x, posY, width, posY);
                 }
-                velodityPos = (curPointData.PwTime - _startTime) / _msPerPixel;
+                velocityPos = (curPointData.PwTime - _startTime) / _msPerPixel;
                 #endregion
             }
             //draw velocity
-            if (velodityPos > 0)
+            if (velocityPos > 0)
             {
-                pDown.Color = _velocityJudgeColor;
+                wavePen.Color = _velocityJudgeColor;
                 // The marker spans the row, inset by 1 px at the top and bottom so it does not
                 // touch the neighbouring rows.
-                grap.DrawLine(pDown, velodityPos, posY - _zoneHeight / 2 + 1, velodityPos, posY + _zoneHeight / 2 - 1);
+                grap.DrawLine(wavePen, velocityPos, posY - _zoneHeight / 2 + 1, velocityPos, posY + _zoneHeight / 2 - 1);
             }
-            pDown.Dispose();
+            wavePen.Dispose();
         }
 
         //refresh for point select
         public void RefreshPartWave(bool freshlast = true)
         {
-            float posY = 0;
+            float posY;
 
             if (_controller.CurPointIndexList.Count != 0)
             {
@@ -752,8 +751,8 @@ namespace WelsaRia
             _mouseCurXPos = posX;
             Rectangle r = new Rectangle((int)posX-1, 0, 2, pictureBoxGraph.Height);
             pictureBoxGraph.Invalidate(r);
-            Rectangle r1 = new Rectangle((int)lastPosX - 1, 0, 2, pictureBoxGraph.Height);
-            pictureBoxGraph.Invalidate(r1);
+            Rectangle lastRect = new Rectangle((int)lastPosX - 1, 0, 2, pictureBoxGraph.Height);
+            pictureBoxGraph.Invalidate(lastRect);
         } 
 
         public void RefreshOthers()
@@ -868,7 +867,7 @@ namespace WelsaRia
             // type decides which pair is written.
             float adjustTime = _controller.Alogrithm.GetAmendTime(curTime, depth, _controller.SwtData.Config);
 
-            if ((int)_controller.WaveType == (int)EWaveType.Shear)
+            if (_controller.WaveType == EWaveType.Shear)
             {
                 _controller.SwtData.Points[curPointIndex].SwTime = curTime;
                 _controller.SwtData.Points[curPointIndex].SwAdjTime = adjustTime;
@@ -890,7 +889,6 @@ namespace WelsaRia
             // listWave_MouseWheel is attached.
             pictureBoxGraph.Focus();
             _mouseCurXPos = e.X;
-            Rectangle oldRec = new Rectangle((int)_mouseCurXPos - 1, 0, 2, pictureBoxGraph.Height);
             int pointIdx = (int)(e.Y / _zoneHeight) + _pointIdxOffset;
             if (_controller.CurPointIndex == pointIdx)
             {
@@ -1059,7 +1057,7 @@ namespace WelsaRia
             // Rows share the graph height equally. For example, 300 px with 6 points per page
             // gives 50 px per row. The page count is clamped to the point count first, so a short
             // list stretches to fill the box. LargeChange takes the unclamped value.
-            _zoneHeight = (float)this.pictureBoxGraph.Height / (float)_pagePointCount;
+            _zoneHeight = (float)this.pictureBoxGraph.Height / _pagePointCount;
         }
 
         /// <summary>
@@ -1111,7 +1109,7 @@ namespace WelsaRia
             if(type == 3 || type == 2)
             {
                 float depth = _controller.SwtData.Points[_controller.CurPointIndex].Depth;
-                if ((int)_controller.WaveType == (int)EWaveType.Shear)
+                if (_controller.WaveType == EWaveType.Shear)
                 {
                     float time = _controller.SwtData.Points[_controller.CurPointIndex].SwTime;
                     if (type == 3)

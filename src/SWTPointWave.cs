@@ -71,7 +71,7 @@ namespace WelsaRia
             // 修正
             float curPointDepth = _controller.SwtData.Points[_controller.CurPointIndex].Depth;
             float amendedTime = _controller.Alogrithm.GetAmendTime(this._startTime + this.CurJudgeTimePos * this._msPerPixel, curPointDepth, _controller.SwtData.Config);
-            float speed = _controller.SwtData.CalSinglePointSpeed(_controller.CurPointIndex, _controller.WaveType, amendedTime);
+            _controller.SwtData.CalSinglePointSpeed(_controller.CurPointIndex, _controller.WaveType, amendedTime);
 
             // Ends by replaying a click at the stored pick pixel with Clicks 0, so the click
             // handler takes the program-call path. The Y passed lies in the half CurCheckArea
@@ -302,7 +302,7 @@ namespace WelsaRia
                                 {
                                     return;
                                 }
-                                RectangleF rect = new RectangleF(0.0f, 0.0f, (float)n_width, (float)(this._titleSize * 2));
+                                RectangleF rect = new RectangleF(0.0f, 0.0f, n_width, this._titleSize * 2);
                                 drawFormat.LineAlignment = StringAlignment.Center;
                                 drawFormat.Alignment = StringAlignment.Center;
                                 string curDirectionStr = "X";
@@ -369,79 +369,79 @@ namespace WelsaRia
                                 float setX = fromX;
                                 // Each loop step below is 1 ms, moved across in pixels.
                                 float pixelPerX = (float)(1 / this._msPerPixel);
-                                float setY = 8;
-                                float setYAssistY = 5;   // 附助的坐标值
-                                int assistValue = 5;  // 附助坐标
+                                float majorTickHeight = 8;
+                                float minorTickHeight = 5;   // 附助的坐标值
+                                int minorDivisions = 5;  // 附助坐标
                                 int setXValue = (int)this._startTime;
-                                int greaterNumPos = 10;  // 大的标注
+                                int majorStep = 10;  // 大的标注
 
                                 // Major label step by range: from 700 ms it is 200, from 100 it is
                                 // 50, from 10 it is 10, else 5. Minor ticks fall every major / 5
                                 // ms in integer division: 40, 10, 2 or 1.
                                 if (this._endTime >= 700)
                                 {
-                                    greaterNumPos = 200;
+                                    majorStep = 200;
                                 }
                                 else if (this._endTime >= 100)
                                 {
-                                    greaterNumPos = 50;
+                                    majorStep = 50;
                                 }
                                 else if (this._endTime >= 10)
                                 {
-                                    greaterNumPos = 10;
+                                    majorStep = 10;
                                 }
                                 else
                                 {
-                                    greaterNumPos = 5;
+                                    majorStep = 5;
                                 }
-                                RectangleF rect = new RectangleF((float)(fromX - this._coordinateStringSize * 2), (float)(8), (float)(this._coordinateStringSize * 4), (float)(this._coordinateStringSize * 1.5));
+                                RectangleF rect = new RectangleF((float)(fromX - this._coordinateStringSize * 2), 8, this._coordinateStringSize * 4, (float)(this._coordinateStringSize * 1.5));
                                 drawFormat.LineAlignment = StringAlignment.Center;
                                 drawFormat.Alignment = StringAlignment.Center;
                                 grap.DrawLine(p, fromX, 0, n_width, 0);     // 顶部坐标轴线
-                                grap.DrawLine(p, setX, 0, setX, setY);
+                                grap.DrawLine(p, setX, 0, setX, majorTickHeight);
                                 grap.DrawString(setXValue.ToString("F0"), font, drawBrush, rect, drawFormat);
 
-                                float longGap = (float)(greaterNumPos / assistValue * pixelPerX);  // 绘图区域上的大间隔
+                                float longGap = (float)(majorStep / minorDivisions * pixelPerX);  // 绘图区域上的大间隔
                                 int num = 0;
                                 int gap = 0;     // 总间隔
-                                float lastNum = 0;
+                                float lastMajorX = 0;
                                 while (setX + pixelPerX < n_width)
                                 {
                                     setX += pixelPerX;
                                     num++;        //当前应该估取的数目增加
                                     setXValue++;
-                                    if (setXValue % greaterNumPos == 0 || setXValue == 0)
+                                    if (setXValue % majorStep == 0 || setXValue == 0)
                                     {
-                                        grap.DrawLine(p, setX, 0, setX, setY);
-                                        lastNum = setX;
+                                        grap.DrawLine(p, setX, 0, setX, majorTickHeight);
+                                        lastMajorX = setX;
                                         rect.X = setX - this._coordinateStringSize * 2;
                                         // A label near the right edge is pinned and right-aligned.
                                         // Alignment stays Far for every later string, including
                                         // "ms".
                                         if (setX > n_width - pixelPerX && setX > n_width - 2 * this._coordinateStringSize)
                                         {
-                                            rect.X = (float)(n_width - 4 * this._coordinateStringSize);
+                                            rect.X = n_width - 4 * this._coordinateStringSize;
                                             drawFormat.Alignment = StringAlignment.Far;
                                         }
                                         grap.DrawString(setXValue.ToString("F0"), font, drawBrush, rect, drawFormat);
                                         // Minor ticks are drawn backward from each major tick.
                                         // Example: 50 ms since the last major with 10 ms minors
                                         // draws ticks 10, 20, 30 and 40 ms back.
-                                        for (gap = 1; gap < num / (greaterNumPos / assistValue); gap++)
+                                        for (gap = 1; gap < num / (majorStep / minorDivisions); gap++)
                                         {
-                                            grap.DrawLine(p, setX - gap * longGap, 0, setX - gap * longGap, (int)(setYAssistY));  //给了短值
+                                            grap.DrawLine(p, setX - gap * longGap, 0, setX - gap * longGap, (int)(minorTickHeight));  //给了短值
                                         }
                                         num = 0;
                                     }
                                 }
                                 // 右边那个间隔条
-                                setX = lastNum;
+                                setX = lastMajorX;
                                 // Minor ticks continue after the last major tick up to the edge.
                                 while (setX + longGap <= n_width)
                                 {
 
                                     setX += longGap;
-                                    grap.DrawLine(p, setX, 0, setX, (int)(setYAssistY));
+                                    grap.DrawLine(p, setX, 0, setX, (int)(minorTickHeight));
                                 }
 
                                 rect.X = n_width - this._coordinateStringSize * 4;
@@ -482,7 +482,6 @@ namespace WelsaRia
                             drawFormat.Alignment = StringAlignment.Far;
                             drawFormat.LineAlignment = StringAlignment.Center;
                             grap.DrawString(this.mouseCurPosInfo, font, br, rect, drawFormat);
-                            SizeF siz = grap.MeasureString(this.mouseCurPosInterpretationInfo, font);
                             if (!font.Equals(this.labelInterpreInfo.Font)) this.labelInterpreInfo.Font = (Font)font.Clone();   // 副本：font 出 using 即释放
                             this.labelInterpreInfo.ForeColor = this.TitleColor;
                             // The label sits at (10,10), the area RefreshGraphPart also
@@ -535,7 +534,7 @@ namespace WelsaRia
             // height 168, maxY 2 gives 84 / 2 × 0.95 = 39.9 px per unit. An all-zero trace gives 0
             // and draws flat.
             float multY = maxY > 0 ? (n_height / 2) / maxY * 95 / 100 : 0;
-            float samplingRate = _controller.SampleInteval;
+            float sampleInterval = _controller.SampleInteval;
             float delayTime = _controller.CurPointDelay;
 
             float correctValue;
@@ -559,7 +558,7 @@ namespace WelsaRia
                 {
                     // Each sample advances SampleInteval / ms-per-pixel. Example: 0.1 ms at 0.4
                     // ms/px gives 0.25 px.
-                    tempX += samplingRate / this._msPerPixel;
+                    tempX += sampleInterval / this._msPerPixel;
                     tempY = pointData.Data[_controller.CurDirection + 0][i] * _controller.SysConfig.WaveMultipleUnit * multY - correctValue;
                     pList.Add(new PointF(tempX, tempY));  // 曲线绝对值，控制压缩还原系数
                     if (tempX > n_width)
@@ -591,7 +590,7 @@ namespace WelsaRia
                 //  tempX:时间计算出来的点，tempY，实际波形应该显示出来的点
                 for (int i = 1; i < _controller.SampleLen; i++)
                 {
-                    tempX += samplingRate / this._msPerPixel;
+                    tempX += sampleInterval / this._msPerPixel;
                     tempY = pointData.Data[_controller.CurDirection + 3][i] * _controller.SysConfig.WaveMultipleUnit * multY - correctValue;
                     if (tempX > n_width)
                     {
@@ -628,7 +627,7 @@ namespace WelsaRia
                 correctValue = 0;  // 不进行修正
                 for (int i = 1; i < _controller.SampleLen; i++)
                 {
-                    tempX += samplingRate / this._msPerPixel;
+                    tempX += sampleInterval / this._msPerPixel;
                     tempY = pointData.Data[_controller.CurDirection + 6][i] * _controller.SysConfig.WaveMultipleUnit * multY - correctValue;
                     pList.Add(new PointF(tempX, tempY));
                     if (tempX > n_width)
@@ -666,8 +665,7 @@ namespace WelsaRia
             {
                 for (int j = 0; j < _controller.SwtData.FileInf.SampleLen; j++)
                 {
-                    float val = _controller.SwtData.Points[_controller.CurPointIndex].Data[i][j];
-                    freqData.Data[i][j] = val;
+                    freqData.Data[i][j] = _controller.SwtData.Points[_controller.CurPointIndex].Data[i][j];
                 }
             }
             _controller.Psd(freqData);
@@ -675,8 +673,7 @@ namespace WelsaRia
             float maxY = freqData.GetMaxY(_controller.WaveType, _controller.CurDirection);
             // This uses full height, not half, because the spectrum rises from the bottom edge.
             float multY = maxY > 0 ? n_height / maxY * 95 / 100 : 0;
-            float samplingRate = (float)_controller.SampleInteval;
-            float delayTime = _controller.CurPointDelay;
+            float sampleInterval = _controller.SampleInteval;
 
             if (_controller.WaveType == EWaveType.Shear)
             {
@@ -689,7 +686,7 @@ namespace WelsaRia
                 }
                 for (int i = 1; i < _controller.SampleLen; i++)
                 {
-                    tempX += samplingRate / this._msPerPixel;
+                    tempX += sampleInterval / this._msPerPixel;
                     tempY = (n_height - freqData.Data[_controller.CurDirection + 0][i] * multY);
 
                     grap.DrawLine(p, fromX, fromY, tempX, tempY);
@@ -717,7 +714,7 @@ namespace WelsaRia
                 }
                 for (int i = 1; i < _controller.SampleLen; i++)
                 {
-                    tempX += samplingRate / this._msPerPixel;
+                    tempX += sampleInterval / this._msPerPixel;
                     tempY = (n_height - freqData.Data[_controller.CurDirection + 3][i] * multY);
 
                     grap.DrawLine(p, fromX, fromY, tempX, tempY);
@@ -747,7 +744,7 @@ namespace WelsaRia
                 }
                 for (int i = 1; i < _controller.SampleLen; i++)
                 {
-                    tempX += samplingRate / this._msPerPixel;
+                    tempX += sampleInterval / this._msPerPixel;
                     tempY = (n_height - freqData.Data[_controller.CurDirection + 6][i] * _controller.SysConfig.WaveMultipleUnit * multY);
 
                     grap.DrawLine(p, fromX, fromY, tempX, tempY);
@@ -817,8 +814,8 @@ namespace WelsaRia
             Rectangle curInfo = new Rectangle(this.pictureBoxGraph.Width / 2, (int)(this.pictureBoxGraph.Height - this._titleSize * 1.5),
                     this.pictureBoxGraph.Width / 2, (int)(this._titleSize * 1.5));
             this.pictureBoxGraph.Invalidate(curInfo);
-            Rectangle lastInfo = new Rectangle(10, 10, this.pictureBoxGraph.Width / 2, (int)(this._titleSize * 1.5));
-            this.pictureBoxGraph.Invalidate(lastInfo);
+            Rectangle interInfo = new Rectangle(10, 10, this.pictureBoxGraph.Width / 2, (int)(this._titleSize * 1.5));
+            this.pictureBoxGraph.Invalidate(interInfo);
             pictureBoxGraph_MouseMove(this.pictureBoxGraph, new MouseEventArgs(MouseButtons.None, 0, (int)this._mouseCurXPos, 0, 0));
         }
         #region 右键菜单处理
@@ -859,26 +856,26 @@ namespace WelsaRia
             // Converts the pick of the current wave type into a sample count from the window
             // start. Example: a pick of 30 ms, start 0, interval 0.1 ms gives 300. A negative count
             // returns before any snapshot.
-            int valid = (int)((_controller.CurPointTime - this._startTime) / _controller.SampleInteval);
-            if (valid < 0 || _controller.CurPointIndex < 0)  // 没有达到当前点的走时值所在位置。
+            int pickSample = (int)((_controller.CurPointTime - this._startTime) / _controller.SampleInteval);
+            if (pickSample < 0 || _controller.CurPointIndex < 0)  // 没有达到当前点的走时值所在位置。
             {
                 return;
             }
             _controller.SaveOperate();
-            _controller.ClearWaveFront(valid);
+            _controller.ClearWaveFront(pickSample);
             this.OnWaveClickEvent(new WaveClickEventArgs(1));  // 清理波形，可否撤销操作
             this.pictureBoxGraph.Refresh();
         }
 
         private void tsmiClearBehind_Click(object sender, EventArgs e)
         {
-            int valid = (int)((_controller.CurPointTime - this._startTime) / _controller.SampleInteval);
-            if (valid < 0 || _controller.CurPointIndex < 0)  // 没有达到当前点的走时值所在位置。
+            int pickSample = (int)((_controller.CurPointTime - this._startTime) / _controller.SampleInteval);
+            if (pickSample < 0 || _controller.CurPointIndex < 0)  // 没有达到当前点的走时值所在位置。
             {
                 return;
             }
             _controller.SaveOperate();
-            _controller.ClearWaveBehind(valid);
+            _controller.ClearWaveBehind(pickSample);
             this.OnWaveClickEvent(new WaveClickEventArgs(1));
             this.pictureBoxGraph.Refresh();
         }
@@ -952,10 +949,10 @@ namespace WelsaRia
                 pointIndex = _controller.PointsCount - 1;
             }
             float curPointDepth = _controller.SwtData.Points[pointIndex].Depth;
-            float valid = (_controller.SwtData.Points[pointIndex].SwTime - this._startTime) / this._msPerPixel;
+            float pickPixel = (_controller.SwtData.Points[pointIndex].SwTime - this._startTime) / this._msPerPixel;
             // Snaps SwTime to a whole pixel as a click would. Example: start 0, 0.4 ms/px, 30.3 ms
             // becomes pixel 75.75, then 75, then 30.0 ms.
-            float curTime = this._startTime + (int)valid * this._msPerPixel;
+            float curTime = this._startTime + (int)pickPixel * this._msPerPixel;
             float amendedTime = _controller.Alogrithm.GetAmendTime(curTime, curPointDepth, _controller.SwtData.Config);
             // Only S-wave mode writes the snapped times back.
             if (_controller.WaveType == EWaveType.Shear)   // s波更新立即，p波不必
@@ -973,8 +970,7 @@ namespace WelsaRia
             }
             // This is the same cumulative Vse as the click handler, but LowestPointSeSpeed is not
             // set here.
-            float lowestPointSeSpeed = curPointDepth / curTotalTime;
-            return lowestPointSeSpeed;
+            return curPointDepth / curTotalTime;
         }
     }
 }

@@ -480,10 +480,10 @@ namespace WelsaRia
           // ms. Example: 2 px per ms gives a step of 22, and 0.5 px per ms gives 90. The test uses
           // absolute time, so labels fall on multiples of the step, not on offsets from
           // _startTime.
-          int sign = (int)(45.0f / _pixelPerTimeUnit);
-          sign = sign < 10 ? 10 : sign;
+          int labelStep = (int)(45.0f / _pixelPerTimeUnit);
+          labelStep = labelStep < 10 ? 10 : labelStep;
 
-          if (time % sign == 0)
+          if (time % labelStep == 0)
           {
               rectangle.X = xCoord - _coordinateStringSize * 2;
               graphics.DrawLine(pen, xCoord, yCoord, xCoord, yCoord + axisLength);
@@ -513,16 +513,16 @@ namespace WelsaRia
       int height = pictureBoxGraph.Height;
       Graphics graphics = e.Graphics;
       string str;
-      float velocity = 0;
+      float velocity;
       SolidBrush solidBrushString = new SolidBrush(_titleColor);
       StringFormat stringFormat = new StringFormat();
       Font font = new Font("宋体",_coordinateStringSize);
       Pen pen = new Pen(_coordinateLineColor, 1);
 
-      float xCoord = 0;
-      float xValue = 0;
-      float yCoord = 0;
-      float yValue = 0;
+      float xCoord;
+      float xValue;
+      float yCoord;
+      float yValue;
       float offset  = 0;
 
       // 绘制土层缩略图
@@ -533,8 +533,6 @@ namespace WelsaRia
       if (_showSoil==true)
       {
         pen.Color = _soilLayerColor;
-        xCoord = 0;
-        yCoord = 0;
 
         // Layers are assumed to be ordered by depth. Drawing stops at the first layer ending below
         // the deepest point.
@@ -551,11 +549,11 @@ namespace WelsaRia
             _pixelPerDepthUnit;//因为要从0开始加坐标游历,所以乘以_pixelperdepthunit
           graphics.DrawLine(pen, 0, yCoord - offset,width, yCoord - offset);
 
-          if (_controller.WaveType == 0)
+          if (_controller.WaveType == EWaveType.Shear)
             velocity = _controller.SwtData.Soils.Data[i].Param.SwSpeed;
           else
             velocity = _controller.SwtData.Soils.Data[i].Param.PwSpeed;
-          str =_controller.WaveType == 0 ? "Vs: " : "Vp: ";
+          str =_controller.WaveType == EWaveType.Shear ? "Vs: " : "Vp: ";
           str += string.Format("{0:F0}m/s", velocity);
           // The label is the layer's SketchFilename followed by its velocity, right-aligned just
           // above the layer's lower boundary.
@@ -570,10 +568,6 @@ namespace WelsaRia
       {
         pen.Color = _pointVelocityColor;
 
-        if (_controller.WaveType == 0)
-          velocity = _controller.SwtData.Points[0].SwSpeed;
-        else
-          velocity = _controller.SwtData.Points[0].PwSpeed;
         xCoord = 0;
         yCoord = 0;
 
@@ -584,7 +578,7 @@ namespace WelsaRia
         for (int i = 0; i < _controller.PointsCount; i++)
         {
           //计算波速点坐标
-          if (_controller.WaveType == 0)
+          if (_controller.WaveType == EWaveType.Shear)
             velocity = _controller.SwtData.Points[i].SwSpeed;
           else
             velocity = _controller.SwtData.Points[i].PwSpeed;
@@ -620,7 +614,7 @@ namespace WelsaRia
         for (int i = 0; i < _controller.PointsCount; i++)
         {
           // 计算波速点坐标
-          if (_controller.WaveType == 0)
+          if (_controller.WaveType == EWaveType.Shear)
             xValue = (_controller.SwtData.Points[i].SwTime - _startTime) * _pixelPerTimeUnit;
           else
             xValue = (_controller.SwtData.Points[i].PwTime - _startTime) * _pixelPerTimeUnit;
@@ -646,35 +640,33 @@ namespace WelsaRia
         pen.Color = _soilVelocityColor;
         pen.Width = 2;
 
-        CSWTSoilData swtt = _controller.SwtData.Soils;
+        CSWTSoilData soils = _controller.SwtData.Soils;
         xCoord = 0;
-        yCoord = 0;
-        yValue = offset;
 
         for (int i = 0; i < _controller.SoilCount; i++)
         {
           // Layers starting below the deepest point are not drawn.
-          if (swtt.Data[i].Param.StartDepth > _controller.SwtData.Points[_controller.PointsCount-1].Depth)
+          if (soils.Data[i].Param.StartDepth > _controller.SwtData.Points[_controller.PointsCount-1].Depth)
           {
             break;
           }
 
           //计算波速点坐标
-          if (_controller.WaveType == 0)
-            velocity = swtt.Data[i].Param.SwSpeed;
+          if (_controller.WaveType == EWaveType.Shear)
+            velocity = soils.Data[i].Param.SwSpeed;
           else
-            velocity = swtt.Data[i].Param.PwSpeed;
+            velocity = soils.Data[i].Param.PwSpeed;
 
           xValue = velocity * _pixelPerVelocityUnit; //为了定位，乘以像素速度波单位
-          yCoord = swtt.Data[i].Param.StartDepth * _pixelPerDepthUnit;
+          yCoord = soils.Data[i].Param.StartDepth * _pixelPerDepthUnit;
           // This is a horizontal step from the previous layer's velocity to this layer's velocity
           // at the layer top. The first layer starts from x = 0.
           graphics.DrawLine(pen, xCoord, yCoord - offset, xValue, yCoord - offset);
           yValue = yCoord;
-          yCoord = swtt.Data[i].Param.EndDepth * _pixelPerDepthUnit;
+          yCoord = soils.Data[i].Param.EndDepth * _pixelPerDepthUnit;
 
           // The bottom layer's vertical segment is cut off at the deepest point's depth.
-          if (swtt.Data[i].Param.EndDepth > _controller.SwtData.Points[_controller.PointsCount - 1].Depth)//enddepth为最底层
+          if (soils.Data[i].Param.EndDepth > _controller.SwtData.Points[_controller.PointsCount - 1].Depth)//enddepth为最底层
           {
             yCoord = _controller.SwtData.Points[_controller.PointsCount - 1].Depth * _pixelPerDepthUnit;
           }
@@ -759,7 +751,7 @@ namespace WelsaRia
       if (_mousePosInfo.LayerIndex > -1 &&
            _mousePosInfo.LayerIndex < _controller.SwtData.Soils.Data.Count)
       {
-        if (_controller.WaveType == 0)
+        if (_controller.WaveType == EWaveType.Shear)
           velocity = _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.SwSpeed;
         else
           velocity = _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.PwSpeed;
@@ -790,12 +782,12 @@ namespace WelsaRia
         // This converts the pixel movement since the previous MouseMove into velocity units.
         // Example: 6 px at 0.5 px per m/s adds 12 m/s. It must run before _mousePosInfo.X is
         // overwritten below, because the delta is measured from the stored X.
-        float dx = (float)(e.X - _mousePosInfo.X) / _pixelPerVelocityUnit;
+        float velocityDelta = (e.X - _mousePosInfo.X) / _pixelPerVelocityUnit;
 
-        if (_controller.WaveType == 0)
+        if (_controller.WaveType == EWaveType.Shear)
         {
           _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].
-            Param.SwSpeed += dx;
+            Param.SwSpeed += velocityDelta;
           // Clamped to [0, _maxVelocity], so dragging cannot push the line off either end of the
           // axis.
           _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
@@ -808,7 +800,7 @@ namespace WelsaRia
         else
         {
           _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].
-            Param.PwSpeed += dx;
+            Param.PwSpeed += velocityDelta;
           _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
             PwSpeed = Math.Min(_controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
             PwSpeed, _maxVelocity);
@@ -831,7 +823,7 @@ namespace WelsaRia
         return;
       }
 
-      if (_controller.WaveType == 0)
+      if (_controller.WaveType == EWaveType.Shear)
         velocity = _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.SwSpeed;
       else
         velocity = _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.PwSpeed;
@@ -979,12 +971,12 @@ namespace WelsaRia
       // dx is in pixels. X is shifted along with it so a following mouse drag measures from the
       // moved line.
       _mousePosInfo.X += dx;
-      float dx0 = dx / _pixelPerVelocityUnit;
+      float velocityDelta = dx / _pixelPerVelocityUnit;
 
-      if (_controller.WaveType == 0)
+      if (_controller.WaveType == EWaveType.Shear)
       {
         _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
-          SwSpeed += dx0;
+          SwSpeed += velocityDelta;
         _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
           SwSpeed = Math.Min(_controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
           SwSpeed, _maxVelocity);
@@ -995,7 +987,7 @@ namespace WelsaRia
       else
       {
         _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
-          PwSpeed += dx0;
+          PwSpeed += velocityDelta;
         _controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
           PwSpeed = Math.Min(_controller.SwtData.Soils.Data[_mousePosInfo.LayerIndex].Param.
           PwSpeed, _maxVelocity);
@@ -1106,7 +1098,7 @@ namespace WelsaRia
     public void VelocityChanged(int type)
     {
       float velocity = 0;
-      if (_controller.WaveType == 0)
+      if (_controller.WaveType == EWaveType.Shear)
       {
         if (type == 0)
         {

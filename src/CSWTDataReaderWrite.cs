@@ -72,7 +72,7 @@ namespace WelsaRia
             if (fileInfo.PointCount < 0 || fileInfo.SoilCount < 0 || fileInfo.SampleLen < 0
                 || (long)fileInfo.SoilCount * (20 + 6 * FLOAT_LEN) > fs.Length
                 || (long)fileInfo.SampleLen * FLOAT_LEN * 9 > fs.Length
-                || (long)fileInfo.PointCount * ((long)fileInfo.SampleLen * FLOAT_LEN * 9 + 5 * INT_LEN + 21 * FLOAT_LEN) > fs.Length)
+                || fileInfo.PointCount * ((long)fileInfo.SampleLen * FLOAT_LEN * 9 + 5 * INT_LEN + 21 * FLOAT_LEN) > fs.Length)
             {
                 fs.Close();
                 return res;
@@ -1272,8 +1272,8 @@ namespace WelsaRia
 
         static private void ReadFileInfo(ref CSWTFileInfo cswtFileInfo, XmlNode fileInfoNode)
         {
-            int temp = 0;
-            XmlElement xmlText = null;
+            int intValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("fileType");
             cswtFileInfo.FileType = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("fileVer");
@@ -1282,11 +1282,11 @@ namespace WelsaRia
             // than falling back to 0.
             cswtFileInfo.FileVer = (xmlText != null && xmlText.InnerText != "") ? Convert.ToInt32(xmlText.InnerText,16) : 0;
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("pointCount");
-            cswtFileInfo.PointCount = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtFileInfo.PointCount = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("soilCount");
-            cswtFileInfo.SoilCount = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtFileInfo.SoilCount = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("sampleLen");
-            cswtFileInfo.SampleLen = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtFileInfo.SampleLen = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
         }
 
         /// <summary>
@@ -1296,8 +1296,8 @@ namespace WelsaRia
         /// <param name="jobCfgNode"></param>
         static private void ReadJobCfg(ref CSWTSettingParam cswtSettingParam, XmlNode jobCfgNode)
         {
-            int temp = 0;
-            float temp1 = 0;
+            int intValue;
+            float floatValue;
             XmlNode prjNode = jobCfgNode.SelectSingleNode("prjCfg");       //工程配置信息
             ReadPrjCfg(ref cswtSettingParam.JobInfo, prjNode);
 
@@ -1307,42 +1307,42 @@ namespace WelsaRia
             XmlNode devNode = jobCfgNode.SelectSingleNode("devCfg");       //仪器配置信息
             ReadDevCfg(ref cswtSettingParam.InstInfo, devNode);
 
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("startDepth");
             // SWTX stores lengths and times in thousandths, so each is divided by 1000: 2500
             // becomes 2.5. startDepth is parsed as an integer, so a fractional value such as
             // "2500.5" fails the parse and gives 0.
-            cswtSettingParam.StartDepth = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp/1000.0f : 0;
+            cswtSettingParam.StartDepth = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue/1000.0f : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("pointGap");
-            cswtSettingParam.PointGap = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            cswtSettingParam.PointGap = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("tvsDistance");
-            cswtSettingParam.TvsDistance = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            cswtSettingParam.TvsDistance = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("tvsHeight");
-            cswtSettingParam.TvsHeight = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            cswtSettingParam.TvsHeight = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("testType");
-            cswtSettingParam.TestType = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtSettingParam.TestType = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("sampleLength");
-            cswtSettingParam.SampleLen = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtSettingParam.SampleLen = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("sSampleInterval");
-            cswtSettingParam.SwSampleInterval = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            cswtSettingParam.SwSampleInterval = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("sDelay");
             // The delay is kept as stored, with no /1000 scaling, unlike the sample intervals
             // beside it.
-            cswtSettingParam.SwDelay = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.SwDelay = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("pSampleInterval");
-            cswtSettingParam.PwSampleInterval = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            cswtSettingParam.PwSampleInterval = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
 
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("pDelay");
-            cswtSettingParam.PwDelay = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.PwDelay = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("maxVelocity");
-            cswtSettingParam.MaxVelocity = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.MaxVelocity = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("soilType");
             // A missing or unparsable soilType gives 1, not 0 like the other fields.
-            cswtSettingParam.SoilType = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 1;
+            cswtSettingParam.SoilType = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 1;
         }
         static private void ReadPrjCfg(ref CSWTJobParam jobInfo, XmlNode prjCfgNode)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = (XmlElement)prjCfgNode.SelectSingleNode("prjName");
             jobInfo.PrjName = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)prjCfgNode.SelectSingleNode("testCom");
@@ -1354,8 +1354,8 @@ namespace WelsaRia
         }
         static private void ReadHoleCfg(ref CSWTHoleParam holeInfo, XmlNode holeCfgNode)
         {
-            float temp = 0;
-            XmlElement xmlText = null;
+            float floatValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("holeNo");
             holeInfo.HoleNum = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("drillStartTime");
@@ -1365,32 +1365,32 @@ namespace WelsaRia
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("waterMeasureTime");
             holeInfo.WaterMeasureTime = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("topElevation");
-            holeInfo.topElevation = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.topElevation = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("bottomElevation");
-            holeInfo.BottomElevation = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.BottomElevation = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("depth");
-            holeInfo.Depth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp/1000.0f : 0;
+            holeInfo.Depth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("stableWaterLevel");
-            holeInfo.StableWaterLevel = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp/1000.0f : 0;
+            holeInfo.StableWaterLevel = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("xPos");
-            holeInfo.XPos = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.XPos = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("yPos");
-            holeInfo.YPos = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.YPos = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("d1");
-            holeInfo.D1 = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.D1 = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("d2");
-            holeInfo.D2 = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.D2 = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
         }
         static private void ReadDevCfg(ref CSWTInstParam instInfo, XmlNode devCfgNode)
         {
-            int temp = 0;
-            XmlElement xmlText = null;
+            int intValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)devCfgNode.SelectSingleNode("triggerSensorType");
-            instInfo.TriggerSensorType = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            instInfo.TriggerSensorType = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)devCfgNode.SelectSingleNode("triggerChn");
-            instInfo.TriggerChn = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            instInfo.TriggerChn = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)devCfgNode.SelectSingleNode("triggerLevel");
-            instInfo.TriggerLevel = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            instInfo.TriggerLevel = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
 
             XmlNode xNode = devCfgNode.SelectSingleNode("X");       //X通道配置
             ReadChCfg(ref instInfo.X, xNode);
@@ -1401,16 +1401,16 @@ namespace WelsaRia
         }
         static private void ReadChCfg(ref CSWTXyzParam xyzParam, XmlNode xyzNode)
         {
-            float temp = 0;
-            XmlElement xmlText = null;
+            float floatValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)xyzNode.SelectSingleNode("triggerSensorType");
-            xyzParam.Trigger = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            xyzParam.Trigger = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)xyzNode.SelectSingleNode("zoom");
-            xyzParam.Zoom = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            xyzParam.Zoom = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)xyzNode.SelectSingleNode("lowPass");
-            xyzParam.LowPass = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            xyzParam.LowPass = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)xyzNode.SelectSingleNode("highPass");
-            xyzParam.HighPass = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            xyzParam.HighPass = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
         }
         /// <summary>
         /// 土层参数信息
@@ -1432,33 +1432,33 @@ namespace WelsaRia
         }
         static private void ReadSoil(ref CSoilLayer soilLayer, XmlNode soilNode, EFileType fileType)
         {
-            int temp = 0;
-            float temp1 = 0;
-            XmlElement xmlText = null;
+            int intValue;
+            float floatValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)soilNode.SelectSingleNode("soilName");
             soilLayer.Param.Name = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)soilNode.SelectSingleNode("startDepth");
             // SWTX soil depths and both wave speeds are in thousandths. Thick and capacity are not
             // scaled.
-            soilLayer.Param.StartDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            soilLayer.Param.StartDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("endDepth");
-            soilLayer.Param.EndDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            soilLayer.Param.EndDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("thick");
-            soilLayer.Param.Thick = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            soilLayer.Param.Thick = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("capacity");
-            soilLayer.Param.Capacity = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            soilLayer.Param.Capacity = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("sSpeed");
-            soilLayer.Param.SwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            soilLayer.Param.SwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("pSpeed");
-            soilLayer.Param.PwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            soilLayer.Param.PwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             // isCal, isCustom and the sketch/description/coefficient fields are read only for
             // SWMX. For SWTX they stay at the CSoilLayer defaults.
             if (fileType == EFileType.SWMX)
             {
                 xmlText = (XmlElement)soilNode.SelectSingleNode("isCal");
-                soilLayer.Param.IsCal = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+                soilLayer.Param.IsCal = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
                 xmlText = (XmlElement)soilNode.SelectSingleNode("isCustom");
-                soilLayer.Param.IsCustom = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+                soilLayer.Param.IsCustom = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
                 
                 xmlText = (XmlElement)soilNode.SelectSingleNode("sketchFilename");
                 // Replaces one character with another in the sketch file name before storing it.
@@ -1466,11 +1466,11 @@ namespace WelsaRia
                 xmlText = (XmlElement)soilNode.SelectSingleNode("desc");
                 soilLayer.Desc = (xmlText != null) ? xmlText.InnerText : "";
                 xmlText = (XmlElement)soilNode.SelectSingleNode("ecoef");
-                soilLayer.Ecoef = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+                soilLayer.Ecoef = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
                 xmlText = (XmlElement)soilNode.SelectSingleNode("gcoef");
-                soilLayer.Gcoef = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+                soilLayer.Gcoef = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
                 xmlText = (XmlElement)soilNode.SelectSingleNode("vcoef");
-                soilLayer.Vcoef = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+                soilLayer.Vcoef = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             }
         }
         static private void ReadPoints(ref List<CSWTPointData> points, XmlNode pointsNode)
@@ -1493,33 +1493,33 @@ namespace WelsaRia
             XmlNode devNode = pointNode.SelectSingleNode("devCfg");       //仪器配置信息
             ReadDevCfg(ref point.InstParam, devNode);
 
-            int temp = 0;
-            float temp1 = 0;
-            XmlElement xmlText = null;
+            int intValue;
+            float floatValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)pointNode.SelectSingleNode("index");
-            point.Index = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            point.Index = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("soilLayer");
-            point.SoilLayerIndex = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            point.SoilLayerIndex = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("depth");
             // SWTX point depth, times and speeds are all stored in thousandths and scaled by
             // 1/1000.
-            point.Depth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            point.Depth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("sTime");
-            point.SwTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            point.SwTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("sAdjTime");
-            point.SwAdjTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            point.SwAdjTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("sDelayTime");
-            point.SwDelayTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1/1000.0f : 0;
+            point.SwDelayTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue/1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("sSpeed");
-            point.SwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 /1000.0f : 0;
+            point.SwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue /1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("pTime");
-            point.PwTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 / 1000.0f : 0;
+            point.PwTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue / 1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("pAdjTime");
-            point.PwAdjTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 / 1000.0f : 0;
+            point.PwAdjTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue / 1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("pDelayTime");
-            point.PwDelayTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 / 1000.0f : 0;
+            point.PwDelayTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue / 1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("pSpeed");
-            point.PwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 / 1000.0f : 0;
+            point.PwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue / 1000.0f : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("moveLRCounter");
             // moveLRCounter is a comma-separated list matched to MoveLRCounter by position. More
             // entries than the array holds throws. Values go through Convert.ToSingle with the
@@ -1535,10 +1535,10 @@ namespace WelsaRia
             }
 
             // 导入数据
-            int count0 = pointNode.ChildNodes.Count - 9;                //pointNode 最后有 9 个指向data的标签
+            int firstDataIndex = pointNode.ChildNodes.Count - 9;                //pointNode 最后有 9 个指向data的标签
             for (int i = 0; i < 9; i++)
             {
-                xmlText = (XmlElement)(pointNode.ChildNodes[i + count0]);
+                xmlText = (XmlElement)(pointNode.ChildNodes[i + firstDataIndex]);
                 byte[] buf = Convert.FromBase64String(xmlText.InnerText);               //读入数据
                 List<float> srcdata = new List<float>();
                 List<float> data = new List<float>();
@@ -1595,18 +1595,18 @@ namespace WelsaRia
 
         static private void ReadFileInfoM(ref CSWTFileInfo cswtFileInfo, XmlNode fileInfoNode)
         {
-            int temp = 0;
-            XmlElement xmlText = null;
+            int intValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("fileType");
             cswtFileInfo.FileType = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("fileVer");
             cswtFileInfo.FileVer = (xmlText != null && xmlText.InnerText != "") ? Convert.ToInt32(xmlText.InnerText, 16) : 0;
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("pointCount");
-            cswtFileInfo.PointCount = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtFileInfo.PointCount = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("soilCount");
-            cswtFileInfo.SoilCount = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtFileInfo.SoilCount = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)fileInfoNode.SelectSingleNode("sampleLen");
-            cswtFileInfo.SampleLen = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtFileInfo.SampleLen = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
         }
 
         /// <summary>
@@ -1616,8 +1616,8 @@ namespace WelsaRia
         /// <param name="jobCfgNode"></param>
         static private void ReadJobCfgM(ref CSWTSettingParam cswtSettingParam, XmlNode jobCfgNode)
         {
-            int temp = 0;
-            float temp1 = 0;
+            int intValue;
+            float floatValue;
             XmlNode prjNode = jobCfgNode.SelectSingleNode("prjCfg");       //工程配置信息
             ReadPrjCfgM(ref cswtSettingParam.JobInfo, prjNode);
 
@@ -1627,37 +1627,37 @@ namespace WelsaRia
             XmlNode devNode = jobCfgNode.SelectSingleNode("devCfg");       //仪器配置信息
             ReadDevCfgM(ref cswtSettingParam.InstInfo, devNode);
 
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("startDepth");
             // SWMX values are taken as stored, with no /1000 scaling. This matches WriteJobCfg,
             // which writes the in-memory values directly.
-            cswtSettingParam.StartDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.StartDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("pointGap");
-            cswtSettingParam.PointGap = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.PointGap = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("tvsDistance");
-            cswtSettingParam.TvsDistance = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.TvsDistance = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("tvsHeight");
-            cswtSettingParam.TvsHeight = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.TvsHeight = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("testType");
-            cswtSettingParam.TestType = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtSettingParam.TestType = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("sampleLength");
-            cswtSettingParam.SampleLen = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            cswtSettingParam.SampleLen = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("sSampleInterval");
-            cswtSettingParam.SwSampleInterval = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.SwSampleInterval = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("sDelay");
-            cswtSettingParam.SwDelay = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.SwDelay = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("pSampleInterval");
-            cswtSettingParam.PwSampleInterval = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.PwSampleInterval = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("pDelay");
-            cswtSettingParam.PwDelay = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.PwDelay = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("maxVelocity");
-            cswtSettingParam.MaxVelocity = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            cswtSettingParam.MaxVelocity = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)jobCfgNode.SelectSingleNode("soilType");
-            cswtSettingParam.SoilType = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 1;
+            cswtSettingParam.SoilType = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 1;
         }
         static private void ReadPrjCfgM(ref CSWTJobParam jobInfo, XmlNode prjCfgNode)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = (XmlElement)prjCfgNode.SelectSingleNode("prjName");
             jobInfo.PrjName = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)prjCfgNode.SelectSingleNode("testCom");
@@ -1669,8 +1669,8 @@ namespace WelsaRia
         }
         static private void ReadHoleCfgM(ref CSWTHoleParam holeInfo, XmlNode holeCfgNode)
         {
-            float temp = 0;
-            XmlElement xmlText = null;
+            float floatValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("holeNo");
             holeInfo.HoleNum = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("drillStartTime");
@@ -1680,32 +1680,32 @@ namespace WelsaRia
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("waterMeasureTime");
             holeInfo.WaterMeasureTime = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("topElevation");
-            holeInfo.topElevation = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.topElevation = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("bottomElevation");
-            holeInfo.BottomElevation = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.BottomElevation = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("depth");
-            holeInfo.Depth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.Depth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("stableWaterLevel");
-            holeInfo.StableWaterLevel = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.StableWaterLevel = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("xPos");
-            holeInfo.XPos = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.XPos = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("yPos");
-            holeInfo.YPos = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.YPos = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("d1");
-            holeInfo.D1 = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.D1 = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)holeCfgNode.SelectSingleNode("d2");
-            holeInfo.D2 = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            holeInfo.D2 = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
         }
         static private void ReadDevCfgM(ref CSWTInstParam instInfo, XmlNode devCfgNode)
         {
-            int temp = 0;
-            XmlElement xmlText = null;
+            int intValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)devCfgNode.SelectSingleNode("triggerSensorType");
-            instInfo.TriggerSensorType = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            instInfo.TriggerSensorType = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)devCfgNode.SelectSingleNode("triggerChn");
-            instInfo.TriggerChn = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            instInfo.TriggerChn = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)devCfgNode.SelectSingleNode("triggerLevel");
-            instInfo.TriggerLevel = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            instInfo.TriggerLevel = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
 
             XmlNode xNode = devCfgNode.SelectSingleNode("X");       //X通道配置
             ReadChCfgM(ref instInfo.X, xNode);
@@ -1716,16 +1716,16 @@ namespace WelsaRia
         }
         static private void ReadChCfgM(ref CSWTXyzParam xyzParam, XmlNode xyzNode)
         {
-            float temp = 0;
-            XmlElement xmlText = null;
+            float floatValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)xyzNode.SelectSingleNode("triggerSensorType");
-            xyzParam.Trigger = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            xyzParam.Trigger = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)xyzNode.SelectSingleNode("zoom");
-            xyzParam.Zoom = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            xyzParam.Zoom = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)xyzNode.SelectSingleNode("lowPass");
-            xyzParam.LowPass = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            xyzParam.LowPass = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)xyzNode.SelectSingleNode("highPass");
-            xyzParam.HighPass = (xmlText != null && float.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            xyzParam.HighPass = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
         }
         /// <summary>
         /// 土层参数信息
@@ -1745,42 +1745,42 @@ namespace WelsaRia
         }
         static private void ReadSoilM(ref CSoilLayer soilLayer, XmlNode soilNode, EFileType fileType)
         {
-            int temp = 0;
-            float temp1 = 0;
-            XmlElement xmlText = null;
+            int intValue;
+            float floatValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)soilNode.SelectSingleNode("soilName");
             soilLayer.Param.Name = (xmlText != null) ? xmlText.InnerText : "";
             xmlText = (XmlElement)soilNode.SelectSingleNode("startDepth");
             // SWMX soil depths and speeds are taken unscaled, unlike ReadSoil, which divides them
             // by 1000 for SWTX.
-            soilLayer.Param.StartDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            soilLayer.Param.StartDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("endDepth");
-            soilLayer.Param.EndDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            soilLayer.Param.EndDepth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("thick");
-            soilLayer.Param.Thick = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            soilLayer.Param.Thick = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("capacity");
-            soilLayer.Param.Capacity = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            soilLayer.Param.Capacity = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("sSpeed");
-            soilLayer.Param.SwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            soilLayer.Param.SwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)soilNode.SelectSingleNode("pSpeed");
-            soilLayer.Param.PwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            soilLayer.Param.PwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             if (fileType == EFileType.SWMX)
             {
                 xmlText = (XmlElement)soilNode.SelectSingleNode("isCal");
-                soilLayer.Param.IsCal = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+                soilLayer.Param.IsCal = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
                 xmlText = (XmlElement)soilNode.SelectSingleNode("isCustom");
-                soilLayer.Param.IsCustom = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+                soilLayer.Param.IsCustom = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
                 
                 xmlText = (XmlElement)soilNode.SelectSingleNode("sketchFilename");
                 soilLayer.SketchFilename = (xmlText != null) ? xmlText.InnerText.Replace("粘", "黏") : "";
                 xmlText = (XmlElement)soilNode.SelectSingleNode("desc");
                 soilLayer.Desc = (xmlText != null) ? xmlText.InnerText : "";
                 xmlText = (XmlElement)soilNode.SelectSingleNode("ecoef");
-                soilLayer.Ecoef = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+                soilLayer.Ecoef = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
                 xmlText = (XmlElement)soilNode.SelectSingleNode("gcoef");
-                soilLayer.Gcoef = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+                soilLayer.Gcoef = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
                 xmlText = (XmlElement)soilNode.SelectSingleNode("vcoef");
-                soilLayer.Vcoef = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+                soilLayer.Vcoef = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             }
         }
         static private void ReadPointsM(ref List<CSWTPointData> points, XmlNode pointsNode)
@@ -1801,33 +1801,33 @@ namespace WelsaRia
             XmlNode devNode = pointNode.SelectSingleNode("devCfg");       //仪器配置信息
             ReadDevCfg(ref point.InstParam, devNode);
 
-            int temp = 0;
-            float temp1 = 0;
-            XmlElement xmlText = null;
+            int intValue;
+            float floatValue;
+            XmlElement xmlText;
             xmlText = (XmlElement)pointNode.SelectSingleNode("index");
-            point.Index = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            point.Index = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("soilLayer");
-            point.SoilLayerIndex = (xmlText != null && int.TryParse(xmlText.InnerText, out temp)) ? temp : 0;
+            point.SoilLayerIndex = (xmlText != null && int.TryParse(xmlText.InnerText, out intValue)) ? intValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("depth");
             // SWMX point times, depths and speeds are unscaled, matching the plain ToString values
             // WritePoint emits.
-            point.Depth = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.Depth = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("sTime");
-            point.SwTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.SwTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("sAdjTime");
-            point.SwAdjTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.SwAdjTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("sDelayTime");
-            point.SwDelayTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.SwDelayTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("sSpeed");
-            point.SwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.SwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("pTime");
-            point.PwTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.PwTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("pAdjTime");
-            point.PwAdjTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.PwAdjTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("pDelayTime");
-            point.PwDelayTime = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.PwDelayTime = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("pSpeed");
-            point.PwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out temp1)) ? temp1 : 0;
+            point.PwSpeed = (xmlText != null && float.TryParse(xmlText.InnerText, out floatValue)) ? floatValue : 0;
             xmlText = (XmlElement)pointNode.SelectSingleNode("moveLRCounter");
             string strMoveLRCount = (xmlText != null) ? xmlText.InnerText : "";
             if (strMoveLRCount != "")
@@ -1840,10 +1840,10 @@ namespace WelsaRia
             }
 
             // 导入数据
-            int count0 = pointNode.ChildNodes.Count - 9;                //pointNode 最后有 9 个指向data的标签
+            int firstDataIndex = pointNode.ChildNodes.Count - 9;                //pointNode 最后有 9 个指向data的标签
             for (int i = 0; i < 9; i++)
             {
-                xmlText = (XmlElement)(pointNode.ChildNodes[i + count0]);
+                xmlText = (XmlElement)(pointNode.ChildNodes[i + firstDataIndex]);
                 byte[] buf = Convert.FromBase64String(xmlText.InnerText);               //读入数据
                 List<float> srcdata = new List<float>();
                 List<float> data = new List<float>();
@@ -1896,7 +1896,7 @@ namespace WelsaRia
 
         static private void WriteFileInfo(CSWTFileInfo cswtFileInfo, XmlDocument xmldoc, XmlElement fileInfoElmt)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = xmldoc.CreateElement("fileType"); //创建一个<fileType>节点
             xmlText.InnerText = cswtFileInfo.FileType;
             fileInfoElmt.AppendChild(xmlText);            //添加到<fileInfo>节点中
@@ -1923,7 +1923,7 @@ namespace WelsaRia
         /// <param name="jobCfgElmt"></param>
         static private void WriteJobCfg(CSWTSettingParam cswtSettingParam, XmlDocument xmldoc, XmlElement jobCfgElmt)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = xmldoc.CreateElement("prjCfg");       //工程配置信息
             WritePrjCfg(cswtSettingParam.JobInfo, xmldoc, xmlText);
             jobCfgElmt.AppendChild(xmlText);
@@ -1975,7 +1975,7 @@ namespace WelsaRia
         }
         static private void WritePrjCfg(CSWTJobParam jobInfo, XmlDocument xmldoc, XmlElement prjCfgElmt)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = xmldoc.CreateElement("prjName");
             xmlText.InnerText = jobInfo.PrjName;
             prjCfgElmt.AppendChild(xmlText);
@@ -1991,7 +1991,7 @@ namespace WelsaRia
         }
         static private void WriteHoleCfg(CSWTHoleParam holeInfo, XmlDocument xmldoc, XmlElement holeCfgElmt)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = xmldoc.CreateElement("holeNo");
             xmlText.InnerText = holeInfo.HoleNum;
             holeCfgElmt.AppendChild(xmlText);
@@ -2031,7 +2031,7 @@ namespace WelsaRia
         }
         static private void WriteDevCfg(CSWTInstParam instInfo, XmlDocument xmldoc, XmlElement devCfgElmt)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = xmldoc.CreateElement("triggerSensorType");
             xmlText.InnerText = instInfo.TriggerSensorType.ToString();
             devCfgElmt.AppendChild(xmlText);
@@ -2056,7 +2056,7 @@ namespace WelsaRia
         }
         static private void WriteChCfg(CSWTXyzParam xyzParam, XmlDocument xmldoc, XmlElement xyzCfgElmt)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = xmldoc.CreateElement("triggerSensorType");
             // The trigger value is written under the "triggerSensorType" tag. The channel readers
             // look for that same tag.
@@ -2083,7 +2083,7 @@ namespace WelsaRia
             // fileInfo.SoilCount.
             for (int i = 0; i < cswtSoilData.LayerCount; i++)
             {
-                XmlElement soilElmt = null;
+                XmlElement soilElmt;
                 soilElmt = xmldoc.CreateElement("soil");
                 WriteSoil(cswtSoilData.Data[i], xmldoc, soilElmt);
                 soilsElmt.AppendChild(soilElmt);
@@ -2091,7 +2091,7 @@ namespace WelsaRia
         }
         static private void WriteSoil(CSoilLayer soilLayer, XmlDocument xmldoc, XmlElement soilElmt)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = xmldoc.CreateElement("soilName");
             xmlText.InnerText = soilLayer.Param.Name;
             soilElmt.AppendChild(xmlText);
@@ -2141,7 +2141,7 @@ namespace WelsaRia
             int count = points.Count;
             for (int i = 0; i < count; i++)
             {
-                XmlElement xmlText = null;
+                XmlElement xmlText;
                 xmlText = xmldoc.CreateElement("point");
                 WritePoint(points[i], xmldoc, xmlText);
                 pointsNode.AppendChild(xmlText);
@@ -2149,7 +2149,7 @@ namespace WelsaRia
         }
         static private void WritePoint(CSWTPointData point, XmlDocument xmldoc, XmlElement pointElmt)
         {
-            XmlElement xmlText = null;
+            XmlElement xmlText;
             xmlText = xmldoc.CreateElement("devCfg");       //仪器配置信息
             WriteDevCfg(point.InstParam, xmldoc, xmlText);
             pointElmt.AppendChild(xmlText);

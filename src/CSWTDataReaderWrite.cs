@@ -232,20 +232,20 @@ namespace WelsaRia
                 CSoilLayer soillayer = new CSoilLayer();
                 soillayer.Param.Name = change2String(buf, condata, 20);
                 condata += 20;
-                float tmp_value = BitConverter.ToSingle(buf, condata);
+                float packedDepth = BitConverter.ToSingle(buf, condata);
                 // Start depth and the IsCal flag share one float, stored as IsCal*100000 + depth.
                 // For example, 100012.5 gives IsCal 1 and StartDepth 12.5. The int cast binds
                 // before the division, so the float is truncated first. Near 100000 a float only
                 // resolves steps of 0.0078125, so finer depth fractions do not survive the round
                 // trip when the flag is set.
-                soillayer.Param.IsCal = (int)tmp_value / 100000;
-                soillayer.Param.StartDepth = tmp_value - soillayer.Param.IsCal * 100000;
+                soillayer.Param.IsCal = (int)packedDepth / 100000;
+                soillayer.Param.StartDepth = packedDepth - soillayer.Param.IsCal * 100000;
                 condata += FLOAT_LEN;
-                tmp_value = BitConverter.ToSingle(buf, condata);
+                packedDepth = BitConverter.ToSingle(buf, condata);
                 // Same packing as start depth: IsCustom*100000 + EndDepth. A depth of 100000 or
                 // more would be read back as a flag.
-                soillayer.Param.IsCustom = (int)tmp_value / 100000;
-                soillayer.Param.EndDepth = tmp_value - soillayer.Param.IsCustom * 100000;
+                soillayer.Param.IsCustom = (int)packedDepth / 100000;
+                soillayer.Param.EndDepth = packedDepth - soillayer.Param.IsCustom * 100000;
                 condata += FLOAT_LEN;
                 soillayer.Param.Thick = BitConverter.ToSingle(buf, condata);
                 condata += FLOAT_LEN;
@@ -840,11 +840,11 @@ namespace WelsaRia
         }
         /// <summary>
         /// Writes the full header, job, hole, instrument and soil sections like saveSWMFile,
-        /// followed by a single point. Only channel num of point count is shifted and copied into
+        /// followed by a single point. Only its given channel is shifted and copied into
         /// the sample buffer.
         /// </summary>
         static public bool SplitsaveSWMFile(CSWTFileInfo fileInfo, ref CSWTSettingParam config,
-            ref CSWTSoilData soils, ref List<CSWTPointData> points, string fileName,int count,int num)
+            ref CSWTSoilData soils, ref List<CSWTPointData> points, string fileName,int pointIndex,int channel)
         {
             int INT_LEN = 4, FLOAT_LEN = 4;
             int condata = 0;
@@ -1091,9 +1091,9 @@ namespace WelsaRia
             
                 flen = 3 * INT_LEN + 12 * FLOAT_LEN;
                 System.Array.Clear(buf, 0, flen);
-                // Only one point is written here, picked by count, and the header gives 1 as its
+                // Only one point is written here, picked by pointIndex, and the header gives 1 as its
                 // point count.
-                CSWTPointData point = points[count];
+                CSWTPointData point = points[pointIndex];
                 condata = 0;
                 bufTmp = BitConverter.GetBytes(point.InstParam.TriggerSensorType);
                 Array.Copy(bufTmp, 0, buf, condata, INT_LEN);
@@ -1183,21 +1183,21 @@ namespace WelsaRia
 
                 //数据处理
                 flen = 9 * FLOAT_LEN * fileInfo.SampleLen;
-			    condata = 0 + num * fileInfo.SampleLen * FLOAT_LEN;
+			    condata = 0 + channel * fileInfo.SampleLen * FLOAT_LEN;
                 
                 
                     //数据偏移
                     int r = 0;
-                    if (num < 6)
+                    if (channel < 6)
                     {
-                        // Shifts only the single channel picked by num, with the same zero-fill
+                        // Shifts only the single channel asked for, with the same zero-fill
                         // rule as the full save. Its counter is cleared afterwards, so the shift
                         // is applied once.
-                        r = (int)Math.Round((point.MoveLRCounter[num]) / config.SwSampleInterval);
+                        r = (int)Math.Round((point.MoveLRCounter[channel]) / config.SwSampleInterval);
                     }
                     else
                     {
-                        r = (int)Math.Round((point.MoveLRCounter[num]) / config.PwSampleInterval);
+                        r = (int)Math.Round((point.MoveLRCounter[channel]) / config.PwSampleInterval);
                     }
                     List<float> list = new List<float>();
                     for (int i = 0; i < Math.Abs(r); i++)
@@ -1206,18 +1206,18 @@ namespace WelsaRia
                     }
                     if (r > 0)
                     {
-                        point.Data[num].InsertRange(0, list);
-                        point.Data[num].RemoveRange(point.Data[num].Count - r, r);
+                        point.Data[channel].InsertRange(0, list);
+                        point.Data[channel].RemoveRange(point.Data[channel].Count - r, r);
                     }
                     else if (r < 0)
                     {
-                        point.Data[num].AddRange(list);
-                        point.Data[num].RemoveRange(0, -r);
+                        point.Data[channel].AddRange(list);
+                        point.Data[channel].RemoveRange(0, -r);
                     }
-                    point.MoveLRCounter[num] = 0;
+                    point.MoveLRCounter[channel] = 0;
                     for (int jj = 0; jj < fileInfo.SampleLen; jj++)
                     {    //一个测点中的采样点数
-                        bufTmp = BitConverter.GetBytes(point.Data[num][jj]);
+                        bufTmp = BitConverter.GetBytes(point.Data[channel][jj]);
                         Array.Copy(bufTmp, 0, fileBuf, condata, FLOAT_LEN);
                         condata += FLOAT_LEN;
                     }

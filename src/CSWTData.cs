@@ -138,18 +138,18 @@ namespace WelsaRia
             return true;
         }
 
-        public void SetIfCostumSoilDepth(bool bCostom)
+        public void SetIfCostumSoilDepth(bool isCustom)
         {
-            _soils.isCustomed = bCostom;
+            _soils.isCustomed = isCustom;
         }
 
         public bool SplitSaveFile(string fileName)
         {
-            string s = System.IO.Path.GetFileNameWithoutExtension(_curOpenFileName);
-            string n = System.IO.Path.GetFileName(_curOpenFileName);
+            string baseName = System.IO.Path.GetFileNameWithoutExtension(_curOpenFileName);
+            string nameWithExt = System.IO.Path.GetFileName(_curOpenFileName);
             string fullCurOpenPathFileName = System.IO.Path.GetFullPath(_curOpenFileName);
-            int tmp = fullCurOpenPathFileName.Length - n.Length;
-            string PathName = fullCurOpenPathFileName.Substring(0, tmp);
+            int dirLength = fullCurOpenPathFileName.Length - nameWithExt.Length;
+            string dirPath = fullCurOpenPathFileName.Substring(0, dirLength);
             for (int i = 0; i < _fileInf.PointCount; i++)
             {
                 for (int j = 0; j < 2; j++)
@@ -157,12 +157,12 @@ namespace WelsaRia
                     if (j == 0)
                     {
                         // Each point is written as two files, A and B, next to the open file.
-                        fileName = PathName + s + "&" + Convert.ToString(i + 1) + "A.SF";
+                        fileName = dirPath + baseName + "&" + Convert.ToString(i + 1) + "A.SF";
                         CSWTDataReaderWrite.SplitsaveSWMFile(_fileInf, ref _config, ref _soils, ref _points, fileName, i, j);
                     }
                     else
                     {
-                        fileName = PathName + s + "&" + Convert.ToString(i + 1) + "B.SF";
+                        fileName = dirPath + baseName + "&" + Convert.ToString(i + 1) + "B.SF";
                         CSWTDataReaderWrite.SplitsaveSWMFile(_fileInf, ref _config, ref _soils, ref _points, fileName, i, 3);
                     }
                 }
@@ -212,7 +212,7 @@ namespace WelsaRia
             _fileInf.SoilCount = _soils.Data.Count;
         }
 
-        public int CalTmpDepth(decimal tmp)
+        public int CalTmpDepth(decimal depth)
         {
             if (_isVaryGap)
             {
@@ -222,11 +222,11 @@ namespace WelsaRia
                 for (int j = _pointIndex.Count - 1; j >= 0; j--)
                 {
                     KeyValuePair<float, int> item = _pointIndex.ElementAt(j);
-                    if ((float)tmp == item.Key)
+                    if ((float)depth == item.Key)
                     {
                         return item.Value;
                     }
-                    else if ((float)tmp > item.Key)
+                    else if ((float)depth > item.Key)
                     {
                         // A depth between two indexed points maps to the index after the shallower
                         // one, e.g. keys 2,4,6 and depth 5 give index 2.
@@ -243,21 +243,21 @@ namespace WelsaRia
             // depth equals StartDepth, e.g. StartDepth 1, depth 1 gives 0 and depth 3.5 gives 3.
             if (pointGap == 1f)
             {
-                if (Convert.ToDouble(tmp) == Config.StartDepth)
+                if (Convert.ToDouble(depth) == Config.StartDepth)
                 {
-                    return Convert.ToInt16(Math.Floor(tmp)) - 1;
+                    return Convert.ToInt16(Math.Floor(depth)) - 1;
                 }
                 else
                 {
-                    return Convert.ToInt16(Math.Floor(tmp));
+                    return Convert.ToInt16(Math.Floor(depth));
                 }
             }
 
             // A depth at or below the first point counts gaps from StartDepth, rounded up to the next
             // point (within 0.0001), e.g. StartDepth 2, gap 2 and depth 5 give 2, the 6 m point.
-            if ((float)tmp >= startDepth)
+            if ((float)depth >= startDepth)
             {
-                return Convert.ToInt16(Math.Ceiling(((float)tmp - startDepth) / pointGap - 0.0001f));
+                return Convert.ToInt16(Math.Ceiling(((float)depth - startDepth) / pointGap - 0.0001f));
             }
 
             // pointNum is how many gaps fit into StartDepth, rounded up, e.g. StartDepth 2.5 with
@@ -279,8 +279,8 @@ namespace WelsaRia
 
             listTmpDepth.Add(0);
             listTmpDepth.Reverse();
-            float tmpDepth = (float)tmp;
-            if (tmp < 0)
+            float tmpDepth = (float)depth;
+            if (depth < 0)
             {
                 return -1;
             }
@@ -328,13 +328,13 @@ namespace WelsaRia
         public void CalSoilsVelocity(EWaveType waveType)
         {
             CalEveryPointSpeed();
-            List<float> listTime = null;
-            List<int> listIndex = null;
+            List<float> listTime;
+            List<int> listIndex;
             List<float> listTotalAdjTime = new List<float>();
             for (int i = 0; i < _soils.LayerCount; i++)
             {
-                decimal tmp = Convert.ToDecimal(_soils.Data[i].Param.EndDepth);
-                int maxPointIndex = CalTmpDepth(tmp);
+                decimal endDepth = Convert.ToDecimal(_soils.Data[i].Param.EndDepth);
+                int maxPointIndex = CalTmpDepth(endDepth);
                 if (maxPointIndex == -1)
                 {
                     return;
@@ -347,39 +347,39 @@ namespace WelsaRia
                     maxPointIndex = _points.Count - 1;
                 }
 
-                float totalSwAdjTime = 0.0f;
+                float totalAdjTime;
                 if (_soils.Data[i].Param.EndDepth == _points.Count)
                 {
-                    totalSwAdjTime = 0.0f;
+                    totalAdjTime = 0.0f;
                 }
                 else if (maxPointIndex >= 1)
                 {
                     if (waveType == EWaveType.Shear)
                     {
-                        totalSwAdjTime = _points[maxPointIndex].SwAdjTime - _points[maxPointIndex - 1].SwAdjTime;
+                        totalAdjTime = _points[maxPointIndex].SwAdjTime - _points[maxPointIndex - 1].SwAdjTime;
                     }
                     else
                     {
-                        totalSwAdjTime = _points[maxPointIndex].PwAdjTime - _points[maxPointIndex - 1].PwAdjTime;
+                        totalAdjTime = _points[maxPointIndex].PwAdjTime - _points[maxPointIndex - 1].PwAdjTime;
                     }
 
-                    Console.WriteLine("totalSwAdjTime is {0}", totalSwAdjTime);
+                    Console.WriteLine("totalSwAdjTime is {0}", totalAdjTime);
                 }
                 else
                 {
                     if (waveType == EWaveType.Shear)
                     {
-                        totalSwAdjTime = _points[maxPointIndex].SwAdjTime;
+                        totalAdjTime = _points[maxPointIndex].SwAdjTime;
                     }
                     else
                     {
-                        totalSwAdjTime = _points[maxPointIndex].PwAdjTime;
+                        totalAdjTime = _points[maxPointIndex].PwAdjTime;
                     }
 
-                    Console.WriteLine("totalSwAdjTime is {0}", totalSwAdjTime);
+                    Console.WriteLine("totalSwAdjTime is {0}", totalAdjTime);
                 }
 
-                float curSwAdjTime = 0.0f;
+                float curAdjTime;
                 if (maxPointIndex >= 0)
                 {
                     if (waveType == EWaveType.Shear)
@@ -387,26 +387,26 @@ namespace WelsaRia
                         // Extends the time at the nearest point to the layer bottom at that
                         // point's speed. Speeds are in m/s and times in ms, hence the factor 1000,
                         // e.g. 2 m beyond a 200 m/s point adds 10 ms.
-                        curSwAdjTime = _points[maxPointIndex].SwAdjTime + (_soils.Data[i].Param.EndDepth - _points[maxPointIndex].Depth) / (_points[maxPointIndex].SwSpeed) * 1000.0f;
-                        Console.WriteLine("curSwAdjTime is {0}", curSwAdjTime);
+                        curAdjTime = _points[maxPointIndex].SwAdjTime + (_soils.Data[i].Param.EndDepth - _points[maxPointIndex].Depth) / (_points[maxPointIndex].SwSpeed) * 1000.0f;
+                        Console.WriteLine("curSwAdjTime is {0}", curAdjTime);
                     }
                     else
                     {
-                        curSwAdjTime = _points[maxPointIndex].PwAdjTime + (_soils.Data[i].Param.EndDepth - _points[maxPointIndex].Depth) / (_points[maxPointIndex].PwSpeed) * 1000.0f;
+                        curAdjTime = _points[maxPointIndex].PwAdjTime + (_soils.Data[i].Param.EndDepth - _points[maxPointIndex].Depth) / (_points[maxPointIndex].PwSpeed) * 1000.0f;
                     }
                 }
                 else
                 {
-                    curSwAdjTime = totalSwAdjTime;
+                    curAdjTime = totalAdjTime;
                 }
 
-                listTotalAdjTime.Add(curSwAdjTime);
+                listTotalAdjTime.Add(curAdjTime);
             }
 
             for (int i = 0; i < _soils.LayerCount; i++)
             {
                 Console.WriteLine("EndDepth is {0}", _soils.Data[i].Param.EndDepth);
-                float velocity = 0.0f;
+                float velocity;
                 listIndex = new List<int>();
                 listTime = new List<float>();
                 for (int j = 0; j < _points.Count; j++)
@@ -433,17 +433,16 @@ namespace WelsaRia
                             // Top layer: depth over the cumulative time to its bottom, e.g. 4 m in
                             // 20 ms gives 200 m/s.
                             velocity = _soils.Data[i].Param.EndDepth / listTotalAdjTime[i] * 1000.0f;
-                            int tmp = 0;
-                            tmp = (int)_soils.Data[i].Param.EndDepth;
-                            Console.WriteLine("tmp is {0}", tmp);
+                            int wholeEndDepth = (int)_soils.Data[i].Param.EndDepth;
+                            Console.WriteLine("tmp is {0}", wholeEndDepth);
                             Console.WriteLine("StartDepth is {0}", _soils.Data[i].Param.StartDepth);
                             Console.WriteLine("EndDepth is {0}", _soils.Data[i].Param.EndDepth);
                             // When the layer bottom sits on a whole metre, the speed of the point
                             // at that integer index replaces the computed one. This assumes points
                             // sit one per metre; the index is not checked against the point count.
-                            if (_soils.Data[i].Param.StartDepth - tmp > -0.01 && _soils.Data[i].Param.EndDepth - tmp > -0.01)
+                            if (_soils.Data[i].Param.StartDepth - wholeEndDepth > -0.01 && _soils.Data[i].Param.EndDepth - wholeEndDepth > -0.01)
                             {
-                                velocity = waveType == EWaveType.Shear ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
+                                velocity = waveType == EWaveType.Shear ? _points[wholeEndDepth].SwSpeed : _points[wholeEndDepth].PwSpeed;
                                 Console.WriteLine("3333");
                             }
 
@@ -463,11 +462,10 @@ namespace WelsaRia
                             }
                             else
                             {
-                                int tmp = 0;
-                                tmp = (int)_soils.Data[i].Param.EndDepth;
+                                int wholeEndDepth = (int)_soils.Data[i].Param.EndDepth;
                                 velocity = waveType == EWaveType.Shear ? _soils.Data[i - 1].Param.SwSpeed : _soils.Data[i - 1].Param.PwSpeed;
 
-                                if (_soils.Data[i].Param.EndDepth - tmp > -0.01 && tmp - (_soils.Data[i].Param.EndDepth - _soils.Data[i].Param.Thick) > -0.01)
+                                if (_soils.Data[i].Param.EndDepth - wholeEndDepth > -0.01 && wholeEndDepth - (_soils.Data[i].Param.EndDepth - _soils.Data[i].Param.Thick) > -0.01)
                                 {
                                     if (waveType == EWaveType.Shear)
                                     {
@@ -479,10 +477,10 @@ namespace WelsaRia
                                     }
                                 }
 
-                                tmp = (int)_soils.Data[i].Param.EndDepth;
-                                if (_soils.Data[i].Param.StartDepth - tmp > -0.01 && _soils.Data[i].Param.EndDepth - tmp > -0.01)
+                                wholeEndDepth = (int)_soils.Data[i].Param.EndDepth;
+                                if (_soils.Data[i].Param.StartDepth - wholeEndDepth > -0.01 && _soils.Data[i].Param.EndDepth - wholeEndDepth > -0.01)
                                 {
-                                    velocity = waveType == EWaveType.Shear ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
+                                    velocity = waveType == EWaveType.Shear ? _points[wholeEndDepth].SwSpeed : _points[wholeEndDepth].PwSpeed;
                                     Console.WriteLine("6666");
                                 }
 
@@ -495,14 +493,13 @@ namespace WelsaRia
                             // times at the two layer bottoms.
                             velocity = _soils.Data[i].Param.Thick / (listTotalAdjTime[i] - listTotalAdjTime[i - 1]) * 1000.0f;
                             Console.WriteLine("4444");
-                            int tmp = 0;
-                            tmp = (int)_soils.Data[i].Param.EndDepth;
-                            Console.WriteLine("tmp is {0}", tmp);
+                            int wholeEndDepth = (int)_soils.Data[i].Param.EndDepth;
+                            Console.WriteLine("tmp is {0}", wholeEndDepth);
                             Console.WriteLine("StartDepth is {0}", _soils.Data[i].Param.StartDepth);
                             Console.WriteLine("EndDepth is {0}", _soils.Data[i].Param.EndDepth);
-                            if (_soils.Data[i].Param.StartDepth - tmp > -0.01 && _soils.Data[i].Param.EndDepth - tmp > -0.01)
+                            if (_soils.Data[i].Param.StartDepth - wholeEndDepth > -0.01 && _soils.Data[i].Param.EndDepth - wholeEndDepth > -0.01)
                             {
-                                velocity = waveType == EWaveType.Shear ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
+                                velocity = waveType == EWaveType.Shear ? _points[wholeEndDepth].SwSpeed : _points[wholeEndDepth].PwSpeed;
                                 Console.WriteLine("3333");
                             }
                         }
@@ -517,12 +514,11 @@ namespace WelsaRia
                     else
                     {
                         velocity = waveType == EWaveType.Shear ? _soils.Data[i - 1].Param.SwSpeed : _soils.Data[i - 1].Param.PwSpeed;
-                        int tmp = 0;
-                        tmp = (int)_soils.Data[i].Param.EndDepth;
+                        int wholeEndDepth = (int)_soils.Data[i].Param.EndDepth;
 
-                        if (_soils.Data[i].Param.StartDepth - tmp > -0.01 && _soils.Data[i].Param.EndDepth - tmp > -0.01)
+                        if (_soils.Data[i].Param.StartDepth - wholeEndDepth > -0.01 && _soils.Data[i].Param.EndDepth - wholeEndDepth > -0.01)
                         {
-                            velocity = waveType == EWaveType.Shear ? _points[tmp].SwSpeed : _points[tmp].PwSpeed;
+                            velocity = waveType == EWaveType.Shear ? _points[wholeEndDepth].SwSpeed : _points[wholeEndDepth].PwSpeed;
                         }
                     }
 
@@ -593,20 +589,20 @@ namespace WelsaRia
             }
 
             float deltaDepth = _points[pointIndex].Depth - _points[pointIndex - 1].Depth;
-            float curSwDeltaTime = _points[pointIndex].SwAdjTime - _points[pointIndex - 1].SwAdjTime;
-            if (curSwDeltaTime > 0.0f)
+            float curDeltaTime = _points[pointIndex].SwAdjTime - _points[pointIndex - 1].SwAdjTime;
+            if (curDeltaTime > 0.0f)
             {
-                _points[pointIndex].SwSpeed = deltaDepth / curSwDeltaTime * 1000.0f;
+                _points[pointIndex].SwSpeed = deltaDepth / curDeltaTime * 1000.0f;
             }
             else
             {
                 _points[pointIndex].SwSpeed = 0.0f;
             }
 
-            curSwDeltaTime = _points[pointIndex].PwAdjTime - _points[pointIndex - 1].PwAdjTime;
-            if (curSwDeltaTime > 0.0f)
+            curDeltaTime = _points[pointIndex].PwAdjTime - _points[pointIndex - 1].PwAdjTime;
+            if (curDeltaTime > 0.0f)
             {
-                _points[pointIndex].PwSpeed = deltaDepth / curSwDeltaTime * 1000.0f;
+                _points[pointIndex].PwSpeed = deltaDepth / curDeltaTime * 1000.0f;
             }
             else
             {
@@ -619,7 +615,7 @@ namespace WelsaRia
         /// </summary>
         public float CalSinglePointSpeed(int pointIndex, EWaveType waveType, float adjTime)
         {
-            float result = 0.0f;
+            float result;
             if (pointIndex == 0)
             {
                 if (adjTime > 0.0f)
@@ -634,7 +630,7 @@ namespace WelsaRia
             else
             {
                 float deltaDepth = _points[pointIndex].Depth - _points[pointIndex - 1].Depth;
-                float curDeltaTime = 0.0f;
+                float curDeltaTime;
                 if (waveType == EWaveType.Shear)
                 {
                     curDeltaTime = adjTime - _points[pointIndex - 1].SwAdjTime;
@@ -679,7 +675,7 @@ namespace WelsaRia
         public void CalLandType()
         {
             string desc = "";
-            float velocity = 0.0f;
+            float velocity;
             int cutOffIndex = -1;
             float curDepth = 0.0f;
             List<CSoilLayer> listSL = new List<CSoilLayer>();
@@ -791,21 +787,21 @@ namespace WelsaRia
                     if ((listSL.Count > 0) && (listSL[listSL.Count - 1].Param.StartDepth + listSL[listSL.Count - 1].Param.Thick < 20))
                     {
                         curDepth = 0;
-                        float tmpSpeed = 0.0f;
+                        float travelTime;
 
                         for (int i = 0; i < listSL.Count; i++)
                         {
                             curDepth += listSL[i].Param.Thick;
                         }
 
-                        tmpSpeed = 0;
+                        travelTime = 0;
                         for (int i = 0; i < listSL.Count; i++)
                         {
-                            int everageSpeed = ((int)Math.Round(listSL[i].Param.SwSpeed));
-                            tmpSpeed += listSL[i].Param.Thick / everageSpeed;
+                            int roundedSpeed = ((int)Math.Round(listSL[i].Param.SwSpeed));
+                            travelTime += listSL[i].Param.Thick / roundedSpeed;
                         }
 
-                        velocity = curDepth / tmpSpeed;
+                        velocity = curDepth / travelTime;
                     }
                     else
                     {
@@ -864,22 +860,22 @@ namespace WelsaRia
                         }
                         else
                         {
-                            float tmpSpeed = 0.0f;
+                            float travelTime = 0.0f;
                             for (int i = 0; i < cutOffIndex; i++)
                             {
-                                int everageSpeed = ((int)Math.Round(listSL[i].Param.SwSpeed));
-                                tmpSpeed += listSL[i].Param.Thick / everageSpeed;
+                                int roundedSpeed = ((int)Math.Round(listSL[i].Param.SwSpeed));
+                                travelTime += listSL[i].Param.Thick / roundedSpeed;
                             }
 
                             if (listSL.Count > cutOffIndex)
                             {
                                 // The layer that crosses 20 m counts only down to 20 m, so the
                                 // average covers exactly the top 20 m.
-                                tmpSpeed += (20 - listSL[cutOffIndex].Param.StartDepth) / ((int)Math.Round(listSL[cutOffIndex].Param.SwSpeed));
+                                travelTime += (20 - listSL[cutOffIndex].Param.StartDepth) / ((int)Math.Round(listSL[cutOffIndex].Param.SwSpeed));
                                 curDepth = 20;
                             }
 
-                            velocity = curDepth / tmpSpeed;
+                            velocity = curDepth / travelTime;
                         }
                     }
                 }
@@ -893,12 +889,12 @@ namespace WelsaRia
                         }
                     }
 
-                    float tmpSpeed = 0.0f;
+                    float travelTime = 0.0f;
                     curDepth = 0;
                     for (int i = 0; i < listSL.Count; i++)
                     {
-                        int everageSpeed = ((int)Math.Round(listSL[i].Param.SwSpeed));
-                        tmpSpeed += listSL[i].Param.Thick / everageSpeed;
+                        int roundedSpeed = ((int)Math.Round(listSL[i].Param.SwSpeed));
+                        travelTime += listSL[i].Param.Thick / roundedSpeed;
                         curDepth += listSL[i].Param.Thick;
                     }
 
@@ -908,7 +904,7 @@ namespace WelsaRia
                     }
                     else
                     {
-                        velocity = curDepth / tmpSpeed;
+                        velocity = curDepth / travelTime;
                     }
                 }
             }
@@ -985,7 +981,7 @@ namespace WelsaRia
             if (!_soils.isCustomed)
             {
                 _soils.LandType = desc;
-                _soils.SeDepth = (float)curDepth;
+                _soils.SeDepth = curDepth;
                 _soils.SeSpeed = velocity;
             }
         }
@@ -1120,7 +1116,7 @@ namespace WelsaRia
 
         public void GetMaxMinDelay(EWaveType waveType, ref float maxDelay, ref float minDelay)
         {
-            float tmpVal = 0.0f;
+            float delay;
             if (_points.Count < 1)
             {
                 return;
@@ -1131,14 +1127,14 @@ namespace WelsaRia
             maxDelay = minDelay = waveType == EWaveType.Shear ? _points[0].SwDelayTime : _points[0].PwDelayTime;
             foreach (CSWTPointData point in _points)
             {
-                tmpVal = waveType == EWaveType.Shear ? point.SwDelayTime : point.PwDelayTime;
-                if (tmpVal < minDelay)
+                delay = waveType == EWaveType.Shear ? point.SwDelayTime : point.PwDelayTime;
+                if (delay < minDelay)
                 {
-                    minDelay = tmpVal;
+                    minDelay = delay;
                 }
-                else if (tmpVal > maxDelay)
+                else if (delay > maxDelay)
                 {
-                    maxDelay = tmpVal;
+                    maxDelay = delay;
                 }
             }
         }
@@ -1310,7 +1306,7 @@ namespace WelsaRia
 
         private void SortPoints()
         {
-            bool orderBySwap = false;
+            bool isSorted = false;
             if (_pointIndex == null)
             {
                 _pointIndex = new Dictionary<float, int>();
@@ -1322,14 +1318,14 @@ namespace WelsaRia
 
             // Bubble sort that stops early once a full pass makes no swap; equal depths keep their
             // relative order.
-            for (int k = 1; k < _points.Count && !orderBySwap; k++)
+            for (int k = 1; k < _points.Count && !isSorted; k++)
             {
-                orderBySwap = true;
+                isSorted = true;
                 for (int i = 0; i < _points.Count - k; i++)
                 {
                     if (_points[i].Depth > _points[i + 1].Depth)
                     {
-                        orderBySwap = false;
+                        isSorted = false;
                         CSWTPointData cSWTPointData = _points[i];
                         _points[i] = _points[i + 1];
                         _points[i + 1] = cSWTPointData;

@@ -311,10 +311,10 @@ namespace WelsaRia
         /// <returns></returns>
         public float GetXAxisScale(ref float startTime)
         {
-            float t1 = 0.0f, t2 = 0.0f;
-            SwtData.GetMaxMinDelay(WaveType, ref t1, ref t2);
-            startTime = t2;
-            return t1 + SampleLen * SampleInteval / _waveExpandMultipleHHT;
+            float maxDelay = 0.0f, minDelay = 0.0f;
+            SwtData.GetMaxMinDelay(WaveType, ref maxDelay, ref minDelay);
+            startTime = minDelay;
+            return maxDelay + SampleLen * SampleInteval / _waveExpandMultipleHHT;
         }
         /// <summary>
         /// Filters the specified wave.
@@ -1400,16 +1400,16 @@ namespace WelsaRia
         /// </summary>
         public void CalPointsAdjTime()
         {
-            float depth = 0.0f;
-            float delayTime = 0.0f;
+            float depth;
+            float measuredTime;
             for (int i = 0; i < PointsCount; i++)
             {
-                delayTime = SwtData.Points[i].SwTime;//计算引入点S波修正时间
+                measuredTime = SwtData.Points[i].SwTime;//计算引入点S波修正时间
                 depth = SwtData.Points[i].Depth;//解析点上的深度
-                SwtData.Points[i].SwAdjTime = Alogrithm.GetAmendTime(delayTime, depth, SwtData.Config);//求解剪切波修正时间
+                SwtData.Points[i].SwAdjTime = Alogrithm.GetAmendTime(measuredTime, depth, SwtData.Config);//求解剪切波修正时间
 
-                delayTime = SwtData.Points[i].PwTime;
-                SwtData.Points[i].PwAdjTime = Alogrithm.GetAmendTime(delayTime, depth, SwtData.Config);
+                measuredTime = SwtData.Points[i].PwTime;
+                SwtData.Points[i].PwAdjTime = Alogrithm.GetAmendTime(measuredTime, depth, SwtData.Config);
             }
             this.CalSoilsVelocity();
         }

@@ -279,22 +279,22 @@ namespace WelsaRia
         public CSWTSysConfig()
         {
             // 读取应用程序配置文件初始化运行参数。
-            var pageCountString = ConfigurationManager.AppSettings["listWavePageCount"];
+            var settingValue = ConfigurationManager.AppSettings["listWavePageCount"];
             // Each key must exist in appSettings and parse under the current culture, or
             // construction throws; a missing key gives null and int.Parse then throws.
-            ListWavePageCount = int.Parse(pageCountString);
-            pageCountString = ConfigurationManager.AppSettings["waveMoveLRStep"];
-            WaveMoveLRStep = float.Parse(pageCountString);
-            pageCountString = ConfigurationManager.AppSettings["waveMoveUDStep"];
-            WaveMoveUDStep = float.Parse(pageCountString);
-            pageCountString = ConfigurationManager.AppSettings["waveIATimeStep"];
-            WaveIATimeStep = float.Parse(pageCountString);
-            pageCountString = ConfigurationManager.AppSettings["waveMultipleUnit"];
-            WaveMultipleUnit = int.Parse(pageCountString);
-            pageCountString = ConfigurationManager.AppSettings["freqRefine"];
-            FreqRefine = int.Parse(pageCountString);
-            pageCountString = ConfigurationManager.AppSettings["hatchPatternScale"];
-            HatchPatternScale = double.Parse(pageCountString);
+            ListWavePageCount = int.Parse(settingValue);
+            settingValue = ConfigurationManager.AppSettings["waveMoveLRStep"];
+            WaveMoveLRStep = float.Parse(settingValue);
+            settingValue = ConfigurationManager.AppSettings["waveMoveUDStep"];
+            WaveMoveUDStep = float.Parse(settingValue);
+            settingValue = ConfigurationManager.AppSettings["waveIATimeStep"];
+            WaveIATimeStep = float.Parse(settingValue);
+            settingValue = ConfigurationManager.AppSettings["waveMultipleUnit"];
+            WaveMultipleUnit = int.Parse(settingValue);
+            settingValue = ConfigurationManager.AppSettings["freqRefine"];
+            FreqRefine = int.Parse(settingValue);
+            settingValue = ConfigurationManager.AppSettings["hatchPatternScale"];
+            HatchPatternScale = double.Parse(settingValue);
         }
 
         /// <summary>

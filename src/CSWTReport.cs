@@ -69,7 +69,7 @@ namespace WelsaRia
         /// </summary>
         private void drawRectang2(DxfDocument dxf)
         {
-            TextStyle ts1 = new TextStyle("Chinese text", "verdana.ttf");
+            TextStyle textStyle = new TextStyle("Chinese text", "verdana.ttf");
             CSWTReportLayout layout = LayoutArgs.Layout;
             int reportWidth = layout.ReportWidth;
             int reportHeight = layout.ReportHeight;
@@ -83,104 +83,104 @@ namespace WelsaRia
 
 
             //中间的内框水平线
-            Polyline lineRect2 = new Polyline();
+            Polyline titleRowLine = new Polyline();
             // Both the lower edge of the title row and the upper ends of most column lines sit at
             // 22/23. Lines at 2.6/14 and 9.6/14 run the full height, and the line at 11.8/14
             // exists only in the title row.
-            lineRect2.Vertexes.Add(new PolylineVertex(rectStartX, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
-            lineRect2.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
-            dxf.AddEntity(lineRect2);
+            titleRowLine.Vertexes.Add(new PolylineVertex(rectStartX, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
+            titleRowLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
+            dxf.AddEntity(titleRowLine);
             //编制 的上面的横线
-            Polyline lineRect3 = new Polyline();
-            lineRect3.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 9.6 / 14, rectStartY + reportHeight * 21.2 / 23, rectStartZ));
-            lineRect3.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth, rectStartY + reportHeight * 21.2 / 23, rectStartZ));
-            dxf.AddEntity(lineRect3);
+            Polyline headerSplitLine = new Polyline();
+            headerSplitLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 9.6 / 14, rectStartY + reportHeight * 21.2 / 23, rectStartZ));
+            headerSplitLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth, rectStartY + reportHeight * 21.2 / 23, rectStartZ));
+            dxf.AddEntity(headerSplitLine);
             //说明那行的分隔线
-            Polyline lineRect4 = new Polyline();
-            lineRect4.Vertexes.Add(new PolylineVertex(rectStartX, rectStartY + reportHeight * 20.4 / 23, rectStartZ));
-            lineRect4.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth, rectStartY + reportHeight * 20.4 / 23, rectStartZ));
-            dxf.AddEntity(lineRect4);
+            Polyline headerBottomLine = new Polyline();
+            headerBottomLine.Vertexes.Add(new PolylineVertex(rectStartX, rectStartY + reportHeight * 20.4 / 23, rectStartZ));
+            headerBottomLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth, rectStartY + reportHeight * 20.4 / 23, rectStartZ));
+            dxf.AddEntity(headerBottomLine);
 
             //上面第一个竖的分隔线
-            Polyline lineRect5 = new Polyline();
-            lineRect5.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 1.3 / 14, rectStartY, rectStartZ));
-            lineRect5.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 1.3 / 14, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
-            dxf.AddEntity(lineRect5);
+            Polyline bottomDepthLeftLine = new Polyline();
+            bottomDepthLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 1.3 / 14, rectStartY, rectStartZ));
+            bottomDepthLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 1.3 / 14, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
+            dxf.AddEntity(bottomDepthLeftLine);
 
             //上面第二个竖的分隔线
-            Polyline lineRect6 = new Polyline();
-            lineRect6.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 2.6 / 14, rectStartY, rectStartZ));
-            lineRect6.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 2.6 / 14, rectStartY + reportHeight, rectStartZ));
-            dxf.AddEntity(lineRect6);
+            Polyline histogramLeftLine = new Polyline();
+            histogramLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 2.6 / 14, rectStartY, rectStartZ));
+            histogramLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 2.6 / 14, rectStartY + reportHeight, rectStartZ));
+            dxf.AddEntity(histogramLeftLine);
 
             //上面第三个竖的分隔线
-            Polyline lineRect7 = new Polyline();
-            lineRect7.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 4.4 / 14, rectStartY, rectStartZ));
-            lineRect7.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 4.4 / 14, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
-            dxf.AddEntity(lineRect7);
+            Polyline soilNameLeftLine = new Polyline();
+            soilNameLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 4.4 / 14, rectStartY, rectStartZ));
+            soilNameLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 4.4 / 14, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
+            dxf.AddEntity(soilNameLeftLine);
 
-            Polyline lineRect8 = new Polyline();
-            lineRect8.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 8.3 / 14, rectStartY, rectStartZ));
-            lineRect8.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 8.3 / 14, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
-            dxf.AddEntity(lineRect8);
+            Polyline depthLeftLine = new Polyline();
+            depthLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 8.3 / 14, rectStartY, rectStartZ));
+            depthLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 8.3 / 14, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
+            dxf.AddEntity(depthLeftLine);
 
-            Polyline lineRect9 = new Polyline();
-            lineRect9.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 9.6 / 14, rectStartY, rectStartZ));
-            lineRect9.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 9.6 / 14, rectStartY + reportHeight, rectStartZ));
-            dxf.AddEntity(lineRect9);
+            Polyline velocityLeftLine = new Polyline();
+            velocityLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 9.6 / 14, rectStartY, rectStartZ));
+            velocityLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 9.6 / 14, rectStartY + reportHeight, rectStartZ));
+            dxf.AddEntity(velocityLeftLine);
 
-            Polyline lineRect10 = new Polyline();
-            lineRect10.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 11.8 / 14, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
-            lineRect10.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 11.8 / 14, rectStartY + reportHeight, rectStartZ));
-            dxf.AddEntity(lineRect10);
+            Polyline holeNumLeftLine = new Polyline();
+            holeNumLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 11.8 / 14, rectStartY + reportHeight * 22 / 23.0, rectStartZ));
+            holeNumLeftLine.Vertexes.Add(new PolylineVertex(rectStartX + reportWidth * 11.8 / 14, rectStartY + reportHeight, rectStartZ));
+            dxf.AddEntity(holeNumLeftLine);
 
             //图签的第一行的字
-            double Height3 = reportHeight * 0.3 / 23;
+            double textHeight = reportHeight * 0.3 / 23;
             // The title-row text is centred vertically at 22.5/23, halfway through the row.
-            MText strPrj = new MText(Properties.Resources.String66, new netDxf.Vector2(rectStartX + reportWidth * 13 / 140.0, rectStartY + reportHeight * 22.5 / 23), Height3, reportWidth * 13 / 70.0, ts1);
+            MText strPrj = new MText(Properties.Resources.String66, new netDxf.Vector2(rectStartX + reportWidth * 13 / 140.0, rectStartY + reportHeight * 22.5 / 23), textHeight, reportWidth * 13 / 70.0, textStyle);
             strPrj.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
             dxf.AddEntity(strPrj);
 
-            strPrj = new MText(_controller.SwtData.Config.JobInfo.PrjName, new netDxf.Vector2(rectStartX + reportWidth * 65 / 140.0, rectStartY + reportHeight * 22.5 / 23), Height3, reportWidth * 13 / 70.0, ts1);
+            strPrj = new MText(_controller.SwtData.Config.JobInfo.PrjName, new netDxf.Vector2(rectStartX + reportWidth * 65 / 140.0, rectStartY + reportHeight * 22.5 / 23), textHeight, reportWidth * 13 / 70.0, textStyle);
             strPrj.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
             dxf.AddEntity(strPrj);
 
-            MText mtext1 = new MText(Properties.Resources.String67, new netDxf.Vector2(rectStartX + reportWidth * 107 / 140.0, rectStartY + reportHeight * 22.5 / 23), Height3, reportWidth * 11 / 70.0, ts1);
-            mtext1.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext1);
+            MText holeText = new MText(Properties.Resources.String67, new netDxf.Vector2(rectStartX + reportWidth * 107 / 140.0, rectStartY + reportHeight * 22.5 / 23), textHeight, reportWidth * 11 / 70.0, textStyle);
+            holeText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(holeText);
 
-            mtext1 = new MText(_controller.SwtData.Config.HoleInfo.HoleNum, new netDxf.Vector2(rectStartX + reportWidth * 129 / 140.0, rectStartY + reportHeight * 22.5 / 23), Height3, reportWidth * 11 / 70.0, ts1);
-            mtext1.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext1);
+            holeText = new MText(_controller.SwtData.Config.HoleInfo.HoleNum, new netDxf.Vector2(rectStartX + reportWidth * 129 / 140.0, rectStartY + reportHeight * 22.5 / 23), textHeight, reportWidth * 11 / 70.0, textStyle);
+            holeText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(holeText);
             //图签第一行 工程名称的上面的字
-            MText mtext003 = new MText(Properties.Resources.String68, new netDxf.Vector2(rectStartX + reportWidth * 6.5 / 140, rectStartY + reportHeight * 106.0 / 115), Height3, reportWidth * 10 / 140.0, ts1);
-            mtext003.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext003);
+            MText layerNoText = new MText(Properties.Resources.String68, new netDxf.Vector2(rectStartX + reportWidth * 6.5 / 140, rectStartY + reportHeight * 106.0 / 115), textHeight, reportWidth * 10 / 140.0, textStyle);
+            layerNoText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(layerNoText);
 
-            MText mtext004 = new MText(Properties.Resources.String69, new netDxf.Vector2(rectStartX + reportWidth * 19.5 / 140, rectStartY + reportHeight * 106.0 / 115), Height3, reportWidth * 13 / 140.0, ts1);
-            mtext004.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext004);
+            MText bottomDepthText = new MText(Properties.Resources.String69, new netDxf.Vector2(rectStartX + reportWidth * 19.5 / 140, rectStartY + reportHeight * 106.0 / 115), textHeight, reportWidth * 13 / 140.0, textStyle);
+            bottomDepthText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(bottomDepthText);
 
-            MText mtext005 = new MText(Properties.Resources.String70, new netDxf.Vector2(rectStartX + reportWidth * 35 / 140.0, rectStartY + reportHeight * 106.0 / 115), Height3, reportWidth * 18 / 140.0, ts1);
-            mtext005.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext005);
+            MText histogramText = new MText(Properties.Resources.String70, new netDxf.Vector2(rectStartX + reportWidth * 35 / 140.0, rectStartY + reportHeight * 106.0 / 115), textHeight, reportWidth * 18 / 140.0, textStyle);
+            histogramText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(histogramText);
 
-            MText mtext006 = new MText(Properties.Resources.String71, new netDxf.Vector2(rectStartX + reportWidth * 63.5 / 140, rectStartY + reportHeight * 106.0 / 115), Height3, reportWidth * 39 / 140.0, ts1);
-            mtext006.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext006);
+            MText soilNameText = new MText(Properties.Resources.String71, new netDxf.Vector2(rectStartX + reportWidth * 63.5 / 140, rectStartY + reportHeight * 106.0 / 115), textHeight, reportWidth * 39 / 140.0, textStyle);
+            soilNameText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(soilNameText);
 
-            MText mtext007 = new MText(Properties.Resources.String72, new netDxf.Vector2(rectStartX + reportWidth * 89.5 / 140, rectStartY + reportHeight * 106.0 / 115), Height3, reportWidth * 13 / 140.0, ts1);
-            mtext007.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext007);
+            MText depthText = new MText(Properties.Resources.String72, new netDxf.Vector2(rectStartX + reportWidth * 89.5 / 140, rectStartY + reportHeight * 106.0 / 115), textHeight, reportWidth * 13 / 140.0, textStyle);
+            depthText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(depthText);
 
             // The velocity heading is split over two lines at 108/115 and 104/115 (21.6/23 and
             // 20.8/23), centred on 11.8/14 between 9.6 and 14.
-            MText mtext008 = new MText(Properties.Resources.String73, new netDxf.Vector2(rectStartX + reportWidth * 118 / 140.0, rectStartY + reportHeight * 108.0 / 115), Height3, reportWidth * 44 / 140.0, ts1);
-            mtext008.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext008);
-            MText mtext008_2 = new MText("(m/s)", new netDxf.Vector2(rectStartX + reportWidth * 118 / 140.0, rectStartY + reportHeight * 104.0 / 115), Height3, reportWidth * 44 / 140.0, ts1);
-            mtext008_2.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
-            dxf.AddEntity(mtext008_2);
+            MText velocityText = new MText(Properties.Resources.String73, new netDxf.Vector2(rectStartX + reportWidth * 118 / 140.0, rectStartY + reportHeight * 108.0 / 115), textHeight, reportWidth * 44 / 140.0, textStyle);
+            velocityText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(velocityText);
+            MText velocityUnitText = new MText("(m/s)", new netDxf.Vector2(rectStartX + reportWidth * 118 / 140.0, rectStartY + reportHeight * 104.0 / 115), textHeight, reportWidth * 44 / 140.0, textStyle);
+            velocityUnitText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
+            dxf.AddEntity(velocityUnitText);
         }
 
         /// <summary>
@@ -189,23 +189,23 @@ namespace WelsaRia
         /// </summary>
         private void drawWave2(DxfDocument dxf, EWaveType type = EWaveType.Shear)
         {
-            TextStyle ts1 = new TextStyle("Chinese text", "verdana.ttf");
+            TextStyle textStyle = new TextStyle("Chinese text", "verdana.ttf");
 
             CSWTReportLayout layout = LayoutArgs.Layout;
             double reportWidth = layout.ReportWidth;
             double reportHeight = layout.ReportHeight;
 
-            // The velocity plot starts inside the right-hand column (9.6/14 to 14/14). Height4 is
+            // The velocity plot starts inside the right-hand column (9.6/14 to 14/14). plotWidth is
             // 3.08/14 of the width, so the plot ends at 13.12/14.
             double waveStartX = rectStartX + reportWidth * 10.04 / 14;
             double waveStartY = rectStartY + reportHeight * 2.9 / 23;
 
-            double Height4 = reportWidth * 0.7 * 4.4 / 14;
-            double Height6 = reportHeight * 17.5 / 23;
+            double plotWidth = reportWidth * 0.7 * 4.4 / 14;
+            double plotHeight = reportHeight * 17.5 / 23;
 
             // Text height used for velocity, soil-name and depth labels: 0.0157 of the report
             // width.
-            double Height5 = reportWidth * 0.2 * 4.4 / 14 / 2 * 0.5;
+            double labelHeight = reportWidth * 0.2 * 4.4 / 14 / 2 * 0.5;
 
             CSWTData data = _controller.SwtData;
 
@@ -318,7 +318,6 @@ namespace WelsaRia
                             }
                             else if (LayoutArgs.DataVHistogram.ShowSWave == false && LayoutArgs.DataVHistogram.ShowPWave == true)
                             {
-                                SWValueMin = PWValueMin;
                                 SWValueMinH = PWValueMinH;
                                 SWValueMax = PWValueMax;
                                 SWValueMaxH = PWValueMaxH;
@@ -374,18 +373,18 @@ namespace WelsaRia
                                 SWValue = 0;
                             }
                             // Velocity to X: with the minimum forced to 0, X = waveStartX +
-                            // (v/maxV*wight)/SWValueMax*Height4. For example, with layers at 200
-                            // and 400 m/s, the 400 layer reaches the full Height4 width and the
+                            // (v/maxV*wight)/SWValueMax*plotWidth. For example, with layers at 200
+                            // and 400 m/s, the 400 layer reaches the full plotWidth width and the
                             // 200 layer half of it.
-                            SWPointBegin.X = (SWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * Height4 + waveStartX;
-                            // Depth to Y: the span of layer boundaries is stretched over Height6,
+                            SWPointBegin.X = (SWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
+                            // Depth to Y: the span of layer boundaries is stretched over plotHeight,
                             // with shallower depths higher up. With a hole of 30 m, a boundary at
-                            // 6 m maps to 0.8*height before normalising. Height6 starts at
+                            // 6 m maps to 0.8*height before normalising. plotHeight starts at
                             // waveStartY (2.9/23) and so ends at the 20.4/23 header line.
-                            SWPointBegin.Y = ((holeDepth - data.Soils.Data[j].Param.StartDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * Height6 + waveStartY;
+                            SWPointBegin.Y = ((holeDepth - data.Soils.Data[j].Param.StartDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * plotHeight + waveStartY;
                             SWPointBegin.Z = rectStartZ;
                             SWPointEnd.X = SWPointBegin.X;
-                            SWPointEnd.Y = ((holeDepth - data.Soils.Data[j].Param.EndDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * Height6 + waveStartY;
+                            SWPointEnd.Y = ((holeDepth - data.Soils.Data[j].Param.EndDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * plotHeight + waveStartY;
                             SWPointEnd.Z = rectStartZ;
                             Polyline SWLine = new Polyline();
                             SWLine.Vertexes.Add(new netDxf.Entities.PolylineVertex(SWPointBegin));
@@ -403,11 +402,11 @@ namespace WelsaRia
                             }
                             // P lines are scaled with the shared SW range that was merged above,
                             // not with a separate P range.
-                            PWPointBegin.X = (PWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * Height4 + waveStartX;
-                            PWPointBegin.Y = ((holeDepth - data.Soils.Data[j].Param.StartDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * Height6 + waveStartY;
+                            PWPointBegin.X = (PWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
+                            PWPointBegin.Y = ((holeDepth - data.Soils.Data[j].Param.StartDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * plotHeight + waveStartY;
                             PWPointBegin.Z = rectStartZ;
                             PWPointEnd.X = PWPointBegin.X;
-                            PWPointEnd.Y = ((holeDepth - data.Soils.Data[j].Param.EndDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * Height6 + waveStartY;
+                            PWPointEnd.Y = ((holeDepth - data.Soils.Data[j].Param.EndDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * plotHeight + waveStartY;
                             PWPointEnd.Z = rectStartZ;
                             Polyline PWLine = new Polyline();
                             PWLine.Vertexes.Add(new netDxf.Entities.PolylineVertex(PWPointBegin));
@@ -418,34 +417,34 @@ namespace WelsaRia
                         Vector2 soilNameVector = new Vector2();
                         if (LayoutArgs.DataVHistogram.ShowSWave)
                         {
-                            soilNameVector.X = SWPointBegin.X + Height5 * 0.5;
+                            soilNameVector.X = SWPointBegin.X + labelHeight * 0.5;
                             // The Vs label sits slightly above the middle of the vertical segment
                             // and the Vp label slightly below it, so the two labels do not overlap
                             // when both are shown.
-                            soilNameVector.Y = SWPointEnd.Y + (SWPointBegin.Y - SWPointEnd.Y + 2 * Height5) / 2;
+                            soilNameVector.Y = SWPointEnd.Y + (SWPointBegin.Y - SWPointEnd.Y + 2 * labelHeight) / 2;
                             // Adding 0.5 before the cast rounds the label to the nearest whole m/s
                             // for non-negative speeds.
-                            MText vText = new MText("Vs=" + (int)(SWValue + 0.5), soilNameVector, Height5, reportWidth * 39 / 140, ts1);
+                            MText vText = new MText("Vs=" + (int)(SWValue + 0.5), soilNameVector, labelHeight, reportWidth * 39 / 140, textStyle);
                             vText.AttachmentPoint = MTextAttachmentPoint.MiddleLeft;
                             dxf.AddEntity(vText);
                         }
 
-                        Vector2 soilSymbo = new Vector2();
+                        Vector2 labelVector = new Vector2();
                         if (LayoutArgs.DataVHistogram.ShowPWave)
                         {
-                            soilSymbo.X = PWPointBegin.X + Height5 * 0.5;
-                            soilSymbo.Y = PWPointEnd.Y + (PWPointBegin.Y - PWPointEnd.Y - 2 * Height5) / 2;
-                            MText PText = new MText("Vp=" + (int)(PWValue + 0.5), soilSymbo, Height5, reportWidth * 39 / 140, ts1);
+                            labelVector.X = PWPointBegin.X + labelHeight * 0.5;
+                            labelVector.Y = PWPointEnd.Y + (PWPointBegin.Y - PWPointEnd.Y - 2 * labelHeight) / 2;
+                            MText PText = new MText("Vp=" + (int)(PWValue + 0.5), labelVector, labelHeight, reportWidth * 39 / 140, textStyle);
                             PText.AttachmentPoint = MTextAttachmentPoint.MiddleLeft;
                             dxf.AddEntity(PText);
                         }
 
 
                         Vector3 firstLineBegin = new Vector3();
-                        Vector3 firstLinEnd = new Vector3();
+                        Vector3 firstLineEnd = new Vector3();
                         Vector3 firstLineLast = new Vector3();
                         firstLineBegin.X = rectStartX + reportWidth * 1.3 / 14;
-                        firstLinEnd.X = rectStartX + reportWidth * 8.3 / 14;
+                        firstLineEnd.X = rectStartX + reportWidth * 8.3 / 14;
                         // For the last layer, the bottom boundary line ends at the further right
                         // of the S and P step ends. For every other layer it runs on to the 9.6/14
                         // column line.
@@ -471,8 +470,8 @@ namespace WelsaRia
                             firstLineBegin.Z = rectStartZ;
                             firstLineLast.Y = SWPointEnd.Y;
                             firstLineLast.Z = rectStartZ;
-                            firstLinEnd.Y = SWPointEnd.Y;
-                            firstLinEnd.Z = rectStartZ;
+                            firstLineEnd.Y = SWPointEnd.Y;
+                            firstLineEnd.Z = rectStartZ;
                         }
                         else
                         {
@@ -484,19 +483,19 @@ namespace WelsaRia
                             firstLineBegin.Z = rectStartZ;
                             firstLineLast.Y = SWPointEnd.Y;
                             firstLineLast.Z = rectStartZ;
-                            firstLinEnd.Y = SWPointEnd.Y;
-                            firstLinEnd.Z = rectStartZ;
+                            firstLineEnd.Y = SWPointEnd.Y;
+                            firstLineEnd.Z = rectStartZ;
                         }
 
-                        Polyline lineRect4 = new Polyline();
-                        lineRect4.Vertexes.Add(new PolylineVertex(firstLineBegin));
-                        lineRect4.Vertexes.Add(new PolylineVertex(firstLinEnd));
-                        dxf.AddEntity(lineRect4);
+                        Polyline boundaryLine = new Polyline();
+                        boundaryLine.Vertexes.Add(new PolylineVertex(firstLineBegin));
+                        boundaryLine.Vertexes.Add(new PolylineVertex(firstLineEnd));
+                        dxf.AddEntity(boundaryLine);
 
-                        lineRect4 = new Polyline();
-                        lineRect4.Vertexes.Add(new PolylineVertex(firstLinEnd));
-                        lineRect4.Vertexes.Add(new PolylineVertex(firstLineLast));
-                        dxf.AddEntity(lineRect4);
+                        boundaryLine = new Polyline();
+                        boundaryLine.Vertexes.Add(new PolylineVertex(firstLineEnd));
+                        boundaryLine.Vertexes.Add(new PolylineVertex(firstLineLast));
+                        dxf.AddEntity(boundaryLine);
 
                         Vector2 TPointBegin = new Vector2(rectStartX + reportWidth * 4.4 / 14, SWPointEnd.Y);
                         Vector2 TPointEnd = new Vector2(rectStartX + reportWidth * 2.6 / 14, SWPointEnd.Y);
@@ -506,8 +505,8 @@ namespace WelsaRia
                         string filename = AppDomain.CurrentDomain.BaseDirectory + @"soilgraph\" + layer.SketchFilename + ".pat";
                         if (System.IO.File.Exists(filename))
                         {
-                            HatchPattern patter = HatchPattern.FromFile(filename);
-                            patter.Scale = _controller.SysConfig.HatchPatternScale;
+                            HatchPattern pattern = HatchPattern.FromFile(filename);
+                            pattern.Scale = _controller.SysConfig.HatchPatternScale;
                             LwPolyline polyline = new LwPolyline();
                             polyline.Vertexes.Add(new LwPolylineVertex(start));
                             polyline.Vertexes.Add(new LwPolylineVertex(end));
@@ -520,14 +519,14 @@ namespace WelsaRia
                             };
 
                             //create the hatch
-                            Hatch hatch = new Hatch(patter, boundary, true);
+                            Hatch hatch = new Hatch(pattern, boundary, true);
 
                             //add the hatch to the document
                             dxf.AddEntity(hatch);
                         }
                         soilNameVector.X = rectStartX + reportWidth * 63.5 / 140;
                         soilNameVector.Y = (start.Y + TPointEnd.Y) / 2;
-                        MText text = new MText(layer.SketchFilename, soilNameVector, Height5, reportWidth * 39 / 140, ts1);
+                        MText text = new MText(layer.SketchFilename, soilNameVector, labelHeight, reportWidth * 39 / 140, textStyle);
                         text.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
                         dxf.AddEntity(text);
 
@@ -536,18 +535,18 @@ namespace WelsaRia
                         start = TPointEnd;
                         end = TPointBegin;
 
-                        soilSymbo.X = rectStartX + reportWidth * 89.5 / 140;
-                        soilSymbo.Y = (SWPointEnd.Y + Height5 * 0.6);
+                        labelVector.X = rectStartX + reportWidth * 89.5 / 140;
+                        labelVector.Y = (SWPointEnd.Y + labelHeight * 0.6);
                         // The bottom depth is printed with one decimal both in the depth column
                         // (8.3–9.6) and in the column at 1.3–2.6.
                         string bottom = data.Soils.Data[j].Param.EndDepth.ToString("F1");
-                        MText depthText = new MText(bottom, soilSymbo, Height5, reportWidth * 13 / 140, ts1);
+                        MText depthText = new MText(bottom, labelVector, labelHeight, reportWidth * 13 / 140, textStyle);
                         depthText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
                         dxf.AddEntity(depthText);
 
-                        soilSymbo.X = rectStartX + reportWidth * 19.5 / 140;
-                        soilSymbo.Y = (SWPointEnd.Y + Height5 * 0.6);
-                        depthText = new MText(bottom, soilSymbo, Height5, reportWidth * 13 / 140, ts1);
+                        labelVector.X = rectStartX + reportWidth * 19.5 / 140;
+                        labelVector.Y = (SWPointEnd.Y + labelHeight * 0.6);
+                        depthText = new MText(bottom, labelVector, labelHeight, reportWidth * 13 / 140, textStyle);
                         depthText.AttachmentPoint = MTextAttachmentPoint.MiddleCenter;
                         dxf.AddEntity(depthText);
                         // The horizontal segment at the boundary joins this layer's speed to the
@@ -563,7 +562,7 @@ namespace WelsaRia
                                 {
                                     SWValue = 0;
                                 }
-                                SWPointBegin.X = (SWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * Height4 + waveStartX;
+                                SWPointBegin.X = (SWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
                                 SWPointBegin.Y = SWPointEnd.Y;
                                 Polyline SWLine = new Polyline();
                                 SWLine.Vertexes.Add(new netDxf.Entities.PolylineVertex(SWPointBegin));
@@ -578,7 +577,7 @@ namespace WelsaRia
                                 {
                                     PWValue = 0;
                                 }
-                                PWPointBegin.X = (PWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * Height4 + waveStartX;
+                                PWPointBegin.X = (PWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
                                 PWPointBegin.Y = PWPointEnd.Y;
                                 Polyline PWLine = new Polyline();
                                 PWLine.Vertexes.Add(new netDxf.Entities.PolylineVertex(PWPointBegin));
@@ -664,7 +663,7 @@ namespace WelsaRia
             row0.CreateCell(index++).SetCellValue("Vp(m/s)");
 
             CSWTData data = _controller.SwtData;
-            float tempF = 0;
+            float tempF;
             for (int i = 0; i < data.Points.Count; i++)
             {
                 NPOI.SS.UserModel.IRow row = sheet.CreateRow(i + 1);
@@ -704,7 +703,7 @@ namespace WelsaRia
             row0.CreateCell(index++).SetCellValue("Gd(MPa)");
 
             CSWTData data = _controller.SwtData;
-            float tempF = 0;
+            float tempF;
             for (int i = 0; i < data.Soils.Data.Count; i++)
             {
                 NPOI.SS.UserModel.IRow row = sheet.CreateRow(i + 1);

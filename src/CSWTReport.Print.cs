@@ -301,7 +301,7 @@ namespace WelsaRia
         {
             if (!LayoutArgs.PageNum.Show) return;
 
-            string text = "";
+            string text;
 
             // Styles 0 to 2 show only the current page number. Any other value also appends the
             // total page count from _pageCount.
@@ -533,9 +533,6 @@ namespace WelsaRia
             value ="QUADANOR";
             format.Alignment = StringAlignment.Near;
             graph.DrawString(value, font, System.Drawing.Brushes.Black, rect, format);
-
-            LineStartX = LayoutArgs.MarginLeft * _zoomRatio;
-            LineStartY += layout.RowHeight * _zoomRatio;
 
             // The font, pen and format are created once for the whole table and released here,
             // after the last cell has been drawn.

@@ -25,22 +25,22 @@ namespace WelsaRia
         /// </summary>
         private void printVHistogram(ref Graphics grap, EDrawType type = EDrawType.ExportPrint)
         {
-            CSWTReportLayout bodySize = this.LayoutArgs.Layout;
+            CSWTReportLayout layout = this.LayoutArgs.Layout;
             float reportWidth = this.LayoutArgs.Layout.ReportWidth;
             // The usable height leaves out the title band and the footer. Margins and the header
             // rows are removed per draw type below.
-            float reportHeight = this.LayoutArgs.Layout.ReportHeight - bodySize.TitleHeight -
+            float reportHeight = this.LayoutArgs.Layout.ReportHeight - layout.TitleHeight -
                          (float)this.LayoutArgs.Footer.Size;
             float left = 0.0f;
             float top = 0.0f;
-            float width = reportWidth * (float)this._zoomRatio;
-            float height = reportHeight * (float)this._zoomRatio;
+            float width = reportWidth * this._zoomRatio;
+            float height = reportHeight * this._zoomRatio;
             RectangleF rect = new RectangleF();
             // The zoom ratio is cast to an int before it scales the font size, so a zoom of 1.5
             // gives the same font as a zoom of 1.
-            Font font = new Font("宋体", (float)(bodySize.BodySize * (int)(float)this._zoomRatio), FontStyle.Regular,
+            Font font = new Font("宋体", layout.BodySize * (int)(float)this._zoomRatio, FontStyle.Regular,
                 GraphicsUnit.Pixel);
-            Pen pen = new Pen((Brush)Brushes.Black, 0.1f * (float)this._zoomRatio);
+            Pen pen = new Pen(Brushes.Black, 0.1f * this._zoomRatio);
             StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
             stringFormat.Alignment = StringAlignment.Center;
@@ -54,30 +54,30 @@ namespace WelsaRia
                     // The body starts below the top margin, the title and three rows of general
                     // header. For example, margin 10, title 40, row 20 at zoom 1 gives a top of
                     // 110.
-                    top = (float)(this.LayoutArgs.MarginTop * (int)(float)this._zoomRatio) +
-                           bodySize.TitleHeight * (float)this._zoomRatio +
-                           (float)(bodySize.RowHeight * 3) * (float)this._zoomRatio;
-                    height -= (float)((double)bodySize.RowHeight * 3.0) * (float)this._zoomRatio;
+                    top = this.LayoutArgs.MarginTop * (int)(float)this._zoomRatio +
+                           layout.TitleHeight * (float)this._zoomRatio +
+                           layout.RowHeight * 3 * (float)this._zoomRatio;
+                    height -= (float)(layout.RowHeight * 3.0) * this._zoomRatio;
                     break;
                 case EDrawType.ExportBmp:
                     //图头
                     printGeneralHeader(ref grap);
 
                     left = this.LayoutArgs.MarginLeft * (float)this._zoomRatio;
-                    top = (float)(this.LayoutArgs.MarginTop * (int)(float)this._zoomRatio) +
-                           bodySize.TitleHeight * (float)this._zoomRatio +
-                           (float)(bodySize.RowHeight * 3) * (float)this._zoomRatio;
-                    height -= (float)((double)bodySize.RowHeight * 3.0) * (float)this._zoomRatio;
+                    top = this.LayoutArgs.MarginTop * (int)(float)this._zoomRatio +
+                           layout.TitleHeight * (float)this._zoomRatio +
+                           layout.RowHeight * 3 * (float)this._zoomRatio;
+                    height -= (float)(layout.RowHeight * 3.0) * this._zoomRatio;
                     break;
                 case EDrawType.ExportWmf:
                     //图头
                     printGeneralHeader(ref grap);
 
                     left = this.LayoutArgs.MarginLeft * (float)this._zoomRatio;
-                    top = (float)(this.LayoutArgs.MarginTop * (int)(float)this._zoomRatio) +
-                           bodySize.TitleHeight * (float)this._zoomRatio +
-                           (float)(bodySize.RowHeight * 3) * (float)this._zoomRatio;
-                    height -= (float)((double)bodySize.RowHeight * 3.0) * (float)this._zoomRatio;
+                    top = this.LayoutArgs.MarginTop * (int)(float)this._zoomRatio +
+                           layout.TitleHeight * (float)this._zoomRatio +
+                           layout.RowHeight * 3 * (float)this._zoomRatio;
+                    height -= (float)(layout.RowHeight * 3.0) * this._zoomRatio;
                     break;
                 case EDrawType.ExportWord:
                     // For Word output the origin stays at 0,0 and the height is scaled by _adjust.
@@ -112,10 +112,10 @@ namespace WelsaRia
                 waveList.Add(2);
             }
 
-            float customWidth = width * customRatio;
+            float customWidth;
             int columnCount = 0;
-            float columnWidth = customWidth / (float) columnCount;
-            float waveWidth = width - customWidth;
+            float columnWidth;
+            float waveWidth;
 
             List<int> customTitleList = new List<int>();
             customTitleList.Add((int) ECustomTitle.ECT_Serial);
@@ -159,11 +159,6 @@ namespace WelsaRia
                 customTitleList.Add((int) ECustomTitle.ECT_Ctime);
                 columnCount++;
             }
-
-            int customColumnCount = customTitleList.Count;
-            // This width is provisional. It is recomputed from columnCount once customRatio has
-            // been chosen from the table below.
-            columnWidth = customWidth / (float) customColumnCount;
 
             // The share of the page width given to the custom columns depends on how many columns
             // are shown and whether point velocity adds a second sub-column per wave. Column
@@ -311,7 +306,7 @@ namespace WelsaRia
             // For example, a width of 1000 with a ratio of 0.35 gives 350 for the custom part.
             // With 5 columns each is 70 wide, and with two waves each wave column is 325 wide.
             customWidth = width * customRatio;
-            columnWidth = customWidth / (float) columnCount;
+            columnWidth = customWidth / columnCount;
             if (isOnlyOneWave)
             {
                 waveWidth = width - customWidth;
@@ -323,7 +318,7 @@ namespace WelsaRia
             }
 
             // The column header is four rows tall, measured below the general header.
-            float headerHeight = 4f * (float) bodySize.RowHeight * (float) this._zoomRatio;
+            float headerHeight = 4f * layout.RowHeight * this._zoomRatio;
             CSWTData swtData = this._controller.SwtData;
             rect.X = left;
             rect.Y = top;
@@ -443,15 +438,15 @@ namespace WelsaRia
                         top + height);
                     if (waveList[waveIndex] == 1)
                     {
-                        RectangleF rectf2 = new RectangleF(rect.X + columnWidth * waveColumnScale / 2,
+                        RectangleF pointRect = new RectangleF(rect.X + columnWidth * waveColumnScale / 2,
                             rect.Y, rect.Width, rect.Height);
-                        grap.DrawString("Vs(m/s)", font, Brushes.Black, rectf2, stringFormat);
+                        grap.DrawString("Vs(m/s)", font, Brushes.Black, pointRect, stringFormat);
                     }
                     else if (waveList[waveIndex] == 2)
                     {
-                        RectangleF rectf2 = new RectangleF(rect.X + columnWidth * waveColumnScale / 2,
+                        RectangleF pointRect = new RectangleF(rect.X + columnWidth * waveColumnScale / 2,
                             rect.Y, rect.Width, rect.Height);
-                        grap.DrawString("Vp(m/s)", font, Brushes.Black, rectf2, stringFormat);
+                        grap.DrawString("Vp(m/s)", font, Brushes.Black, pointRect, stringFormat);
                     }
                 }
 
@@ -466,12 +461,12 @@ namespace WelsaRia
                 {
                     // The histogram starts right after the value sub-columns of its wave column.
                     // Its width is whatever remains of waveWidth after them.
-                    this.drawSPVHistogram(ref grap, left + (float) columnCount * columnWidth + (float) waveIndex * waveWidth + columnWidth * waveColumnScale + pMarginLeft, top, waveWidth - columnWidth * waveColumnScale + pMarginRight, height, headerHeight, EWaveType.Shear);
+                    this.drawSPVHistogram(ref grap, left + columnCount * columnWidth + waveIndex * waveWidth + columnWidth * waveColumnScale + pMarginLeft, top, waveWidth - columnWidth * waveColumnScale + pMarginRight, height, headerHeight, EWaveType.Shear);
                 }
 
                 if (waveList[waveIndex] == 2)
                 {
-                    this.drawSPVHistogram(ref grap, left + (float) columnCount * columnWidth + (float) waveIndex * (waveWidth + gap) + columnWidth * waveColumnScale + pMarginLeft, top, waveWidth - columnWidth * waveColumnScale + pMarginRight, height, headerHeight, EWaveType.Compress);
+                    this.drawSPVHistogram(ref grap, left + columnCount * columnWidth + waveIndex * (waveWidth + gap) + columnWidth * waveColumnScale + pMarginLeft, top, waveWidth - columnWidth * waveColumnScale + pMarginRight, height, headerHeight, EWaveType.Compress);
                 }
             }
 
@@ -481,26 +476,23 @@ namespace WelsaRia
             //x轴深度坐标刻度
             float numStart = this.LayoutArgs.Option.WaveListStartDepth;
             float numEnd = this.LayoutArgs.Option.HistogramEndDepth;
-            // This scale is replaced after the point-velocity block and is not read before then.
-            float depthScale =
-            (float)(height / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + 1f));
 
             top += headerHeight;
             rect.X = left;
             rect.Y = top;
-            float layerHeight = 0;
+            float layerHeight;
 
             //波速直方图坐标轴
             if (this.LayoutArgs.DataVHistogram.ShowPointVelocity)
             {
-                float pointCtime = 0;
-                float tCtime = 0;
+                float boundaryY;
+                float cellX;
                 numEnd = this.LayoutArgs.Option.HistogramEndDepth;
-                float swaveH = 0;
-                bool chgY = false;
+                float cellHeight = 0;
+                bool skipRowLines = false;
 
                 //计算当前波速程序绘图范围
-                float gap1 = 1.0f - (int)(1.0f / swtData.Config.PointGap) * swtData.Config.PointGap;
+                float gapRemainder = 1.0f - (int)(1.0f / swtData.Config.PointGap) * swtData.Config.PointGap;
                 int totalCountInRange = 0;
                 int pStart = 0;
                 // pStart counts the points above the start depth and is then used as the index of
@@ -524,32 +516,32 @@ namespace WelsaRia
                 float intervalHeight = height / totalCountInRange;
                 if (swtData.Config.PointGap == 1)
                 {
-                    swaveH = intervalHeight;
+                    cellHeight = intervalHeight;
                 }
                 else if (swtData.Config.PointGap < 1.0f)
                 {
-                    swaveH = swtData.Config.PointGap * intervalHeight;
-                    if (gap1 != 0)
+                    cellHeight = swtData.Config.PointGap * intervalHeight;
+                    if (gapRemainder != 0)
                     {
-                        chgY = true;
+                        skipRowLines = true;
                     }
                 }
 
                 // A float % 2 is used here. An end depth of 15 gives true and 14 gives false; this
                 // decides whether the first cell spans down to the first point's depth.
-                bool everyOtherOne = numEnd % 2 == 0 ? false : true;
+                bool oddEndDepth = numEnd % 2 == 0 ? false : true;
 
                 if (this.LayoutArgs.DataVHistogram.ShowSWave)
                 {
-                    tCtime = left + (float) columnCount * columnWidth + rect.Width + pMarginLeft;
-                    pointCtime = top;
-                    RectangleF rectf2 = new RectangleF(tCtime, pointCtime, (float) (columnWidth * waveColumnScale / 2.0), swaveH);
-                    float topY = pointCtime;
-                    if (everyOtherOne)
+                    cellX = left + columnCount * columnWidth + rect.Width + pMarginLeft;
+                    boundaryY = top;
+                    RectangleF pointRect = new RectangleF(cellX, boundaryY, (float) (columnWidth * waveColumnScale / 2.0), cellHeight);
+                    float topY = boundaryY;
+                    if (oddEndDepth)
                     {
                         // The first row boundary moves down to the first point's depth, in the
                         // same depth-to-pixel ratio used for the soil layers.
-                        pointCtime += height * (float) swtData.Points[pStart].Depth /
+                        boundaryY += height * swtData.Points[pStart].Depth /
                                       (numEnd - numStart + _controller.MinDepth);
                     }
 
@@ -565,26 +557,26 @@ namespace WelsaRia
                             break;
                         }
 
-                        if (!chgY)
-                            grap.DrawLine(pen, tCtime, pointCtime, tCtime + columnWidth * waveColumnScale / 2, pointCtime);
+                        if (!skipRowLines)
+                            grap.DrawLine(pen, cellX, boundaryY, cellX + columnWidth * waveColumnScale / 2, boundaryY);
                         if (j == 0)
                         {
                             // Index 0 is measured from the surface. Every later point adds only
                             // the depth step from the point before it.
                             yOffset += (height * (float) (swtData.Points[j].Depth / (numEnd - numStart + _controller.MinDepth)));
-                            pointCtime = topY + yOffset;
+                            boundaryY = topY + yOffset;
                         }
                         else if ((j + 1) == swtData.Points.Count)
                         {
                             yOffset += (height * (float) ((swtData.Points[j].Depth - swtData.Points[j - 1].Depth) /
                                   (numEnd - numStart + _controller.MinDepth)));
-                            pointCtime = topY + yOffset;
+                            boundaryY = topY + yOffset;
                         }
                         else if (j < swtData.Points.Count)
                         {
                             yOffset += (height * (float) ((swtData.Points[j].Depth - swtData.Points[j - 1].Depth) /
                                   (numEnd - numStart + _controller.MinDepth)));
-                            pointCtime = topY + yOffset;
+                            boundaryY = topY + yOffset;
                         }
 
                         if (j - pStart == yArray.Length)
@@ -594,7 +586,7 @@ namespace WelsaRia
 
                         // yArray[k] holds the lower boundary of cell k, so it becomes the top of
                         // the next label.
-                        yArray.SetValue(pointCtime, j - pStart);
+                        yArray.SetValue(boundaryY, j - pStart);
                     }
 
                     // With only one point from pStart onward there is no second depth to size a
@@ -604,14 +596,14 @@ namespace WelsaRia
                         return;
                     }
 
-                    rectf2.Y = topY;
-                    if (everyOtherOne)
+                    pointRect.Y = topY;
+                    if (oddEndDepth)
                     {
-                        rectf2.Height = height * (float) swtData.Points[pStart].Depth / (numEnd - numStart + _controller.MinDepth);
+                        pointRect.Height = height * swtData.Points[pStart].Depth / (numEnd - numStart + _controller.MinDepth);
                     }
                     else
                     {
-                        rectf2.Height = height * (float) ((swtData.Points[pStart + 1].Depth - swtData.Points[pStart].Depth) /
+                        pointRect.Height = height * (float) ((swtData.Points[pStart + 1].Depth - swtData.Points[pStart].Depth) /
                                         (numEnd - numStart + _controller.MinDepth));
                     }
 
@@ -619,29 +611,29 @@ namespace WelsaRia
                     {
                         // Each label is drawn in the current cell first, and only then is the cell
                         // moved down to the next boundary.
-                        grap.DrawString(swtData.Points[y + pStart].SwSpeed.ToString("F2"), font, Brushes.Black, rectf2,
+                        grap.DrawString(swtData.Points[y + pStart].SwSpeed.ToString("F2"), font, Brushes.Black, pointRect,
                             stringFormat);
-                        rectf2.Y = yArray[y];
+                        pointRect.Y = yArray[y];
                         if (y + 1 < yArray.Length)
                         {
-                            rectf2.Height = yArray[y + 1] - yArray[y];
+                            pointRect.Height = yArray[y + 1] - yArray[y];
                         }
                     }
                 }
 
                 if (this.LayoutArgs.DataVHistogram.ShowPWave)
                 {
-                    tCtime = left + (float) columnCount * columnWidth + rect.Width + pMarginLeft;
-                    pointCtime = top;
+                    cellX = left + columnCount * columnWidth + rect.Width + pMarginLeft;
+                    boundaryY = top;
                     // When both waves are shown, compression sits one wave column and its gap to
                     // the right of shear.
-                    float offsetTmp = (totalWaveCount - 1) * (waveWidth + gap);
-                    RectangleF rectf2 = new RectangleF(tCtime + offsetTmp, pointCtime, (float) (columnWidth * waveColumnScale / 2.0),
-                        swaveH);
-                    float topY = pointCtime;
-                    if (everyOtherOne)
+                    float waveOffset = (totalWaveCount - 1) * (waveWidth + gap);
+                    RectangleF pointRect = new RectangleF(cellX + waveOffset, boundaryY, (float) (columnWidth * waveColumnScale / 2.0),
+                        cellHeight);
+                    float topY = boundaryY;
+                    if (oddEndDepth)
                     {
-                        pointCtime += height * (float) swtData.Points[pStart].Depth /
+                        boundaryY += height * swtData.Points[pStart].Depth /
                                       (numEnd - numStart + _controller.MinDepth);
                     }
 
@@ -655,24 +647,24 @@ namespace WelsaRia
                             break;
                         }
 
-                        if (!chgY)
-                            grap.DrawLine(pen, tCtime + offsetTmp, pointCtime, tCtime + offsetTmp + columnWidth * waveColumnScale / 2, pointCtime);
+                        if (!skipRowLines)
+                            grap.DrawLine(pen, cellX + waveOffset, boundaryY, cellX + waveOffset + columnWidth * waveColumnScale / 2, boundaryY);
                         if (j == 0)
                         {
                             yOffset += (height * (float) (swtData.Points[j].Depth / (numEnd - numStart + _controller.MinDepth)));
-                            pointCtime = topY + yOffset;
+                            boundaryY = topY + yOffset;
                         }
                         else if ((j + 1) == swtData.Points.Count)
                         {
                             yOffset += (height * (float) ((swtData.Points[j].Depth - swtData.Points[j - 1].Depth) /
                                   (numEnd - numStart + _controller.MinDepth)));
-                            pointCtime = topY + yOffset;
+                            boundaryY = topY + yOffset;
                         }
                         else if (j < swtData.Points.Count)
                         {
                             yOffset += (height * (float) ((swtData.Points[j].Depth - swtData.Points[j - 1].Depth) /
                                   (numEnd - numStart + _controller.MinDepth)));
-                            pointCtime = topY + yOffset;
+                            boundaryY = topY + yOffset;
                         }
 
                         if (j - pStart == yArray.Length)
@@ -680,7 +672,7 @@ namespace WelsaRia
                             break;
                         }
 
-                        yArray.SetValue(pointCtime, j - pStart);
+                        yArray.SetValue(boundaryY, j - pStart);
                     }
 
                     if (pStart + 1 == swtData.Points.Count)
@@ -688,46 +680,40 @@ namespace WelsaRia
                         return;
                     }
 
-                    rectf2.Y = topY;
-                    if (everyOtherOne)
+                    pointRect.Y = topY;
+                    if (oddEndDepth)
                     {
-                        rectf2.Height = height * (float) swtData.Points[pStart].Depth / (numEnd - numStart + _controller.MinDepth);
+                        pointRect.Height = height * swtData.Points[pStart].Depth / (numEnd - numStart + _controller.MinDepth);
                     }
                     else
                     {
-                        rectf2.Height = height * (float) ((swtData.Points[pStart + 1].Depth - swtData.Points[pStart].Depth) /
+                        pointRect.Height = height * (float) ((swtData.Points[pStart + 1].Depth - swtData.Points[pStart].Depth) /
                                         (numEnd - numStart + _controller.MinDepth));
                     }
 
                     for (int y = 0; y < yArray.Length; y++)
                     {
-                        grap.DrawString(swtData.Points[y + pStart].PwSpeed.ToString("F2"), font, Brushes.Black, rectf2,
+                        grap.DrawString(swtData.Points[y + pStart].PwSpeed.ToString("F2"), font, Brushes.Black, pointRect,
                             stringFormat);
-                        rectf2.Y = yArray[y];
+                        pointRect.Y = yArray[y];
                         if (y + 1 < yArray.Length)
                         {
-                            rectf2.Height = yArray[y + 1] - yArray[y];
+                            pointRect.Height = yArray[y + 1] - yArray[y];
                         }
                     }
                 }
             }
-
-            //波速列表坐标轴
-            depthScale =
-            (float) (height /
-                     (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth));
-
 
             // This must run before the layer loop, because the loop reads Param.SwSpeed and
             // Param.PwSpeed.
             _controller.CalSoilsVelocityInAllType();
 
 
-            int tmpSoilCount = 0;
+            int skippedSoilCount = 0;
             int listSoilCount = 0;
             // Only the layers to list are counted. The first layer reaching below numEnd is
             // included and ends the count. Layers with a negative end depth are counted too, as
-            // the loop below skips them by index, and in tmpSoilCount so that the shown serials
+            // the loop below skips them by index, and in skippedSoilCount so that the shown serials
             // skip them.
             for (int soilIndex = 0; soilIndex < _controller.SoilCount; soilIndex++)
             {
@@ -739,7 +725,7 @@ namespace WelsaRia
 
                 if (swtData.Soils.Data[soilIndex].Param.EndDepth < 0)
                 {
-                    tmpSoilCount++;
+                    skippedSoilCount++;
                     listSoilCount++;
                 }
                 else if (swtData.Soils.Data[soilIndex].Param.StartDepth <= numEnd)
@@ -774,7 +760,7 @@ namespace WelsaRia
             {
                 CSoilLayer soil = swtData.Soils.Data[soilIndex];
 
-                if (soilIndex <= tmpSoilCount)
+                if (soilIndex <= skippedSoilCount)
                 {
                     if (swtData.Soils.Data[soilIndex].Param.EndDepth < 0)
                     {
@@ -828,7 +814,7 @@ namespace WelsaRia
                 // as 1.
                 if (drawString.Equals(""))
                 {
-                    int ser = soilIndex - tmpSoilCount + 1;
+                    int ser = soilIndex - skippedSoilCount + 1;
                     drawString = ser.ToString();
                 }
 
@@ -873,10 +859,10 @@ namespace WelsaRia
                         // each layer.
                         string pathFilename = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "soilgraph", soil.SketchFilename + ".bmp");  //libgdiplus 打开文件时不转换 "\\"
                         Bitmap image = new Bitmap(pathFilename);
-                        float tileHeight = (rect.Height - 2f) / (float) tileCount;
-                        for (int h2 = 0; h2 < tileCount; h2++)
+                        float tileHeight = (rect.Height - 2f) / tileCount;
+                        for (int tileIndex = 0; tileIndex < tileCount; tileIndex++)
                         {
-                            grap.DrawImage((Image) image, rect.X + 1f, rect.Y + 1f + (float) h2 * tileHeight, rect.Width - 2f, tileHeight);
+                            grap.DrawImage(image, rect.X + 1f, rect.Y + 1f + tileIndex * tileHeight, rect.Width - 2f, tileHeight);
                         }
 
                         image.Dispose();
@@ -961,7 +947,7 @@ namespace WelsaRia
                 if (soilIndex < this._controller.SoilCount - 1 &&
                     layerEndDepth > this.LayoutArgs.Option.WaveListStartDepth - 1.0f)
                 {
-                    grap.DrawLine(pen, left, top, left + (float) columnCount * columnWidth, top);
+                    grap.DrawLine(pen, left, top, left + columnCount * columnWidth, top);
                 }
 
                 //自测部分

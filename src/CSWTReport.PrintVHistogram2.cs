@@ -21,7 +21,7 @@ namespace WelsaRia
             float reportWidth = LayoutArgs.Layout.ReportWidth;
             // The usable height leaves out the title and the footer. Further down, the three
             // header rows and the legend band are also taken off.
-            float reportHeight = (float)(LayoutArgs.Layout.ReportHeight - reportLayout.TitleHeight - LayoutArgs.Footer.Size);
+            float reportHeight = LayoutArgs.Layout.ReportHeight - reportLayout.TitleHeight - LayoutArgs.Footer.Size;
             //波速图横坐标起点，根据地层信息列的不同组合而变化
             float startX = 0.0f;
             //纵坐标起点    
@@ -96,14 +96,14 @@ namespace WelsaRia
             }
 
             //地层信息列宽度
-            float histogramWidth = reportWidth * widthFactor;
+            float histogramWidth;
             //地层信息列数量
             int soilInfoTypeCount = 0;
 
             //波速图区域横坐标增量
-            float histogramIncrease = histogramWidth / soilInfoTypeCount;
+            float histogramIncrease;
             //波速图区域最终宽度（波速图区域左边页宽 - 波速图区域）
-            float histogramLeftWidth = reportWidth - histogramWidth;
+            float histogramLeftWidth;
             
             // Column codes: 21 is hole depth (serial) and is always present; 1 is bottom depth, 2
             // is name, 3 is description, 4 is symbol and 5 is cumulative time. soilInfoTypeCount
@@ -143,7 +143,6 @@ namespace WelsaRia
                 soilInfoTypeCount++;
             }
             int soilInfoCount = showSoilInfoTypeList.Count;
-            histogramIncrease = histogramWidth / soilInfoCount;
 
             // The table is looked up by how many columns are shown, not by which ones, so the case
             // comments only match one possible combination. Case 7 cannot be reached, because at
@@ -260,16 +259,16 @@ namespace WelsaRia
                 }
             }
 
-            // is1type is true when exactly one wave is shown. When both are shown, the space left
+            // isOnlyOneWave is true when exactly one wave is shown. When both are shown, the space left
             // after the info columns is split into two equal chart regions.
-            bool is1type = false;
+            bool isOnlyOneWave = false;
             if ((LayoutArgs.DataVHistogram.ShowSWave && !LayoutArgs.DataVHistogram.ShowPWave) ||
                 (!LayoutArgs.DataVHistogram.ShowSWave && LayoutArgs.DataVHistogram.ShowPWave))
             {
-                is1type = true;
+                isOnlyOneWave = true;
             }else if (LayoutArgs.DataVHistogram.ShowSWave && LayoutArgs.DataVHistogram.ShowPWave)
             {
-                is1type = false;
+                isOnlyOneWave = false;
             }
 
             // Worked example: reportWidth 1000, factor 0.35 and 4 columns give histogramWidth 350
@@ -277,7 +276,7 @@ namespace WelsaRia
             // each region is 325.
             histogramWidth = reportWidth * widthFactor;
             histogramIncrease = histogramWidth / soilInfoCount;
-            if (is1type)
+            if (isOnlyOneWave)
             {
                 histogramLeftWidth = reportWidth - histogramWidth;
             }
@@ -290,7 +289,7 @@ namespace WelsaRia
             float legendMaxHeight = 4 * reportLayout.RowHeight * _zoomRatio;//4为空行数，可以修改，主要是图例的对齐
 
             //获取测试数据
-            var soilParam = _controller.SwtData;
+            var swtData = _controller.SwtData;
 
             rect.X = startX;
             rect.Y = startY;
@@ -378,7 +377,7 @@ namespace WelsaRia
                 }
             }
 
-            float histogramLeftWidthIncrease = 0f;
+            float histogramLeftWidthIncrease;
             float histogramWidthIncrease = 0f;
             float histogramRightWidthIncrease = 0f;
 
@@ -466,13 +465,13 @@ namespace WelsaRia
             // soilStartReal counts the points above the start depth, and soilEndReal counts the
             // points from the start depth to HistogramEndDepth inclusive. The points must be
             // sorted by depth for these counts to work as indices.
-            for (int i = 0; i < soilParam.Points.Count; i++)
+            for (int i = 0; i < swtData.Points.Count; i++)
             {
-                if (soilParam.Points[i].Depth < startDepth)
+                if (swtData.Points[i].Depth < startDepth)
                 {
                     soilStartReal++;
                 }
-                else if (soilParam.Points[i].Depth >= startDepth && soilParam.Points[i].Depth <= LayoutArgs.Option.HistogramEndDepth)
+                else if (swtData.Points[i].Depth >= startDepth && swtData.Points[i].Depth <= LayoutArgs.Option.HistogramEndDepth)
                 {
                     soilEndReal++;
                 }
@@ -482,41 +481,41 @@ namespace WelsaRia
             {
                 // A zero point count makes this value infinite. It is only used for the first text
                 // box height and can be overwritten before use.
-                float legendDesHeight = reportHeight / soilParam.Points.Count;
-                float drawIntervalStart = 0f;
-                float drawIntervalEnd = 0f;
+                float legendDesHeight = reportHeight / swtData.Points.Count;
+                float drawIntervalStart;
+                float drawIntervalEnd;
 
-                float endDepthRectHeight = LayoutArgs.Option.HistogramEndDepth;
+                float endDepth = LayoutArgs.Option.HistogramEndDepth;
 
                 StringFormat format2 = format;
                 float drawIntervalHeight = 0f;
-                bool isFirstDrawString = false;
+                bool skipRowLines = false;
 
                 // The fraction of one metre that whole steps of PointGap do not cover. For
                 // example, a gap of 0.3 leaves 1 - 3×0.3 = 0.1, so the tick lines are skipped; a
                 // gap of 0.5 leaves 0, so they are drawn. A zero PointGap divides by zero.
-                float horizontalCalibration = (1 - (int)(1 / soilParam.Config.PointGap) * soilParam.Config.PointGap);
+                float gapRemainder = (1 - (int)(1 / swtData.Config.PointGap) * swtData.Config.PointGap);
 
-                if (soilParam.Config.PointGap == 1)
+                if (swtData.Config.PointGap == 1)
                 {
                     drawIntervalHeight = legendDesHeight;
-                }else if (soilParam.Config.PointGap < 1)
+                }else if (swtData.Config.PointGap < 1)
                 {
-                    drawIntervalHeight = soilParam.Config.PointGap * legendDesHeight;
-                    if (horizontalCalibration!=0)
+                    drawIntervalHeight = swtData.Config.PointGap * legendDesHeight;
+                    if (gapRemainder!=0)
                     {
-                        isFirstDrawString = true;
+                        skipRowLines = true;
                     }
                 }
-                else if (soilParam.Config.PointGap > 1)
+                else if (swtData.Config.PointGap > 1)
                 {
-                    drawIntervalHeight = legendDesHeight / soilParam.Config.PointGap;
+                    drawIntervalHeight = legendDesHeight / swtData.Config.PointGap;
                 }
 
                 // "Odd" means that the integer part of the end depth is odd. For example, an end
                 // depth of 15.5 gives 1.5 % 2, which is not zero, so the first box spans from the
                 // top to the first point's depth.
-                bool isOddHistogram = endDepthRectHeight % 2 != 0 ? true : false;
+                bool isOddHistogram = endDepth % 2 != 0 ? true : false;
 
                 if (LayoutArgs.DataVHistogram.ShowSWave)
                 {
@@ -532,7 +531,7 @@ namespace WelsaRia
                         // Depth is converted to pixels as reportHeight × depth / (end − start +
                         // MinDepth). Every layer box and point box uses the same divisor, so they
                         // line up.
-                        drawIntervalEnd += reportHeight*soilParam.Points[soilStartReal].Depth / (endDepthRectHeight-startDepth+_controller.MinDepth);
+                        drawIntervalEnd += reportHeight*swtData.Points[soilStartReal].Depth / (endDepth-startDepth+_controller.MinDepth);
                     }
 
                     float[] tmpVs = new float[soilEndReal];
@@ -542,12 +541,12 @@ namespace WelsaRia
                     // offset.
                     for (int i = soilStartReal; i <= soilStartReal + soilEndReal; i++)
                     {
-                        if (i == soilParam.Points.Count)
+                        if (i == swtData.Points.Count)
                         {
                             break;
                         }
                         //绘制上边框坐标轴
-                        if (!isFirstDrawString)
+                        if (!skipRowLines)
                         {
                             grap.DrawLine(pen, drawIntervalStart, drawIntervalEnd, drawIntervalStart + waveHistogramWidth * histogramIncrease / 2, drawIntervalEnd);
                         }
@@ -555,21 +554,21 @@ namespace WelsaRia
 
                         if (i==0)
                         {
-                            drawIntervalIncrease += reportHeight * (soilParam.Points[i].Depth/ (endDepthRectHeight - startDepth+_controller.MinDepth)); ;
+                            drawIntervalIncrease += reportHeight * (swtData.Points[i].Depth/ (endDepth - startDepth+_controller.MinDepth)); ;
                             drawIntervalEnd = firstDrawStringY+drawIntervalIncrease;
                         }
-                        else if (i+1 == soilParam.Points.Count)
+                        else if (i+1 == swtData.Points.Count)
                         {
-                            drawIntervalIncrease += reportHeight * ((soilParam.Points[i].Depth-soilParam.Points[i-1].Depth)/ (endDepthRectHeight - startDepth + _controller.MinDepth));
+                            drawIntervalIncrease += reportHeight * ((swtData.Points[i].Depth-swtData.Points[i-1].Depth)/ (endDepth - startDepth + _controller.MinDepth));
                             drawIntervalEnd = firstDrawStringY + drawIntervalIncrease;
                         }
                         else
                         {
-                            if (i >= soilParam.Points.Count)
+                            if (i >= swtData.Points.Count)
                             {
                                 break;
                             }
-                            drawIntervalIncrease += reportHeight * ((soilParam.Points[i].Depth - soilParam.Points[i - 1].Depth) / (endDepthRectHeight - startDepth + _controller.MinDepth));
+                            drawIntervalIncrease += reportHeight * ((swtData.Points[i].Depth - swtData.Points[i - 1].Depth) / (endDepth - startDepth + _controller.MinDepth));
                             drawIntervalEnd = firstDrawStringY + drawIntervalIncrease;
                         }
 
@@ -581,7 +580,7 @@ namespace WelsaRia
                     }
                     // Returns early when only one point is at or below the start. This skips the
                     // layer boxes and the disposal of the drawing resources.
-                    if (soilStartReal + 1 == soilParam.Points.Count)
+                    if (soilStartReal + 1 == swtData.Points.Count)
                     {
                         return;
                     }
@@ -589,17 +588,17 @@ namespace WelsaRia
                     //绘制起始走样
                     if (isOddHistogram)
                     {
-                        lastRectangle.Height = reportHeight* soilParam.Points[soilStartReal].Depth / (endDepthRectHeight - startDepth + _controller.MinDepth);
+                        lastRectangle.Height = reportHeight* swtData.Points[soilStartReal].Depth / (endDepth - startDepth + _controller.MinDepth);
                     }
                     else
                     {
-                        lastRectangle.Height = reportHeight*( (soilParam.Points[soilStartReal + 1].Depth-soilParam.Points[soilStartReal].Depth)/ (endDepthRectHeight - startDepth + _controller.MinDepth));
+                        lastRectangle.Height = reportHeight*( (swtData.Points[soilStartReal + 1].Depth-swtData.Points[soilStartReal].Depth)/ (endDepth - startDepth + _controller.MinDepth));
                     }
                     // Each value is written in the box above its recorded edge. The last box keeps
                     // the height of the box before it.
                     for (int i = 0; i < tmpVs.Length; i++)
                     {
-                        grap.DrawString(soilParam.Points[i + soilStartReal].SwSpeed.ToString("F2"), font, Brushes.Black, lastRectangle, format2);
+                        grap.DrawString(swtData.Points[i + soilStartReal].SwSpeed.ToString("F2"), font, Brushes.Black, lastRectangle, format2);
                         lastRectangle.Y = tmpVs[i];
                         if (i + 1 < tmpVs.Length)
                         {
@@ -614,47 +613,47 @@ namespace WelsaRia
                     // shear is also shown, so that they match the compression header.
                     drawIntervalStart = startX + soilInfoCount * histogramIncrease + rect.Width + histogramWidthIncrease;
                     drawIntervalEnd = startY;
-                    float rectxim=(typeWaveCount-1)* (histogramLeftWidth + histogramRightWidthIncrease);
+                    float waveOffset=(typeWaveCount-1)* (histogramLeftWidth + histogramRightWidthIncrease);
 
-                    RectangleF lastRectangle = new RectangleF(drawIntervalStart + rectxim, drawIntervalEnd, waveHistogramWidth * histogramIncrease / 2, drawIntervalHeight);
+                    RectangleF lastRectangle = new RectangleF(drawIntervalStart + waveOffset, drawIntervalEnd, waveHistogramWidth * histogramIncrease / 2, drawIntervalHeight);
 
                     float firstDrawStringY = drawIntervalEnd;
 
                     if (isOddHistogram)
                     {
-                        drawIntervalEnd += reportHeight * soilParam.Points[soilStartReal].Depth / (endDepthRectHeight - startDepth + _controller.MinDepth);
+                        drawIntervalEnd += reportHeight * swtData.Points[soilStartReal].Depth / (endDepth - startDepth + _controller.MinDepth);
                     }
 
                     float[] tmpVp = new float[soilEndReal];
                     float drawIntervalIncrease = 0;
                     for (int i = soilStartReal; i <= soilStartReal + soilEndReal; i++)
                     {
-                        if (i == soilParam.Points.Count)
+                        if (i == swtData.Points.Count)
                         {
                             break;
                         }
                         //绘制上边框坐标轴
-                        if (!isFirstDrawString)
+                        if (!skipRowLines)
                         {
-                            grap.DrawLine(pen, drawIntervalStart + rectxim, drawIntervalEnd, drawIntervalStart + rectxim + waveHistogramWidth * histogramIncrease / 2, drawIntervalEnd);
+                            grap.DrawLine(pen, drawIntervalStart + waveOffset, drawIntervalEnd, drawIntervalStart + waveOffset + waveHistogramWidth * histogramIncrease / 2, drawIntervalEnd);
                         }
                         if (i == 0)
                         {
-                            drawIntervalIncrease += reportHeight * (soilParam.Points[i].Depth / (endDepthRectHeight - startDepth + _controller.MinDepth));
+                            drawIntervalIncrease += reportHeight * (swtData.Points[i].Depth / (endDepth - startDepth + _controller.MinDepth));
                             drawIntervalEnd = firstDrawStringY + drawIntervalIncrease;
                         }
-                        else if (i + 1 == soilParam.Points.Count)
+                        else if (i + 1 == swtData.Points.Count)
                         {
-                            drawIntervalIncrease += reportHeight * ((soilParam.Points[i].Depth - soilParam.Points[i - 1].Depth) / (endDepthRectHeight - startDepth + _controller.MinDepth));
+                            drawIntervalIncrease += reportHeight * ((swtData.Points[i].Depth - swtData.Points[i - 1].Depth) / (endDepth - startDepth + _controller.MinDepth));
                             drawIntervalEnd = firstDrawStringY + drawIntervalIncrease;
                         }
                         else
                         {
-                            if (i >= soilParam.Points.Count)
+                            if (i >= swtData.Points.Count)
                             {
                                 break;
                             }
-                            drawIntervalIncrease += reportHeight * ((soilParam.Points[i].Depth - soilParam.Points[i - 1].Depth) / (endDepthRectHeight - startDepth + _controller.MinDepth));
+                            drawIntervalIncrease += reportHeight * ((swtData.Points[i].Depth - swtData.Points[i - 1].Depth) / (endDepth - startDepth + _controller.MinDepth));
                             drawIntervalEnd = firstDrawStringY + drawIntervalIncrease;
                         }
                         if (i - soilStartReal == tmpVp.Length)
@@ -663,7 +662,7 @@ namespace WelsaRia
                         }
                         tmpVp.SetValue(drawIntervalEnd, i - soilStartReal);
                     }
-                    if (soilStartReal + 1 == soilParam.Points.Count)
+                    if (soilStartReal + 1 == swtData.Points.Count)
                     {
                         return;
                     }
@@ -672,15 +671,15 @@ namespace WelsaRia
                     //绘制起始走样
                     if (isOddHistogram)
                     {
-                        lastRectangle.Height = reportHeight * soilParam.Points[soilStartReal].Depth / (endDepthRectHeight - startDepth + _controller.MinDepth);
+                        lastRectangle.Height = reportHeight * swtData.Points[soilStartReal].Depth / (endDepth - startDepth + _controller.MinDepth);
                     }
                     else
                     {
-                        lastRectangle.Height = reportHeight * ((soilParam.Points[soilStartReal + 1].Depth - soilParam.Points[soilStartReal].Depth) / (endDepthRectHeight - startDepth + _controller.MinDepth));
+                        lastRectangle.Height = reportHeight * ((swtData.Points[soilStartReal + 1].Depth - swtData.Points[soilStartReal].Depth) / (endDepth - startDepth + _controller.MinDepth));
                     }
                     for (int i = 0; i < tmpVp.Length; i++)
                     {
-                        grap.DrawString(soilParam.Points[i+ soilStartReal].PwSpeed.ToString("F2"), font, Brushes.Black, lastRectangle, format2);
+                        grap.DrawString(swtData.Points[i+ soilStartReal].PwSpeed.ToString("F2"), font, Brushes.Black, lastRectangle, format2);
                         lastRectangle.Y = tmpVp[i];
                         if (i + 1 < tmpVp.Length)
                         {
@@ -696,21 +695,21 @@ namespace WelsaRia
             for (int i = 0; i < _controller.SoilCount; i++)
             {
                 //判断终止深度块所属地层
-                if (LayoutArgs.Option.HistogramEndDepth < soilParam.Soils.Data[i].Param.EndDepth)
+                if (LayoutArgs.Option.HistogramEndDepth < swtData.Soils.Data[i].Param.EndDepth)
                 {
                     soilEndIndex++;
                     break;
                 }
-                if (soilParam.Soils.Data[i].Param.EndDepth < 0)
+                if (swtData.Soils.Data[i].Param.EndDepth < 0)
                 {
                     soilStartIndex++;
                     soilEndIndex++;
                 }
-                else if (soilParam.Soils.Data[i].Param.StartDepth > LayoutArgs.Option.HistogramEndDepth)
+                else if (swtData.Soils.Data[i].Param.StartDepth > LayoutArgs.Option.HistogramEndDepth)
                 {
                     continue;
                 }
-                else if (soilParam.Soils.Data[i].Param.StartDepth < 0 && soilParam.Soils.Data[i].Param.EndDepth > LayoutArgs.Option.HistogramEndDepth)
+                else if (swtData.Soils.Data[i].Param.StartDepth < 0 && swtData.Soils.Data[i].Param.EndDepth > LayoutArgs.Option.HistogramEndDepth)
                 {
                     continue;
                 }
@@ -741,36 +740,36 @@ namespace WelsaRia
             // range drawn on an 800 px body is 80 px tall.
             for (int i = 0; i < soilEndIndex; i++)
             {
-                CSoilLayer tmpSoil = soilParam.Soils.Data[i];
+                CSoilLayer soil = swtData.Soils.Data[i];
                 //判断起始深度块所属地层
                 if (i <= soilStartIndex)
                 {
-                    if (soilParam.Soils.Data[i].Param.EndDepth < 0)
+                    if (swtData.Soils.Data[i].Param.EndDepth < 0)
                     {
                         continue;
                     }
-                    else if (LayoutArgs.Option.HistogramEndDepth < soilParam.Soils.Data[i].Param.EndDepth)
+                    else if (LayoutArgs.Option.HistogramEndDepth < swtData.Soils.Data[i].Param.EndDepth)
                     {
                         rectHeight = reportHeight;
                     }
                     else
                     {
-                        rectHeight = ((soilParam.Soils.Data[i].Param.EndDepth - LayoutArgs.Option.WaveListStartDepth+_controller.MinDepth) / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth)) *reportHeight;
+                        rectHeight = ((swtData.Soils.Data[i].Param.EndDepth - LayoutArgs.Option.WaveListStartDepth+_controller.MinDepth) / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth)) *reportHeight;
                     }
                 }
                 else
                 {
-                    if (soilParam.Soils.Data[i].Param.EndDepth < LayoutArgs.Option.HistogramEndDepth)
+                    if (swtData.Soils.Data[i].Param.EndDepth < LayoutArgs.Option.HistogramEndDepth)
                     {
-                        rectHeight = ((soilParam.Soils.Data[i].Param.EndDepth - soilParam.Soils.Data[i - 1].Param.EndDepth) / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth)) * reportHeight;
+                        rectHeight = ((swtData.Soils.Data[i].Param.EndDepth - swtData.Soils.Data[i - 1].Param.EndDepth) / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth)) * reportHeight;
                     }
-                    else if (soilParam.Soils.Data[i].Param.EndDepth > LayoutArgs.Option.HistogramEndDepth)
+                    else if (swtData.Soils.Data[i].Param.EndDepth > LayoutArgs.Option.HistogramEndDepth)
                     {
-                        rectHeight = ((LayoutArgs.Option.HistogramEndDepth - soilParam.Soils.Data[i].Param.StartDepth) / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth)) * reportHeight;
+                        rectHeight = ((LayoutArgs.Option.HistogramEndDepth - swtData.Soils.Data[i].Param.StartDepth) / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth)) * reportHeight;
                     }
                     else
                     {
-                        rectHeight = ((LayoutArgs.Option.HistogramEndDepth - soilParam.Soils.Data[i - 1].Param.EndDepth) / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth)) * reportHeight;
+                        rectHeight = ((LayoutArgs.Option.HistogramEndDepth - swtData.Soils.Data[i - 1].Param.EndDepth) / (LayoutArgs.Option.HistogramEndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth)) * reportHeight;
                     }
                 }
 
@@ -783,7 +782,7 @@ namespace WelsaRia
 
                 // An empty custom serial falls back to a 1-based position that does not count the
                 // skipped layers above zero.
-                str = tmpSoil.Param.customSerial;
+                str = soil.Param.customSerial;
                 if (str.Equals(""))
                 {
                     str = (i - soilStartIndex + 1).ToString();
@@ -794,8 +793,8 @@ namespace WelsaRia
 
                 if (LayoutArgs.CustomOption.ShowBottomDepth)
                 {
-                    str = soilParam.Soils.Data[i].Param.EndDepth.ToString("F2");
-                    if (LayoutArgs.Option.HistogramEndDepth < soilParam.Soils.Data[i].Param.EndDepth)
+                    str = swtData.Soils.Data[i].Param.EndDepth.ToString("F2");
+                    if (LayoutArgs.Option.HistogramEndDepth < swtData.Soils.Data[i].Param.EndDepth)
                     {
                         str = LayoutArgs.Option.HistogramEndDepth.ToString("F2");
                     }
@@ -805,13 +804,13 @@ namespace WelsaRia
 
                 if (LayoutArgs.CustomOption.ShowSoilName)
                 {
-                    grap.DrawString(tmpSoil.SketchFilename, font, Brushes.Black, rect, format);
+                    grap.DrawString(soil.SketchFilename, font, Brushes.Black, rect, format);
                     rect.X += rect.Width;
                 }
 
                 if (LayoutArgs.CustomOption.ShowVHistogram)
                 {
-                    if (!string.IsNullOrEmpty(tmpSoil.SketchFilename))
+                    if (!string.IsNullOrEmpty(soil.SketchFilename))
                     {
                         // One symbol tile is used per 40 zoomed pixels of height, and at least
                         // one, minus a 1 px border. The bitmap is loaded from the soilgraph folder
@@ -821,7 +820,7 @@ namespace WelsaRia
                         {
                             soilSymbolRows++;
                         }
-                        str = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "soilgraph", tmpSoil.SketchFilename + ".bmp");  //libgdiplus 打开文件时不转换 "\\"
+                        str = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "soilgraph", soil.SketchFilename + ".bmp");  //libgdiplus 打开文件时不转换 "\\"
                         Bitmap symbol = new Bitmap(str);
                         float soilSymbolHeight = (rect.Height - 2) / soilSymbolRows;
                         for (int j = 0; j < soilSymbolRows; j++)
@@ -837,55 +836,55 @@ namespace WelsaRia
                 if (LayoutArgs.CustomOption.ShowSoilDesp)
                 {
                     rect.Width = histogramIncrease * 3 / 2;
-                    grap.DrawString(tmpSoil.Desc, font, Brushes.Black, rect, format);
+                    grap.DrawString(soil.Desc, font, Brushes.Black, rect, format);
                     rect.X += rect.Width;
                 }
 
                 //累计时间列
-                float endDepthTime = soilParam.Soils.Data[i].Param.EndDepth;
+                float layerEndDepth = swtData.Soils.Data[i].Param.EndDepth;
                 if (LayoutArgs.CustomOption.ShowCTime)
                 {
                     rect.Width = histogramIncrease;
                     // A layer that ends exactly at the last point's depth uses that point's
                     // corrected time without further interpolation. In that case accTime is not
                     // updated.
-                    if (endDepthTime == soilParam.Points[soilParam.Points.Count() - 1].Depth)
+                    if (layerEndDepth == swtData.Points[swtData.Points.Count() - 1].Depth)
                     {
                         if (LayoutArgs.DataVHistogram.ShowSWave)
                         {
-                            str = (soilParam.Points[soilParam.Points.Count() - 1].SwAdjTime - accTime).ToString("F2");
+                            str = (swtData.Points[swtData.Points.Count() - 1].SwAdjTime - accTime).ToString("F2");
                         }
                         else if (LayoutArgs.DataVHistogram.ShowPWave)
                         {
-                            str = (soilParam.Points[soilParam.Points.Count() - 1].PwAdjTime - accTime).ToString("F2");
+                            str = (swtData.Points[swtData.Points.Count() - 1].PwAdjTime - accTime).ToString("F2");
                         }
                     }
                     else
                     {
-                        decimal depth = Convert.ToDecimal(endDepthTime);
+                        decimal depth = Convert.ToDecimal(layerEndDepth);
                         // CalTmpDepth returning -1 stops the whole page with the remaining layers
                         // undrawn. An index one past the end is clamped to the last point.
-                        int i1 = _controller.SwtData.CalTmpDepth(depth);
-                        if (i1 == -1)
+                        int pointIndex = _controller.SwtData.CalTmpDepth(depth);
+                        if (pointIndex == -1)
                         {
                             return;
                         }
-                        if (i1 == soilParam.Points.Count)
+                        if (pointIndex == swtData.Points.Count)
                         {
-                            i1 -= 1;
+                            pointIndex -= 1;
                         }
                         if (LayoutArgs.DataVHistogram.ShowSWave)
                         {
                             // The corrected time is extended by the remaining depth divided by the
                             // velocity, times 1000. For example, 0.5 m at 250 m/s adds 2.00.
-                            float outTime = soilParam.Points[i1].SwAdjTime + (endDepthTime - soilParam.Points[i1].Depth) / soilParam.Points[i1].SwSpeed * 1000;
+                            float outTime = swtData.Points[pointIndex].SwAdjTime + (layerEndDepth - swtData.Points[pointIndex].Depth) / swtData.Points[pointIndex].SwSpeed * 1000;
                             outTime = outTime - accTime;
                             str = outTime.ToString("F2");
                             accTime += outTime;
                         }
                         else if(LayoutArgs.DataVHistogram.ShowPWave)
                         {
-                            float outTime = soilParam.Points[i1].PwAdjTime + (endDepthTime - soilParam.Points[i1].Depth) / soilParam.Points[i1].PwSpeed * 1000;
+                            float outTime = swtData.Points[pointIndex].PwAdjTime + (layerEndDepth - swtData.Points[pointIndex].Depth) / swtData.Points[pointIndex].PwSpeed * 1000;
                             outTime = outTime - accTime;
                             str = outTime.ToString("F2");
                             accTime += outTime;
@@ -913,11 +912,11 @@ namespace WelsaRia
                 {
                     if (typeWaveList[j]==1)
                     {
-                        str = tmpSoil.Param.SwSpeed.ToString("F2");
+                        str = soil.Param.SwSpeed.ToString("F2");
                     }
                     if(typeWaveList[j] == 2)
                     {
-                        str = tmpSoil.Param.PwSpeed.ToString("F2");
+                        str = soil.Param.PwSpeed.ToString("F2");
                     }
                     grap.DrawString(str, font, Brushes.Black, rect, format);
                     if (LayoutArgs.DataVHistogram.ShowPointVelocity)

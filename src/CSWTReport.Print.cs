@@ -33,7 +33,7 @@ namespace WelsaRia
             if (LayoutArgs.DataVHistogram.Show)
             {
                 _pageCount++;
-                _dataSeq.Add(1);    //V垂直曲线图
+                _dataSeq.Add(CSWTReportPageSeq.vhistogram);    //V垂直曲线图
             }
 
             if (LayoutArgs.DataWaveList.Show)
@@ -42,13 +42,13 @@ namespace WelsaRia
                 // is skipped only when both are off, even if the wave list itself is enabled.
                 if (LayoutArgs.DataWaveList.ShowSWaveX || LayoutArgs.DataWaveList.ShowSWaveY)
                 {
-                    _dataSeq.Add(2);  //剪切波数据列表
+                    _dataSeq.Add(CSWTReportPageSeq.waveListShear);  //剪切波数据列表
                     _pageCount++;
                 }
 
                 if (LayoutArgs.DataWaveList.ShowPWaveZ)
                 {
-                    _dataSeq.Add(3);  //压缩波数据列表
+                    _dataSeq.Add(CSWTReportPageSeq.waveListCompress);  //压缩波数据列表
                     _pageCount++;
                 }
             }
@@ -56,13 +56,13 @@ namespace WelsaRia
             if (LayoutArgs.DataSummary.Show)
             {
                 _pageCount++;
-                _dataSeq.Add(4);
+                _dataSeq.Add(CSWTReportPageSeq.summary);
             }
 
             if (LayoutArgs.DataSrcTable.show)
             {
                 _pageCount++;
-                _dataSeq.Add(5);
+                _dataSeq.Add(CSWTReportPageSeq.sourceData);
             }
         }
 
@@ -154,7 +154,7 @@ namespace WelsaRia
                 split = " - ";
             }
 
-            if (_dataSeq[_curPageIndex] == 1)
+            if (_dataSeq[_curPageIndex] == CSWTReportPageSeq.vhistogram)
             {
                 // The suffix must be set before printReportTitle, because the title is drawn as
                 // Title.Text plus _headerTextSuffix.
@@ -163,28 +163,28 @@ namespace WelsaRia
                 printVHistogram2(ref graph, type);
             }
 
-            if (_dataSeq[_curPageIndex] == 2)
+            if (_dataSeq[_curPageIndex] == CSWTReportPageSeq.waveListShear)
             {
                 _headerTextSuffix = split + Resources.String86;
                 printReportTitle(ref graph);
                 printWaveList(ref graph, EWaveType.Shear, type);
             }
 
-            if (_dataSeq[_curPageIndex] == 3)
+            if (_dataSeq[_curPageIndex] == CSWTReportPageSeq.waveListCompress)
             {
                 _headerTextSuffix = split + Resources.String87;
                 printReportTitle(ref graph);
                 printWaveList(ref graph, EWaveType.Compress, type);
             }
 
-            if (_dataSeq[_curPageIndex] == 4)
+            if (_dataSeq[_curPageIndex] == CSWTReportPageSeq.summary)
             {
                 _headerTextSuffix = split + Resources.String79;
                 printReportTitle(ref graph);
                 printSummary(ref graph, type);
             }
 
-            if (_dataSeq[_curPageIndex] == 5)
+            if (_dataSeq[_curPageIndex] == CSWTReportPageSeq.sourceData)
             {
                 _headerTextSuffix = split + Resources.String77;
                 printReportTitle(ref graph);

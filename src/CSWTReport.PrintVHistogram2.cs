@@ -109,37 +109,37 @@ namespace WelsaRia
             // is name, 3 is description, 4 is symbol and 5 is cumulative time. soilInfoTypeCount
             // and the list count stay equal, and both are 1 to 6.
             List<int> showSoilInfoTypeList = new List<int>();
-            showSoilInfoTypeList.Add(21); //孔深信息列
+            showSoilInfoTypeList.Add((int)ECustomTitle.ECT_Serial); //孔深信息列
 
             soilInfoTypeCount++;
 
             if (LayoutArgs.CustomOption.ShowBottomDepth)
             {
-                showSoilInfoTypeList.Add(1);//地层底界面埋深列
+                showSoilInfoTypeList.Add((int)ECustomTitle.ECT_Depth);//地层底界面埋深列
                 soilInfoTypeCount++;
             }
 
             if (LayoutArgs.CustomOption.ShowSoilName)
             {
-                showSoilInfoTypeList.Add(2);//地层信息列
+                showSoilInfoTypeList.Add((int)ECustomTitle.ECT_Soilname);//地层信息列
                 soilInfoTypeCount++;
             }
 
             if (LayoutArgs.CustomOption.ShowSoilDesp)
             {
-                showSoilInfoTypeList.Add(3);//文字描述
+                showSoilInfoTypeList.Add((int)ECustomTitle.ECT_Desc);//文字描述
                 soilInfoTypeCount++;
             }
 
             if (LayoutArgs.CustomOption.ShowVHistogram)
             {
-                showSoilInfoTypeList.Add(4);//符号柱状图
+                showSoilInfoTypeList.Add((int)ECustomTitle.ECT_Histogram);//符号柱状图
                 soilInfoTypeCount++;
             }
 
             if (LayoutArgs.CustomOption.ShowCTime)
             {
-                showSoilInfoTypeList.Add(5);//累计时间列
+                showSoilInfoTypeList.Add((int)ECustomTitle.ECT_Ctime);//累计时间列
                 soilInfoTypeCount++;
             }
             int soilInfoCount = showSoilInfoTypeList.Count;

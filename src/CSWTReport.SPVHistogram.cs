@@ -21,7 +21,7 @@ namespace WelsaRia
             float height, float headHeight, EWaveType type)
         {
             CSWTReportLayout layout = LayoutArgs.Layout;
-            string strTitle = "";
+            string strTitle;
             RectangleF rect = new RectangleF();
             float baseX = x0pos;
             float baseY = y0pos;
@@ -93,18 +93,18 @@ namespace WelsaRia
                 // so the divisor is never zero.
                 timeStep = (width - histoHeadWidth) / (maxTimeMS - timeScale);
                 x += histoHeadWidth;//整库宽度先要减去前面的宽度
-                float ym = 8 * _zoomRatio;
+                float timeTickLength = 8 * _zoomRatio;
                 float curTime = timeScale;
 
                 // The label box is BodySize × 4 wide and sits just above the tick marks. Labels
                 // are centred on the tick by shifting the box left by half its width.
                 rect.Height = (float)(layout.BodySize * 1.2 * _zoomRatio);
-                rect.Width = (float)(layout.BodySize * 4 * _zoomRatio);
+                rect.Width = layout.BodySize * 4 * _zoomRatio;
                 rect.X = x;//RECT 要移动到刻度点的前面
-                rect.Y = (float)(y - ym - layout.BodySize * 1.2 * _zoomRatio);
+                rect.Y = (float)(y - timeTickLength - layout.BodySize * 1.2 * _zoomRatio);
                 format.Alignment = StringAlignment.Near;
 
-                grap.DrawLine(pen, x, y, x, y - ym);
+                grap.DrawLine(pen, x, y, x, y - timeTickLength);
                 grap.DrawString(curTime.ToString("F0"), font, Brushes.Black, rect, format);
                 RectangleF r = new RectangleF(rect.X - histoHeadWidth, rect.Y, rect.Width, rect.Height);
                 grap.DrawString((" 波至时"), font, Brushes.Black, r, format);
@@ -121,7 +121,7 @@ namespace WelsaRia
                     if (curTime % iTimeGap == 0)
                     {
                         r.X = x - layout.BodySize * 2 * _zoomRatio;
-                        grap.DrawLine(pen, x, y, x, y - ym);
+                        grap.DrawLine(pen, x, y, x, y - timeTickLength);
                         // A label near the right edge is pulled back inside the panel and
                         // right-aligned, so it is not clipped. From then on format stays Far for
                         // every later label.
@@ -142,8 +142,8 @@ namespace WelsaRia
             //绘制波速柱x方向
 
             float velScale = 0;
-            float velZhu = 8 * _zoomRatio;
-            float velZhuTT = 5 * _zoomRatio;
+            float tickLength = 8 * _zoomRatio;
+            float shortTickLength = 5 * _zoomRatio;
             float velTickNum = 1;
             if (LayoutArgs.DataVHistogram.ShowPointVelocity || LayoutArgs.DataVHistogram.ShowSoilVelocity)
             {
@@ -165,7 +165,7 @@ namespace WelsaRia
                 // below steps one m/s at a time, so this sets how many steps it takes.
                 velScale = (width - histoHeadWidth) / maxSpeed;
                 baseX += histoHeadWidth;
-                float velScaleUnit = 100;
+                float velScaleUnit;
                 // Ticks are spaced by the speed range: 20 up to 100 m/s, and 1000 above 4000 m/s.
                 // This keeps the number of labels about the same at any scale.
                 if (maxSpeed > 4000)
@@ -198,12 +198,12 @@ namespace WelsaRia
                 }
                 float curVel = 0;
                 rect.Height = (float)(layout.BodySize * 1.2 * _zoomRatio);
-                rect.Width = (float)(layout.BodySize * 4 * _zoomRatio);
+                rect.Width = layout.BodySize * 4 * _zoomRatio;
                 rect.X = baseX;
-                rect.Y = (float)(baseY - velZhu - layout.BodySize * 1.2 * _zoomRatio);
+                rect.Y = (float)(baseY - tickLength - layout.BodySize * 1.2 * _zoomRatio);
 
                 format.Alignment = StringAlignment.Near;
-                grap.DrawLine(pen, baseX, baseY, baseX, baseY - velZhu);
+                grap.DrawLine(pen, baseX, baseY, baseX, baseY - tickLength);
                 grap.DrawString(curVel.ToString("F0"), font, Brushes.Black, rect, format);
                 RectangleF r = new RectangleF(rect.X - histoHeadWidth, rect.Y, rect.Width, rect.Height);
                 grap.DrawString((" 波速度"), font, Brushes.Black, r, format);
@@ -215,7 +215,7 @@ namespace WelsaRia
                     if (curVel % velScaleUnit == 0)
                     {
                         rect.X = baseX - layout.BodySize * 2 * _zoomRatio;
-                        grap.DrawLine(pen, baseX, baseY, baseX, baseY - velZhu);
+                        grap.DrawLine(pen, baseX, baseY, baseX, baseY - tickLength);
                         if (baseX > x0pos + width - layout.BodySize * 2 * _zoomRatio)
                         {
                             rect.X = x0pos + width - 4 * layout.BodySize * _zoomRatio;
@@ -260,8 +260,8 @@ namespace WelsaRia
 
 
             format.Alignment = StringAlignment.Near;
-            rect.X = baseX + velZhu;
-            float ruleDepth = 0;
+            rect.X = baseX + tickLength;
+            float ruleDepth;
             bool bDrawRuleThick = false;
             int iFromTickProcess = 0;
             // With a point gap above 1 m, ticks start at the top of the plot (the start depth less
@@ -277,7 +277,7 @@ namespace WelsaRia
                         break;
                     if (iTick % velTickNum == 0)
                     {
-                        grap.DrawLine(pen, baseX + velZhu, baseY, baseX, baseY);
+                        grap.DrawLine(pen, baseX + tickLength, baseY, baseX, baseY);
                         ruleDepth = iTick * _controller.SwtData.Config.PointGap;
                         if (bDrawRuleThick)	//超过了厚度
                             ruleDepth += ruleDepth;
@@ -310,7 +310,7 @@ namespace WelsaRia
                         }
                     }
                     else
-                        grap.DrawLine(pen, baseX + velZhuTT, baseY, baseX, baseY);
+                        grap.DrawLine(pen, baseX + shortTickLength, baseY, baseX, baseY);
                     baseY += swtdata.Config.PointGap * hGap;
 
                 }//每N个点出一个刻度
@@ -324,7 +324,7 @@ namespace WelsaRia
                         break;
                     if (iTick % velTickNum == 0)
                     {
-                        grap.DrawLine(pen, baseX + velZhu, baseY, baseX, baseY);
+                        grap.DrawLine(pen, baseX + tickLength, baseY, baseX, baseY);
                         ruleDepth = iTick * _controller.SwtData.Config.PointGap;
                         if (bDrawRuleThick)	//超过了厚度
                             ruleDepth += ruleDepth;
@@ -353,7 +353,7 @@ namespace WelsaRia
                         }
                     }
                     else
-                        grap.DrawLine(pen, baseX + velZhuTT, baseY, baseX, baseY);
+                        grap.DrawLine(pen, baseX + shortTickLength, baseY, baseX, baseY);
                     baseY += swtdata.Config.PointGap * hGap;
 
 
@@ -363,9 +363,9 @@ namespace WelsaRia
             //////////////////根据直方图头设置绘图//////
             if (LayoutArgs.Option.PrinterType.Equals("彩色"))
                 pen.Color = Color.Blue;
-            float x1 = 0;
-            float y1 = 0;
-            float rkSpeed = 0;
+            float x1;
+            float y1;
+            float rkSpeed;
             if (LayoutArgs.DataVHistogram.ShowPointVelocity) //计算波速（h递推值）直方图
             {
                 // The first step uses the speed of point 0 across the top edge, whatever the start
@@ -423,12 +423,12 @@ namespace WelsaRia
                 {
                     if (swtdata.Points[i].Depth > toDepth)
                         break;
-                    float curSpeed = (type == EWaveType.Shear) ? _controller.SwtData.Points[i].SwTime : _controller.SwtData.Points[i].PwTime;
+                    float arrivalTime = (type == EWaveType.Shear) ? _controller.SwtData.Points[i].SwTime : _controller.SwtData.Points[i].PwTime;
 
                     // Arrival time is placed on the same axis as the time scale above: offset from
                     // timeScale, times pixels per ms.
                     float x2 = x0pos + histoHeadWidth +
-                                        (curSpeed - timeScale) * timeStep;
+                                        (arrivalTime - timeScale) * timeStep;
                     if (i == 0)
                     {
                         y = y1 + height * (swtdata.Points[i].Depth / (toDepth - fromDepth + _controller.MinDepth));
@@ -455,9 +455,9 @@ namespace WelsaRia
                 pen.Color = Color.Red;
             if (LayoutArgs.DataVHistogram.ShowSoilVelocity)//波速台阶
             {
-                float hGapTmp = 0;
+                float layerHeight;
                 x1 = x0pos + histoHeadWidth;
-                y1 = y = y0pos + headHeight;
+                y = y0pos + headHeight;
                 for (int iSoil = 0; iSoil < _controller.SoilCount; iSoil++)
                 {
                     rkSpeed = (type == EWaveType.Shear) ? swtdata.Soils.Data[iSoil].Param.SwSpeed : swtdata.Soils.Data[iSoil].Param.PwSpeed;
@@ -471,9 +471,9 @@ namespace WelsaRia
                     // MinDepth. Later layers each add their thickness. y is clamped to the panel
                     // bottom, so deep layers are cut off there.
                     if (iSoil == 0)
-                        hGapTmp = (swtdata.Soils.Data[iSoil].Param.EndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth) * forcedHGap;
+                        layerHeight = (swtdata.Soils.Data[iSoil].Param.EndDepth - LayoutArgs.Option.WaveListStartDepth + _controller.MinDepth) * forcedHGap;
                     else
-                        hGapTmp = swtdata.Soils.Data[iSoil].Param.Thick * forcedHGap;
+                        layerHeight = swtdata.Soils.Data[iSoil].Param.Thick * forcedHGap;
                     // The top rung is skipped when the layer starts at or above the header line,
                     // so no horizontal line is drawn over the headings.
                     if (y > y0pos + headHeight)
@@ -481,7 +481,7 @@ namespace WelsaRia
                         grap.DrawLine(pen, x1, y, x2, y);//绘制台阶顶端横线
                     }
                     y1 = y;
-                    y = y1 + hGapTmp;
+                    y = y1 + layerHeight;
                     y = Math.Min(y0pos + height + headHeight, y);
                     if (y > y0pos + headHeight)
                     {

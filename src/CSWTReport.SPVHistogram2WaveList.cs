@@ -153,12 +153,12 @@ namespace WelsaRia
                     pointerX += timeUnit;
                     scaleX++;
 
-                    // Labels are placed every colTemp units, so that roughly 25 px or more
+                    // Labels are placed every labelInterval units, so that roughly 25 px or more
                     // separate them, with a floor of 10. At 3 px per unit, 25/3 gives 8, which is
-                    // raised to 10. At 0.5 px per unit, colTemp is 50.
-                    int colTemp = (int)(25 / timeUnit);     //分辨率
-                    colTemp = colTemp < 10 ? 10 : colTemp;
-                    if (scaleX % colTemp == 0)
+                    // raised to 10. At 0.5 px per unit, labelInterval is 50.
+                    int labelInterval = (int)(25 / timeUnit);     //分辨率
+                    labelInterval = labelInterval < 10 ? 10 : labelInterval;
+                    if (scaleX % labelInterval == 0)
                     {
                         rectFTitle.X = pointerX - rootLayout.BodySize * 2 * _zoomRatio;
                         grap.DrawLine(pen, pointerX, pointerY, pointerX, pointerY - scaleHeight);
@@ -214,34 +214,34 @@ namespace WelsaRia
 
                 // The label interval depends on the axis range. For example, an axis of 1800 gets
                 // labels every 300. An axis of 80 gets labels every 20.
-                float integnumberV = 100;//刻度数，线刻度
+                float velocityLabelInterval;//刻度数，线刻度
                 if (curVelocity > 4000)
                 {
-                    integnumberV = 1000;
+                    velocityLabelInterval = 1000;
                 }
                 else if (curVelocity > 2000)
                 {
-                    integnumberV = 500;
+                    velocityLabelInterval = 500;
                 }
                 else if (curVelocity > 1000)
                 {
-                    integnumberV = 300;
+                    velocityLabelInterval = 300;
                 }
                 else if (curVelocity > 500)
                 {
-                    integnumberV = 200;
+                    velocityLabelInterval = 200;
                 }
                 else if (curVelocity > 300)
                 {
-                    integnumberV = 100;
+                    velocityLabelInterval = 100;
                 }
                 else if (curVelocity > 100)
                 {
-                    integnumberV = 50;
+                    velocityLabelInterval = 50;
                 }
                 else
                 {
-                    integnumberV = 20;
+                    velocityLabelInterval = 20;
                 }
 
                 float scaleV = 0;
@@ -255,12 +255,12 @@ namespace WelsaRia
                 RectangleF rectFTitle = new RectangleF(rectF.X - titleWidth, rectF.Y, rectF.Width, rectF.Height);
                 grap.DrawString(Properties.Resources.String107, font, Brushes.Black, rectFTitle, strFormat);
                 strFormat.Alignment = StringAlignment.Center;
-                // Steps one velocity unit per pass and labels only the multiples of integnumberV.
+                // Steps one velocity unit per pass and labels only the multiples of velocityLabelInterval.
                 while (x + velocityUnit < x0pos + width)
                 {
                     x += velocityUnit;
                     scaleV++;
-                    if (scaleV % integnumberV == 0)
+                    if (scaleV % velocityLabelInterval == 0)
                     {
                         rectF.X = x - rootLayout.BodySize * 2 * _zoomRatio;
                         grap.DrawLine(pen, x, y, x, y - scaleHeightV);
@@ -453,9 +453,6 @@ namespace WelsaRia
                 pen.Color = Color.Blue;
             }
 
-            // From here depthUnit is the height per listed point.
-            depthUnit = height / (float)rowCount;
-
             if (LayoutArgs.DataVHistogram.ShowPointVelocity)
             {
                 // The step line starts at the top of the plot with the first point's speed, even
@@ -500,7 +497,6 @@ namespace WelsaRia
                     grap.DrawLine(pen, pointFList[i + 1].X, pointFList[i].Y, pointFList[i + 1].X, pointFList[i + 1].Y);
                 }
             }
-            depthUnit = height / (float)rowCount;
             #region 画时间直方图
             if (LayoutArgs.DataVHistogram.ShowPointTime)
             {
@@ -563,7 +559,7 @@ namespace WelsaRia
             if (LayoutArgs.DataVHistogram.ShowSoilVelocity)
             {
 
-                float halfRowHeight = 0;//半行高
+                float halfRowHeight;//半行高
                 float soilPointerX = (x0pos + titleWidth);//土层跟踪X左上角
                 // soilPointerY tracks the top of the current layer. wholeRowHeight keeps the
                 // previous top for the vertical segment.

@@ -49,9 +49,9 @@ namespace WelsaRia
                 DxfDocument dxf = new DxfDocument();
                 //设置图框
                 //添加图框的线
-                drawRectang2(dxf);
+                drawCadFrame(dxf);
                 //画波速图
-                drawWave2(dxf);
+                drawCadLayers(dxf);
                 //保存文件
                 dxf.Save(filename);
                 return true;
@@ -67,7 +67,7 @@ namespace WelsaRia
         /// units. The title row runs from 22/23 to the top, and the column headings run from
         /// 20.4/23 to 21.2/23 (or 22/23).
         /// </summary>
-        private void drawRectang2(DxfDocument dxf)
+        private void drawCadFrame(DxfDocument dxf)
         {
             TextStyle textStyle = new TextStyle("Chinese text", "verdana.ttf");
             CSWTReportLayout layout = LayoutArgs.Layout;
@@ -187,7 +187,7 @@ namespace WelsaRia
         /// Draws the soil-layer columns, hatching, depth labels and the S/P velocity steps. Nothing
         /// is drawn unless ShowSoilVelocity is set. The type parameter is not read.
         /// </summary>
-        private void drawWave2(DxfDocument dxf, EWaveType type = EWaveType.Shear)
+        private void drawCadLayers(DxfDocument dxf, EWaveType type = EWaveType.Shear)
         {
             TextStyle textStyle = new TextStyle("Chinese text", "verdana.ttf");
 

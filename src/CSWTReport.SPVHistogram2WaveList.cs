@@ -715,7 +715,7 @@ namespace WelsaRia
             CSWTData swtData = _controller.SwtData;
 
             float colWidth = reportWidth / LayoutArgs.Option.WaveListCols;
-            float rHight = 0;
+            float traceRowHeight = 0;
             // Rows default to the point count. When the depth range is narrower than MaxDepth, and
             // the gap is at least 1, rows come from the range instead. For example, 2..20 m with a
             // gap of 1 gives 19 rows.
@@ -743,7 +743,7 @@ namespace WelsaRia
                 maxRowCount = (maxRowCount + 1) >> 1;
             }
 
-            rHight = reportHeight / maxRowCount;        //行高
+            traceRowHeight = reportHeight / maxRowCount;        //行高
             float leftColWidth = 40 * _zoomRatio;
             int k = 0;
             float x1, x2, y1, y2;
@@ -764,9 +764,9 @@ namespace WelsaRia
                 grap.DrawLine(pen, x0pos, y0pos, x0pos, y0pos + reportHeight);
 
                 rectF.X = x0pos - leftColWidth;
-                rectF.Y = y0pos + rHight / 2f;
+                rectF.Y = y0pos + traceRowHeight / 2f;
                 rectF.Width = leftColWidth;
-                rectF.Height = rHight;
+                rectF.Height = traceRowHeight;
                 for (int j = 0; j < maxRowCount; j++)
                 {
                     // Points fill column by column, from the first point at or below the start
@@ -780,12 +780,12 @@ namespace WelsaRia
                     }
                     CSWTPointData pointData = swtData.Points[k];
 
-                    float sTime = -1;//首波坐标
+                    float arrivalX = -1;//首波坐标
                     float maxY = pointData.GetMaxY(_controller.WaveType, _controller.CurDirection);
 
                     // A trace's peak fills 95% of half a row. A near-zero peak is drawn flat.
-                    float scaleY = maxY > 0.0001 ? rHight / 2f / maxY * 95 / 100 : 0f;
-                    float pointerY = y0pos + j * rHight + rHight / 2f;
+                    float scaleY = maxY > 0.0001 ? traceRowHeight / 2f / maxY * 95 / 100 : 0f;
+                    float pointerY = y0pos + j * traceRowHeight + traceRowHeight / 2f;
                     DashStyle dashStyle = pen.DashStyle;
 
                     pen.DashStyle = DashStyle.Dot;
@@ -866,7 +866,7 @@ namespace WelsaRia
                         pen.DashStyle = DashStyle.Solid;
                         // The first-arrival marker is a full-height vertical line at the picked
                         // time. A position of 0 or less is not drawn.
-                        sTime = x0pos + (pointData.SwTime - minTime) / xUnitWidth;
+                        arrivalX = x0pos + (pointData.SwTime - minTime) / xUnitWidth;
                     }
                     else
                     {
@@ -898,20 +898,20 @@ namespace WelsaRia
                             x1 = x2;
                             y1 = y2;
                         }
-                        sTime = x0pos + (pointData.PwTime - minTime) / xUnitWidth;
+                        arrivalX = x0pos + (pointData.PwTime - minTime) / xUnitWidth;
                     }
 
-                    if (sTime > 0)    //画首波标记
+                    if (arrivalX > 0)    //画首波标记
                     {
-                        grap.DrawLine(pen, sTime, pointerY - rHight / 2 + 1, sTime, pointerY + rHight / 2 + 1);
+                        grap.DrawLine(pen, arrivalX, pointerY - traceRowHeight / 2 + 1, arrivalX, pointerY + traceRowHeight / 2 + 1);
                     }
 
                     // The depth label sits in the left column, with a short tick at the row's
                     // baseline.
                     pen.Color = Color.Black;
                     double branchLen = Math.Round(leftColWidth * 0.15);
-                    int branchLen2 = (int)(x0pos - branchLen);
-                    grap.DrawLine(pen, branchLen2, pointerY, x0pos, pointerY);
+                    int tickStartX = (int)(x0pos - branchLen);
+                    grap.DrawLine(pen, tickStartX, pointerY, x0pos, pointerY);
                     str = pointData.Depth.ToString("F2");
                     grap.DrawString(str, font, Brushes.Black, x0pos - leftColWidth / 2f, pointerY, strFormat);
                 }

@@ -534,7 +534,7 @@ namespace WelsaRia
                         drawIntervalEnd += reportHeight*swtData.Points[soilStartReal].Depth / (endDepth-startDepth+_controller.MinDepth);
                     }
 
-                    float[] tmpVs = new float[soilEndReal];
+                    float[] vsBoxBottoms = new float[soilEndReal];
                     float drawIntervalIncrease = 0;
                     // The loop records the lower edge of each point box. The first box begins at
                     // the band's top, and each following box ends at that point's cumulative depth
@@ -572,11 +572,11 @@ namespace WelsaRia
                             drawIntervalEnd = firstDrawStringY + drawIntervalIncrease;
                         }
 
-                        if (i-soilStartReal==tmpVs.Length)
+                        if (i-soilStartReal==vsBoxBottoms.Length)
                         {
                             break;
                         }
-                        tmpVs.SetValue(drawIntervalEnd, i - soilStartReal);
+                        vsBoxBottoms.SetValue(drawIntervalEnd, i - soilStartReal);
                     }
                     // Returns early when only one point is at or below the start. This skips the
                     // layer boxes and the disposal of the drawing resources.
@@ -596,13 +596,13 @@ namespace WelsaRia
                     }
                     // Each value is written in the box above its recorded edge. The last box keeps
                     // the height of the box before it.
-                    for (int i = 0; i < tmpVs.Length; i++)
+                    for (int i = 0; i < vsBoxBottoms.Length; i++)
                     {
                         grap.DrawString(swtData.Points[i + soilStartReal].SwSpeed.ToString("F2"), font, Brushes.Black, lastRectangle, format2);
-                        lastRectangle.Y = tmpVs[i];
-                        if (i + 1 < tmpVs.Length)
+                        lastRectangle.Y = vsBoxBottoms[i];
+                        if (i + 1 < vsBoxBottoms.Length)
                         {
-                            lastRectangle.Height = tmpVs[i + 1] - tmpVs[i];
+                            lastRectangle.Height = vsBoxBottoms[i + 1] - vsBoxBottoms[i];
                         }
                     }
                 }
@@ -624,7 +624,7 @@ namespace WelsaRia
                         drawIntervalEnd += reportHeight * swtData.Points[soilStartReal].Depth / (endDepth - startDepth + _controller.MinDepth);
                     }
 
-                    float[] tmpVp = new float[soilEndReal];
+                    float[] vpBoxBottoms = new float[soilEndReal];
                     float drawIntervalIncrease = 0;
                     for (int i = soilStartReal; i <= soilStartReal + soilEndReal; i++)
                     {
@@ -656,11 +656,11 @@ namespace WelsaRia
                             drawIntervalIncrease += reportHeight * ((swtData.Points[i].Depth - swtData.Points[i - 1].Depth) / (endDepth - startDepth + _controller.MinDepth));
                             drawIntervalEnd = firstDrawStringY + drawIntervalIncrease;
                         }
-                        if (i - soilStartReal == tmpVp.Length)
+                        if (i - soilStartReal == vpBoxBottoms.Length)
                         {
                             break;
                         }
-                        tmpVp.SetValue(drawIntervalEnd, i - soilStartReal);
+                        vpBoxBottoms.SetValue(drawIntervalEnd, i - soilStartReal);
                     }
                     if (soilStartReal + 1 == swtData.Points.Count)
                     {
@@ -677,13 +677,13 @@ namespace WelsaRia
                     {
                         lastRectangle.Height = reportHeight * ((swtData.Points[soilStartReal + 1].Depth - swtData.Points[soilStartReal].Depth) / (endDepth - startDepth + _controller.MinDepth));
                     }
-                    for (int i = 0; i < tmpVp.Length; i++)
+                    for (int i = 0; i < vpBoxBottoms.Length; i++)
                     {
                         grap.DrawString(swtData.Points[i+ soilStartReal].PwSpeed.ToString("F2"), font, Brushes.Black, lastRectangle, format2);
-                        lastRectangle.Y = tmpVp[i];
-                        if (i + 1 < tmpVp.Length)
+                        lastRectangle.Y = vpBoxBottoms[i];
+                        if (i + 1 < vpBoxBottoms.Length)
                         {
-                            lastRectangle.Height = tmpVp[i + 1] - tmpVp[i];
+                            lastRectangle.Height = vpBoxBottoms[i + 1] - vpBoxBottoms[i];
                         }
                     }
                 }

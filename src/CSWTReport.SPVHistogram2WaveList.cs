@@ -153,12 +153,12 @@ namespace WelsaRia
                     pointerX += timeUnit;
                     scaleX++;
 
-                    // Labels are placed every colTemp units, so that roughly 25 px or more
+                    // Labels are placed every labelInterval units, so that roughly 25 px or more
                     // separate them, with a floor of 10. At 3 px per unit, 25/3 gives 8, which is
-                    // raised to 10. At 0.5 px per unit, colTemp is 50.
-                    int colTemp = (int)(25 / timeUnit);     //分辨率
-                    colTemp = colTemp < 10 ? 10 : colTemp;
-                    if (scaleX % colTemp == 0)
+                    // raised to 10. At 0.5 px per unit, labelInterval is 50.
+                    int labelInterval = (int)(25 / timeUnit);     //分辨率
+                    labelInterval = labelInterval < 10 ? 10 : labelInterval;
+                    if (scaleX % labelInterval == 0)
                     {
                         rectFTitle.X = pointerX - rootLayout.BodySize * 2 * _zoomRatio;
                         grap.DrawLine(pen, pointerX, pointerY, pointerX, pointerY - scaleHeight);
@@ -214,34 +214,34 @@ namespace WelsaRia
 
                 // The label interval depends on the axis range. For example, an axis of 1800 gets
                 // labels every 300. An axis of 80 gets labels every 20.
-                float integnumberV = 100;//刻度数，线刻度
+                float velocityLabelInterval;//刻度数，线刻度
                 if (curVelocity > 4000)
                 {
-                    integnumberV = 1000;
+                    velocityLabelInterval = 1000;
                 }
                 else if (curVelocity > 2000)
                 {
-                    integnumberV = 500;
+                    velocityLabelInterval = 500;
                 }
                 else if (curVelocity > 1000)
                 {
-                    integnumberV = 300;
+                    velocityLabelInterval = 300;
                 }
                 else if (curVelocity > 500)
                 {
-                    integnumberV = 200;
+                    velocityLabelInterval = 200;
                 }
                 else if (curVelocity > 300)
                 {
-                    integnumberV = 100;
+                    velocityLabelInterval = 100;
                 }
                 else if (curVelocity > 100)
                 {
-                    integnumberV = 50;
+                    velocityLabelInterval = 50;
                 }
                 else
                 {
-                    integnumberV = 20;
+                    velocityLabelInterval = 20;
                 }
 
                 float scaleV = 0;
@@ -255,12 +255,12 @@ namespace WelsaRia
                 RectangleF rectFTitle = new RectangleF(rectF.X - titleWidth, rectF.Y, rectF.Width, rectF.Height);
                 grap.DrawString(Properties.Resources.String107, font, Brushes.Black, rectFTitle, strFormat);
                 strFormat.Alignment = StringAlignment.Center;
-                // Steps one velocity unit per pass and labels only the multiples of integnumberV.
+                // Steps one velocity unit per pass and labels only the multiples of velocityLabelInterval.
                 while (x + velocityUnit < x0pos + width)
                 {
                     x += velocityUnit;
                     scaleV++;
-                    if (scaleV % integnumberV == 0)
+                    if (scaleV % velocityLabelInterval == 0)
                     {
                         rectF.X = x - rootLayout.BodySize * 2 * _zoomRatio;
                         grap.DrawLine(pen, x, y, x, y - scaleHeightV);
@@ -453,9 +453,6 @@ namespace WelsaRia
                 pen.Color = Color.Blue;
             }
 
-            // From here depthUnit is the height per listed point.
-            depthUnit = height / (float)rowCount;
-
             if (LayoutArgs.DataVHistogram.ShowPointVelocity)
             {
                 // The step line starts at the top of the plot with the first point's speed, even
@@ -500,7 +497,6 @@ namespace WelsaRia
                     grap.DrawLine(pen, pointFList[i + 1].X, pointFList[i].Y, pointFList[i + 1].X, pointFList[i + 1].Y);
                 }
             }
-            depthUnit = height / (float)rowCount;
             #region 画时间直方图
             if (LayoutArgs.DataVHistogram.ShowPointTime)
             {
@@ -563,7 +559,7 @@ namespace WelsaRia
             if (LayoutArgs.DataVHistogram.ShowSoilVelocity)
             {
 
-                float halfRowHeight = 0;//半行高
+                float halfRowHeight;//半行高
                 float soilPointerX = (x0pos + titleWidth);//土层跟踪X左上角
                 // soilPointerY tracks the top of the current layer. wholeRowHeight keeps the
                 // previous top for the vertical segment.
@@ -719,7 +715,7 @@ namespace WelsaRia
             CSWTData swtData = _controller.SwtData;
 
             float colWidth = reportWidth / LayoutArgs.Option.WaveListCols;
-            float rHight = 0;
+            float traceRowHeight = 0;
             // Rows default to the point count. When the depth range is narrower than MaxDepth, and
             // the gap is at least 1, rows come from the range instead. For example, 2..20 m with a
             // gap of 1 gives 19 rows.
@@ -747,7 +743,7 @@ namespace WelsaRia
                 maxRowCount = (maxRowCount + 1) >> 1;
             }
 
-            rHight = reportHeight / maxRowCount;        //行高
+            traceRowHeight = reportHeight / maxRowCount;        //行高
             float leftColWidth = 40 * _zoomRatio;
             int k = 0;
             float x1, x2, y1, y2;
@@ -768,9 +764,9 @@ namespace WelsaRia
                 grap.DrawLine(pen, x0pos, y0pos, x0pos, y0pos + reportHeight);
 
                 rectF.X = x0pos - leftColWidth;
-                rectF.Y = y0pos + rHight / 2f;
+                rectF.Y = y0pos + traceRowHeight / 2f;
                 rectF.Width = leftColWidth;
-                rectF.Height = rHight;
+                rectF.Height = traceRowHeight;
                 for (int j = 0; j < maxRowCount; j++)
                 {
                     // Points fill column by column, from the first point at or below the start
@@ -784,12 +780,12 @@ namespace WelsaRia
                     }
                     CSWTPointData pointData = swtData.Points[k];
 
-                    float sTime = -1;//首波坐标
+                    float arrivalX = -1;//首波坐标
                     float maxY = pointData.GetMaxY(_controller.WaveType, _controller.CurDirection);
 
                     // A trace's peak fills 95% of half a row. A near-zero peak is drawn flat.
-                    float scaleY = maxY > 0.0001 ? rHight / 2f / maxY * 95 / 100 : 0f;
-                    float pointerY = y0pos + j * rHight + rHight / 2f;
+                    float scaleY = maxY > 0.0001 ? traceRowHeight / 2f / maxY * 95 / 100 : 0f;
+                    float pointerY = y0pos + j * traceRowHeight + traceRowHeight / 2f;
                     DashStyle dashStyle = pen.DashStyle;
 
                     pen.DashStyle = DashStyle.Dot;
@@ -870,7 +866,7 @@ namespace WelsaRia
                         pen.DashStyle = DashStyle.Solid;
                         // The first-arrival marker is a full-height vertical line at the picked
                         // time. A position of 0 or less is not drawn.
-                        sTime = x0pos + (pointData.SwTime - minTime) / xUnitWidth;
+                        arrivalX = x0pos + (pointData.SwTime - minTime) / xUnitWidth;
                     }
                     else
                     {
@@ -902,20 +898,20 @@ namespace WelsaRia
                             x1 = x2;
                             y1 = y2;
                         }
-                        sTime = x0pos + (pointData.PwTime - minTime) / xUnitWidth;
+                        arrivalX = x0pos + (pointData.PwTime - minTime) / xUnitWidth;
                     }
 
-                    if (sTime > 0)    //画首波标记
+                    if (arrivalX > 0)    //画首波标记
                     {
-                        grap.DrawLine(pen, sTime, pointerY - rHight / 2 + 1, sTime, pointerY + rHight / 2 + 1);
+                        grap.DrawLine(pen, arrivalX, pointerY - traceRowHeight / 2 + 1, arrivalX, pointerY + traceRowHeight / 2 + 1);
                     }
 
                     // The depth label sits in the left column, with a short tick at the row's
                     // baseline.
                     pen.Color = Color.Black;
                     double branchLen = Math.Round(leftColWidth * 0.15);
-                    int branchLen2 = (int)(x0pos - branchLen);
-                    grap.DrawLine(pen, branchLen2, pointerY, x0pos, pointerY);
+                    int tickStartX = (int)(x0pos - branchLen);
+                    grap.DrawLine(pen, tickStartX, pointerY, x0pos, pointerY);
                     str = pointData.Depth.ToString("F2");
                     grap.DrawString(str, font, Brushes.Black, x0pos - leftColWidth / 2f, pointerY, strFormat);
                 }

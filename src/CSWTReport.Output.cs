@@ -21,14 +21,14 @@ namespace WelsaRia
         private double rectStartZ = 5;
         private double height = 600;
         private double wight = 450;
-        public float _factor1 = 25.4f; //1英寸=25.4毫米
-        public float _factor2 = 72f;  //1英寸=72点
-        public float _factor3 = 0.352778f; //1点=0.352778毫米
-        public float _factor4 = 2.83465f; //1厘米=2.83465点
-        public float _factor5 = 96f; //1英寸=96像素
-        public float _factor6 = 0.2645f; //1像素=0.2645毫米
-        public float _factor7 = 1.33333f; //字号转点阵
-        public float _factor8 = 0.75f; //点阵转磅
+        public float _mmPerInch = 25.4f; //1英寸=25.4毫米
+        public float _pointsPerInch = 72f;  //1英寸=72点
+        public float _mmPerPoint = 0.352778f; //1点=0.352778毫米
+        public float _pointsPerMm = 2.83465f; //1毫米=2.83465点
+        public float _pixelsPerInch = 96f; //1英寸=96像素
+        public float _mmPerPixel = 0.2645f; //1像素=0.2645毫米
+        public float _pixelsPerPoint = 1.33333f; //字号转点阵
+        public float _pointsPerPixel = 0.75f; //点阵转磅
 
         double _zoom = 1f;
         float _adjust = 0.95f;//微调系数为了模拟每行的宽度加大1%，以计算浮点数误差造成的数据表超出页边距
@@ -190,7 +190,7 @@ namespace WelsaRia
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
             //每行的行高
-            double rowHeight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _pixelsPerPoint;
 
             //设置前五行格式
             for (int i = 0; i < rows; i++)
@@ -418,7 +418,7 @@ namespace WelsaRia
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
             //每行的行高
-            double rowHeight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _pixelsPerPoint;
 
             //设置各行的行高和对齐格式
             for (int i = 0; i < rows; i++)
@@ -682,12 +682,12 @@ namespace WelsaRia
         {
             if (LayoutArgs != null)
             {
-                // Layout margins are scaled by 0.75 (_factor8) before they go to the document. A
+                // Layout margins are scaled by 0.75 (_pointsPerPixel) before they go to the document. A
                 // margin of 96 becomes 72.
-                document.MarginTop = LayoutArgs.MarginTop * _factor8;
-                document.MarginBottom = LayoutArgs.MarginBottom * _factor8;
-                document.MarginLeft = LayoutArgs.MarginLeft * _factor8;
-                document.MarginRight = LayoutArgs.MarginRight * _factor8;
+                document.MarginTop = LayoutArgs.MarginTop * _pointsPerPixel;
+                document.MarginBottom = LayoutArgs.MarginBottom * _pointsPerPixel;
+                document.MarginLeft = LayoutArgs.MarginLeft * _pointsPerPixel;
+                document.MarginRight = LayoutArgs.MarginRight * _pointsPerPixel;
             }
         }
 

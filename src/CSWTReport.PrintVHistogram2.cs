@@ -69,8 +69,7 @@ namespace WelsaRia
                     grap.DrawRectangle(pen, startX, startY, reportWidth, reportHeight);
                     break;
             }
-            // This first factor only feeds the provisional column width below. It is chosen again
-            // once the set of shown columns is known.
+            // This first factor is chosen again once the set of shown columns is known.
             float widthFactor = 0.5f;
 
             if (LayoutArgs.DataVHistogram.ShowPointVelocity)

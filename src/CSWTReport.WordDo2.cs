@@ -38,9 +38,9 @@ namespace WelsaRia
             t.SetTableCellMargin(TableCellMarginType.left, 0);
             t.SetTableCellMargin(TableCellMarginType.right, 0);
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
-            // Row height is twice the body font size, scaled by _factor7 into the table's height
+            // Row height is twice the body font size, scaled by _pixelsPerPoint into the table's height
             // units.
-            double rowHeight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _pixelsPerPoint;
             for (int i = 0; i < row; i++)
             {
                 t.Rows[i].Height = rowHeight;
@@ -219,7 +219,7 @@ namespace WelsaRia
             t.SetTableCellMargin(TableCellMarginType.left, 0);
             t.SetTableCellMargin(TableCellMarginType.right, 0);
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
-            double rowHeight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _pixelsPerPoint;
             for (int i = 0; i < row; i++)
             {
                 t.Rows[i].Height = rowHeight;
@@ -517,7 +517,7 @@ namespace WelsaRia
             // Room for the page title is subtracted twice before the remainder is given to the
             // picture row.
             pageHeight -= tableHeaderHeight * 2;
-            double rowHeight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _pixelsPerPoint;
             for (int i = 0; i < row - 1; i++)
             {
                 t.Rows[i].Height = rowHeight;
@@ -526,9 +526,9 @@ namespace WelsaRia
                     t.Rows[i].Cells[j].VerticalAlignment = VerticalAlignment.Center;
                 }
             }
-            // The height is converted with _factor7 first, so it is in the same units as
+            // The height is converted with _pixelsPerPoint first, so it is in the same units as
             // rowHeight before the info rows are subtracted.
-            pageHeight *= _factor7;
+            pageHeight *= _pixelsPerPoint;
             // The picture row receives whatever height is left after the three info rows.
             pageHeight = pageHeight - ((row -1)* rowHeight);
             t.Rows[row-1].Height = pageHeight; 
@@ -576,7 +576,7 @@ namespace WelsaRia
             Paragraph p = t.Rows[row - 1].Cells[0].Paragraphs[0];
             // 插入图片
             Image image = document.AddImage(emfPath);
-            int pictureWidth = (int)(pageWidth * _factor7);
+            int pictureWidth = (int)(pageWidth * _pixelsPerPoint);
             int pictureHeight = (int)(pageHeight);
             // CreatePicture takes height first, then width. The picture is as wide as the scaled
             // text width and as tall as the remaining row height.

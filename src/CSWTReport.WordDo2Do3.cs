@@ -34,7 +34,7 @@ namespace WelsaRia
             table.SetTableCellMargin(TableCellMarginType.right, 2);
 
             // These are the usable page sizes inside the margins. They are kept unscaled at first
-            // because the title is subtracted in the same units before _factor7 is applied.
+            // because the title is subtracted in the same units before _pixelsPerPoint is applied.
             double docHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             double docWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
@@ -42,9 +42,9 @@ namespace WelsaRia
             // Title.Size 16, 32 units come off the height.
             docHeight -= LayoutArgs.Title.Size * 2;
 
-            // Every information row is twice the body font size, scaled by _factor7. BodySize 10
-            // and _factor7 1.5 give 30.
-            double rowSize = L.BodySize * 2 * _factor7;
+            // Every information row is twice the body font size, scaled by _pixelsPerPoint. BodySize 10
+            // and _pixelsPerPoint 1.5 give 30.
+            double rowSize = L.BodySize * 2 * _pixelsPerPoint;
 
             // Only the first rows - 1 rows get the fixed height. The last row is sized separately
             // below from the leftover space.
@@ -59,7 +59,7 @@ namespace WelsaRia
 
             // Scaling happens after the title is removed and before the fixed rows are removed,
             // because rowSize is already scaled. Changing this order mixes units.
-            docHeight *= _factor7;
+            docHeight *= _pixelsPerPoint;
 
             // The remaining height goes to the chart row. For example, a usable height of 700
             // minus 32 is 668, times 1.5 is 1002, and minus 3 * 30 leaves 912.
@@ -119,7 +119,7 @@ namespace WelsaRia
             // The picture width uses the scaled usable page width. The height is the
             // already-scaled leftover row height, so the chart fills its row.
             int cx, cy;
-            cx = (int)(docWidth * _factor7);
+            cx = (int)(docWidth * _pixelsPerPoint);
             cy = (int)docHeight;
 
             // Adds the Image to the Paragraph by creating a Picture based of the Image and inserting it into the Paragraph.
@@ -150,7 +150,7 @@ namespace WelsaRia
 
             // Unlike the chart page, no height is subtracted here. The table grows with the layer
             // count rather than being fitted to the page.
-            double rowSize = L.BodySize * 2 * _factor7;
+            double rowSize = L.BodySize * 2 * _pixelsPerPoint;
 
             for (int ri = 0; ri < rows; ri++)
             {
@@ -345,7 +345,7 @@ namespace WelsaRia
 
             double docWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
-            double rowSize = L.BodySize * 2 * _factor7;
+            double rowSize = L.BodySize * 2 * _pixelsPerPoint;
 
             for (int ri = 0; ri < rows; ri++)
             {
@@ -551,7 +551,7 @@ namespace WelsaRia
         {
             bool ret = true;
             // The factor must be set before any section runs, because every row height and picture
-            // size is multiplied by _factor7.
+            // size is multiplied by _pixelsPerPoint.
             initFactor(_dpi);
 
             calPageCount();

@@ -41,7 +41,7 @@ namespace WelsaRia
 
             // Each text row is twice the body font size, scaled into the same units as the row
             // heights. This keeps one line of text with padding above and below.
-            double aLineHeight = layout.BodySize * 2 * _factor7;
+            double aLineHeight = layout.BodySize * 2 * _pixelsPerPoint;
             // Only the first rowCount-1 rows are text rows. The last row is sized and merged
             // separately below.
             for (int i = 0; i < rowCount-1; i++)
@@ -53,9 +53,9 @@ namespace WelsaRia
             // The title allowance is subtracted in page units first and the total is scaled
             // afterwards, so it is scaled once together with the rest. Moving the subtraction
             // below this line would change the chart height.
-            hTotal = hTotal * _factor7;
+            hTotal = hTotal * _pixelsPerPoint;
             // The chart row gets whatever height is left after the three fixed text rows. For
-            // example, with 700 left after the title, BodySize 10 and _factor7 1, each text row is
+            // example, with 700 left after the title, BodySize 10 and _pixelsPerPoint 1, each text row is
             // 20, so the three take 60 and the chart row gets 640. If BodySize grows, the chart
             // shrinks rather than the page overflowing.
             hTotal = hTotal - (rowCount - 1) * aLineHeight;
@@ -135,11 +135,11 @@ namespace WelsaRia
             drawVHistogram_Np3(imagePath);
             Paragraph pictureParagraph = tbl.Rows[rowCount-1].Cells[0].Paragraphs[0];
             Image img = document.AddImage(imagePath);
-            int pictureWidth = (int)(wTotal*_factor7);
+            int pictureWidth = (int)(wTotal*_pixelsPerPoint);
             int pictureHeight = (int)hTotal;
             // CreatePicture takes height first and width second, so pictureHeight comes before
             // pictureWidth. The picture fills the merged last row: its height is the remainder left
-            // in hTotal, and its width is the text width between the margins scaled by _factor7.
+            // in hTotal, and its width is the text width between the margins scaled by _pixelsPerPoint.
             pictureParagraph.AppendPicture(img.CreatePicture(pictureHeight, pictureWidth));
         }
         
@@ -205,7 +205,7 @@ namespace WelsaRia
             double wTotal = document.PageWidth - document.MarginLeft - document.MarginRight;
             hTotal -= (LayoutArgs.Title.Size * 2);
 
-            double aLineHeight = layout.BodySize * 2 * _factor7;
+            double aLineHeight = layout.BodySize * 2 * _pixelsPerPoint;
             for (int i = 0; i < rowCount - 1; i++)
             {
                 tbl.Rows[i].Height = aLineHeight;
@@ -214,7 +214,7 @@ namespace WelsaRia
             }
             // As on the histogram page, the title allowance is taken out before scaling, and the
             // chart row gets what the three text rows leave.
-            hTotal = hTotal * _factor7;
+            hTotal = hTotal * _pixelsPerPoint;
             hTotal = hTotal - (rowCount - 1) * aLineHeight;
             tbl.Rows[rowCount - 1].Height = hTotal;
             tbl.Rows[rowCount - 1].MergeCells(0, colCount - 1);
@@ -283,7 +283,7 @@ namespace WelsaRia
             drawWaveListShear_Np3(imagePath);
             Paragraph pictureParagraph = tbl.Rows[rowCount - 1].Cells[0].Paragraphs[0];
             Image img = document.AddImage(imagePath);
-            int pictureWidth = (int)(wTotal*_factor7);
+            int pictureWidth = (int)(wTotal*_pixelsPerPoint);
             int pictureHeight = (int)hTotal;
             // The height argument comes first, then the width.
             pictureParagraph.AppendPicture(img.CreatePicture(pictureHeight, pictureWidth));
@@ -341,7 +341,7 @@ namespace WelsaRia
             double wTotal = document.PageWidth - document.MarginLeft - document.MarginRight;
             hTotal -= (LayoutArgs.Title.Size * 2);
 
-            double aLineHeight = layout.BodySize * 2 * _factor7;
+            double aLineHeight = layout.BodySize * 2 * _pixelsPerPoint;
             for (int i = 0; i < rowCount - 1; i++)
             {
                 tbl.Rows[i].Height = aLineHeight;
@@ -350,7 +350,7 @@ namespace WelsaRia
             }
             // The title allowance is removed before scaling, and the remainder after three text
             // rows goes to the chart.
-            hTotal = hTotal * _factor7;
+            hTotal = hTotal * _pixelsPerPoint;
             hTotal = hTotal - (rowCount - 1) * aLineHeight;
             tbl.Rows[rowCount - 1].Height = hTotal;
             tbl.Rows[rowCount - 1].MergeCells(0, colCount - 1);
@@ -418,7 +418,7 @@ namespace WelsaRia
             drawWaveListCompress_Np3(imagePath);
             Paragraph pictureParagraph = tbl.Rows[rowCount-1].Cells[0].Paragraphs[0];
             Image img = document.AddImage(imagePath);
-            int pictureWidth = (int)(wTotal*_factor7);
+            int pictureWidth = (int)(wTotal*_pixelsPerPoint);
             int pictureHeight = (int)hTotal;
             // The height argument comes first, then the width.
             pictureParagraph.AppendPicture(img.CreatePicture(pictureHeight, pictureWidth));

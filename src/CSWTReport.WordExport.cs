@@ -26,7 +26,7 @@ namespace WelsaRia
             bool result = true;
 
             // The scale factors must be set before any size below is worked out, because the
-            // insert helpers multiply layout sizes by _factor7.
+            // insert helpers multiply layout sizes by _pixelsPerPoint.
             initFactor(_dpi);
 
             calPageCount();
@@ -329,12 +329,12 @@ namespace WelsaRia
             t.SetTableCellMargin(Xceed.Document.NET.TableCellMarginType.right, 2);
 
             // The usable page height less the title block. The title height is in layout units and
-            // is converted by _factor7 to document units.
-            double height = document.PageHeight - document.MarginTop - document.MarginBottom - layout.TitleHeight * _factor7;
+            // is converted by _pixelsPerPoint to document units.
+            double height = document.PageHeight - document.MarginTop - document.MarginBottom - layout.TitleHeight * _pixelsPerPoint;
             double width = document.PageWidth - document.MarginLeft - document.MarginRight;
 
             // Each header row is twice the body font size, converted to document units.
-            double h_row = layout.BodySize * 2 * _factor7;
+            double h_row = layout.BodySize * 2 * _pixelsPerPoint;
 
             for (int i = 0; i < RowCount - 1; i++)
             {
@@ -481,10 +481,10 @@ namespace WelsaRia
             t.SetTableCellMargin(Xceed.Document.NET.TableCellMarginType.left, 2);
             t.SetTableCellMargin(Xceed.Document.NET.TableCellMarginType.right, 2);
 
-            double height = document.PageHeight - document.MarginTop - document.MarginBottom - layout.TitleHeight * _factor7;
+            double height = document.PageHeight - document.MarginTop - document.MarginBottom - layout.TitleHeight * _pixelsPerPoint;
             double width = document.PageWidth - document.MarginLeft - document.MarginRight;
 
-            double h_row = layout.BodySize * 2 * _factor7;
+            double h_row = layout.BodySize * 2 * _pixelsPerPoint;
 
             for (int i = 0; i < RowCount - 1; i++)
             {
@@ -715,10 +715,10 @@ namespace WelsaRia
             t.SetTableCellMargin(Xceed.Document.NET.TableCellMarginType.left, 2);
             t.SetTableCellMargin(Xceed.Document.NET.TableCellMarginType.right, 2);
 
-            double height = document.PageHeight - document.MarginTop - document.MarginBottom - layout.TitleHeight * _factor7;
+            double height = document.PageHeight - document.MarginTop - document.MarginBottom - layout.TitleHeight * _pixelsPerPoint;
             double width = document.PageWidth - document.MarginLeft - document.MarginRight;
 
-            double h_row = layout.BodySize * 2 * _factor7;
+            double h_row = layout.BodySize * 2 * _pixelsPerPoint;
 
             for (int i = 0; i < RowCount - 1; i++)
             {

@@ -48,9 +48,9 @@ namespace WelsaRia
             // fill the merged cells.
             double AreaWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
-            // Row height is twice the body font size scaled by _factor7, shared by all three
+            // Row height is twice the body font size scaled by _pixelsPerPoint, shared by all three
             // tables so their rows line up.
-            double cellHeight = layout.BodySize * 2 * _factor7;
+            double cellHeight = layout.BodySize * 2 * _pixelsPerPoint;
 
             for (int i = 0; i < rowCount1; i++)
             {

@@ -47,9 +47,9 @@ namespace WelsaRia
             // their columns, so they fill the merged cell.
             double AreaWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
 
-            // Each row is twice the body font size scaled by _factor7. The same height is used for
+            // Each row is twice the body font size scaled by _pixelsPerPoint. The same height is used for
             // every row of all three tables, so headers and data rows line up.
-            double cellHeight = layout.BodySize * 2 * _factor7;
+            double cellHeight = layout.BodySize * 2 * _pixelsPerPoint;
 
             for (int i = 0; i < rowCount1; i++)
             {

@@ -48,12 +48,12 @@ namespace WelsaRia
 
             //计算剩余高度：首页高度-上下页边距-顶部说明区域高度
             double surplusHeight = document.PageHeight - document.MarginTop - document.MarginBottom
-                - layout.TitleHeight * this._factor7;   //应该与图形区的边框刚好相同是最好的！！！
+                - layout.TitleHeight * this._pixelsPerPoint;   //应该与图形区的边框刚好相同是最好的！！！
             double surplusWidth = document.PageWidth - document.MarginLeft - document.MarginRight;  //剩余宽度
 
-            // Each text row is twice the body font size, scaled by _factor7. For example, BodySize
+            // Each text row is twice the body font size, scaled by _pixelsPerPoint. For example, BodySize
             // 10 with a factor of 1 gives 20, leaving room for one line of text plus padding.
-            double rowHeight = layout.BodySize * 2 * this._factor7;
+            double rowHeight = layout.BodySize * 2 * this._pixelsPerPoint;
 
             for (int i = 0; i < rows - 1; i++)
             {
@@ -284,10 +284,10 @@ namespace WelsaRia
 
             //计算剩余高度：首页高度-上下页边距-顶部说明区域高度
             double surplusHeight = document.PageHeight - document.MarginTop - document.MarginBottom
-                - layout.TitleHeight * this._factor7;   //应该与图形区的边框刚好相同是最好的！！！
+                - layout.TitleHeight * this._pixelsPerPoint;   //应该与图形区的边框刚好相同是最好的！！！
             double surplusWidth = document.PageWidth - document.MarginLeft - document.MarginRight;  //剩余宽度
 
-            double rowHeight = layout.BodySize * 2 * this._factor7;
+            double rowHeight = layout.BodySize * 2 * this._pixelsPerPoint;
 
             for (int i = 0; i < rows - 1; i++)
             {
@@ -427,10 +427,10 @@ namespace WelsaRia
 
             //计算剩余高度：首页高度-上下页边距-顶部说明区域高度
             double surplusHeight = document.PageHeight - document.MarginTop - document.MarginBottom
-                - layout.TitleHeight * this._factor7;   //应该与图形区的边框刚好相同是最好的！！！
+                - layout.TitleHeight * this._pixelsPerPoint;   //应该与图形区的边框刚好相同是最好的！！！
             double surplusWidth = document.PageWidth - document.MarginLeft - document.MarginRight;  //剩余宽度
 
-            double rowHeight = layout.BodySize * 2 * this._factor7;
+            double rowHeight = layout.BodySize * 2 * this._pixelsPerPoint;
 
             for (int i = 0; i < rows - 1; i++)
             {

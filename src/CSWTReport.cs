@@ -733,10 +733,10 @@ namespace WelsaRia
         /// </summary>
         private void initFactor(float dpi)
         {
-            _factor5 = dpi;
-            _factor6 = 25.4F / dpi;
-            _factor7 = dpi / 72;
-            _factor8 = 72 / dpi;
+            _pixelsPerInch = dpi;
+            _mmPerPixel = 25.4F / dpi;
+            _pixelsPerPoint = dpi / 72;
+            _pointsPerPixel = 72 / dpi;
         }
 
         #endregion

@@ -20,7 +20,7 @@ namespace WelsaRia
         private double rectStartY = 5;
         private double rectStartZ = 5;
         private double height = 600;
-        private double wight = 450;
+        private double width = 450;
         public float _mmPerInch = 25.4f; //1英寸=25.4毫米
         public float _pointsPerInch = 72f;  //1英寸=72点
         public float _mmPerPoint = 0.352778f; //1点=0.352778毫米

@@ -257,7 +257,7 @@ namespace WelsaRia
                             SWValue = 0;
                         }
                         double[] dbSWValuej = new double[2];
-                        dbSWValuej[0] = SWValue / maxV * wight;//横坐标值
+                        dbSWValuej[0] = SWValue / maxV * width;//横坐标值
                         SWValueMin = SWValueMin > dbSWValuej[0] ? dbSWValuej[0] : SWValueMin;
                         SWValueMax = SWValueMax < dbSWValuej[0] ? dbSWValuej[0] : SWValueMax;
 
@@ -278,7 +278,7 @@ namespace WelsaRia
                             PWValue = 0;
                         }
                         double[] dbPWValuej = new double[2];
-                        dbPWValuej[0] = PWValue / maxV * wight;//横坐标值
+                        dbPWValuej[0] = PWValue / maxV * width;//横坐标值
                         PWValueMin = PWValueMin > dbPWValuej[0] ? dbPWValuej[0] : PWValueMin;
                         PWValueMax = PWValueMax < dbPWValuej[0] ? dbPWValuej[0] : PWValueMax;
 
@@ -337,7 +337,7 @@ namespace WelsaRia
                             {
                                 SWValue = 0;
                             }
-                            dbSWValuej[0] = SWValue / maxV * wight;//横坐标值
+                            dbSWValuej[0] = SWValue / maxV * width;//横坐标值
                             SWValueMin = SWValueMin > dbSWValuej[0] ? dbSWValuej[0] : SWValueMin;
                             SWValueMax = SWValueMax < dbSWValuej[0] ? dbSWValuej[0] : SWValueMax;
 
@@ -347,7 +347,7 @@ namespace WelsaRia
                                 PWValue = 0;
                             }
 
-                            dbPWValuej[0] = PWValue / maxV * wight;//横坐标值
+                            dbPWValuej[0] = PWValue / maxV * width;//横坐标值
                             PWValueMin = PWValueMin > dbPWValuej[0] ? dbPWValuej[0] : PWValueMin;
                             PWValueMax = PWValueMax < dbPWValuej[0] ? dbPWValuej[0] : PWValueMax;
                         }
@@ -373,10 +373,10 @@ namespace WelsaRia
                                 SWValue = 0;
                             }
                             // Velocity to X: with the minimum forced to 0, X = waveStartX +
-                            // (v/maxV*wight)/SWValueMax*plotWidth. For example, with layers at 200
+                            // (v/maxV*width)/SWValueMax*plotWidth. For example, with layers at 200
                             // and 400 m/s, the 400 layer reaches the full plotWidth width and the
                             // 200 layer half of it.
-                            SWPointBegin.X = (SWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
+                            SWPointBegin.X = (SWValue / maxV * width - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
                             // Depth to Y: the span of layer boundaries is stretched over plotHeight,
                             // with shallower depths higher up. With a hole of 30 m, a boundary at
                             // 6 m maps to 0.8*height before normalising. plotHeight starts at
@@ -402,7 +402,7 @@ namespace WelsaRia
                             }
                             // P lines are scaled with the shared SW range that was merged above,
                             // not with a separate P range.
-                            PWPointBegin.X = (PWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
+                            PWPointBegin.X = (PWValue / maxV * width - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
                             PWPointBegin.Y = ((holeDepth - data.Soils.Data[j].Param.StartDepth) / holeDepth * height - SWValueMinH) / (SWValueMaxH - SWValueMinH) * plotHeight + waveStartY;
                             PWPointBegin.Z = rectStartZ;
                             PWPointEnd.X = PWPointBegin.X;
@@ -562,7 +562,7 @@ namespace WelsaRia
                                 {
                                     SWValue = 0;
                                 }
-                                SWPointBegin.X = (SWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
+                                SWPointBegin.X = (SWValue / maxV * width - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
                                 SWPointBegin.Y = SWPointEnd.Y;
                                 Polyline SWLine = new Polyline();
                                 SWLine.Vertexes.Add(new netDxf.Entities.PolylineVertex(SWPointBegin));
@@ -577,7 +577,7 @@ namespace WelsaRia
                                 {
                                     PWValue = 0;
                                 }
-                                PWPointBegin.X = (PWValue / maxV * wight - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
+                                PWPointBegin.X = (PWValue / maxV * width - SWValueMin) / (SWValueMax - SWValueMin) * plotWidth + waveStartX;
                                 PWPointBegin.Y = PWPointEnd.Y;
                                 Polyline PWLine = new Polyline();
                                 PWLine.Vertexes.Add(new netDxf.Entities.PolylineVertex(PWPointBegin));

@@ -212,7 +212,7 @@ namespace WelsaRia
             _fileInf.SoilCount = _soils.Data.Count;
         }
 
-        public int CalTmpDepth(decimal depth)
+        public int CalDepthPointIndex(decimal depth)
         {
             if (_isVaryGap)
             {
@@ -334,13 +334,13 @@ namespace WelsaRia
             for (int i = 0; i < _soils.LayerCount; i++)
             {
                 decimal endDepth = Convert.ToDecimal(_soils.Data[i].Param.EndDepth);
-                int maxPointIndex = CalTmpDepth(endDepth);
+                int maxPointIndex = CalDepthPointIndex(endDepth);
                 if (maxPointIndex == -1)
                 {
                     return;
                 }
 
-                // CalTmpDepth can return an index past the last point (the unit-gap shortcut
+                // CalDepthPointIndex can return an index past the last point (the unit-gap shortcut
                 // counts from depth 0); this clamps it back into the list.
                 if (maxPointIndex >= _points.Count)
                 {
@@ -1340,7 +1340,7 @@ namespace WelsaRia
                 // list position as the same.
                 _points[i].Index = i;
                 // Exact float comparison: any gap that differs from PointGap by rounding alone
-                // still marks the survey as varying-gap, which switches CalTmpDepth to the
+                // still marks the survey as varying-gap, which switches CalDepthPointIndex to the
                 // dictionary lookup.
                 if ((i > 0) && (Math.Abs(_points[i].Depth - _points[i - 1].Depth) != _config.PointGap))
                 {

@@ -899,7 +899,7 @@ namespace WelsaRia
                     else
                     {
                         decimal endDepthValue = Convert.ToDecimal(layerEndDepth);
-                        int pointIndex = _controller.SwtData.CalTmpDepth(endDepthValue);
+                        int pointIndex = _controller.SwtData.CalDepthPointIndex(endDepthValue);
                         // If no point can be found for this depth, drawing stops and the remaining
                         // layers are left blank.
                         if (pointIndex == -1)

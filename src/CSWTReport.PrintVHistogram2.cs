@@ -861,9 +861,9 @@ namespace WelsaRia
                     else
                     {
                         decimal depth = Convert.ToDecimal(layerEndDepth);
-                        // CalTmpDepth returning -1 stops the whole page with the remaining layers
+                        // CalDepthPointIndex returning -1 stops the whole page with the remaining layers
                         // undrawn. An index one past the end is clamped to the last point.
-                        int pointIndex = _controller.SwtData.CalTmpDepth(depth);
+                        int pointIndex = _controller.SwtData.CalDepthPointIndex(depth);
                         if (pointIndex == -1)
                         {
                             return;

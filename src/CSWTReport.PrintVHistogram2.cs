@@ -145,7 +145,7 @@ namespace WelsaRia
 
             // The table is looked up by how many columns are shown, not by which ones, so the case
             // comments only match one possible combination. Case 7 cannot be reached, because at
-            // most six columns exist. If neither wave is shown, the factor from line 64 or 68 is
+            // most six columns exist. If neither wave is shown, the first factor above is
             // kept.
             if (typeWaveCount == 1)
             {

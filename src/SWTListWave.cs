@@ -898,7 +898,7 @@ namespace WelsaRia
             else
             {
                 // This calls the float overload with -2, which moves the cursor line to x = -2,
-                // outside the box. The line set at 810 therefore stays visible only while the
+                // outside the box. The line set by RefreshPartWave(false) therefore stays visible only while the
                 // mouse is over the current point's row.
                 RefreshPartWave(-1 * 2);
                 pictureBoxGraph.Refresh();
